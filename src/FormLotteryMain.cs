@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using _31AppsLib.Classes.Entity;
-using _31AppsLib.Classes.HYEnum;
+using static _31AppsLib.Classes.Entity.HYEnum;
 using System.Threading;
 using _31AppsLib.Classes;
 using Lephone.Data;

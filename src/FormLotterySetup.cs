@@ -15,9 +15,8 @@ using _31AppsLib.Classes.UploadHelper;
 using System.IO.Compression;
 using System.Collections.Generic;
 using System.Collections.Specialized;
-using Microsoft.Office.Interop.Excel;
 using XPTable.Models;
-using _31AppsLib.Classes.HYEnum;
+using static _31AppsLib.Classes.Entity.HYEnum;
 #endregion
 
 namespace talvoZo

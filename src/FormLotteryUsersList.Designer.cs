@@ -30,7 +30,7 @@ namespace talvoZo
             this.btnReload = new System.Windows.Forms.Button();
             this.linkLabelSearch = new System.Windows.Forms.LinkLabel();
             this.cmbSearchType = new System.Windows.Forms.ComboBox();
-            this.txtSearchKey = new _dalmeMex.Classes.TipTextBox();
+            this.txtSearchKey = new _31AppsLib.Classes.TipTextBox();
             this.tblUsers = new XPTable.Models.Table();
             this.radioUserType1 = new System.Windows.Forms.RadioButton();
             this.radioUserType0 = new System.Windows.Forms.RadioButton();
@@ -300,7 +300,7 @@ namespace talvoZo
         private System.Windows.Forms.Button btnReload;
         private System.Windows.Forms.LinkLabel linkLabelSearch;
         private System.Windows.Forms.ComboBox cmbSearchType;
-        private _dalmeMex.Classes.TipTextBox txtSearchKey;
+        private _31AppsLib.Classes.TipTextBox txtSearchKey;
         private XPTable.Models.Table tblUsers;
         private System.Windows.Forms.RadioButton radioUserType1;
         private System.Windows.Forms.RadioButton radioUserType0;

@@ -3,11 +3,11 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using _dalmeMex.Classes.Entity;
-using _dalmeMex.Classes;
+using _31AppsLib.Classes.Entity;
+using _31AppsLib.Classes;
 using Lephone.Data.Definition;
 using Lephone.Data;
-using _dalmeMex.Classes.HYEnum;
+using static _31AppsLib.Classes.Entity.HYEnum;
 
 namespace talvoZo
 {

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using _dalmeMex.Classes;
-using _dalmeMex.Classes.Entity;
-using _dalmeMex.Classes.Logic;
+using _31AppsLib.Classes;
+using _31AppsLib.Classes.Entity;
+using _31AppsLib.Classes.Logic;
 
 namespace talvoZo
 {

@@ -281,7 +281,7 @@ namespace talvoZo
             var frmEdit = new FormSpotEdit();
             frmEdit.spot = CLSpot.New;
             frmEdit.spot.LoginId = "系统自动生成";
-            frmEdit.spot.SpotType = _31AppsLib.Classes.HYEnum.ScanSpotType.Normal;
+            frmEdit.spot.SpotType = HYEnum.ScanSpotType.Normal;
             frmEdit.Show(this);
             this.Hide();
 

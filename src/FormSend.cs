@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using Lephone.Data;
 using _31AppsLib.Classes;
 using _31AppsLib.Classes._OAuth;
+using Common = _31AppsLib.Classes.Common;
+using Entity = _31AppsLib.Classes.Entity;
 
 namespace talvoZo
 {

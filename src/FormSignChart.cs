@@ -4,17 +4,17 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using _draviRiaLib.Classes;
+using _31AppsLib.Classes;
 using System.Windows.Forms.DataVisualization.Charting;
 using Lephone.Data;
-using _draviRiaLib.Classes.Entity;
+using _31AppsLib.Classes.Entity;
 using XPTable.Events;
 using System.IO;
 using System.Collections;
 using ExcelLibrary.SpreadSheet;
 using Newtonsoft.Json.Linq;
-using _draviRiaLib.Classes._OAuth;
-using _draviRiaLib.Classes._Pager;
+using _31AppsLib.Classes._OAuth;
+using _31AppsLib.Classes._Pager;
 
 namespace talvoZo
 {
@@ -44,7 +44,7 @@ namespace talvoZo
         private System.Windows.Forms.Button btnPrintUser;
         private XPTable.Models.Table tblUser;
         private System.Windows.Forms.LinkLabel linkLabelSearch;
-        private _draviRiaLib.Classes.TipTextBox txtSearch;
+        private _31AppsLib.Classes.TipTextBox txtSearch;
         private System.Windows.Forms.SaveFileDialog saveFileDialog;
 
         IList<CLSpot> spots;
@@ -92,7 +92,7 @@ namespace talvoZo
             this.tbl = new XPTable.Models.Table();
             this.tabPage4 = new System.Windows.Forms.TabPage();
             this.linkLabelSearch = new System.Windows.Forms.LinkLabel();
-            this.txtSearch = new _draviRiaLib.Classes.TipTextBox();
+            this.txtSearch = new _31AppsLib.Classes.TipTextBox();
             this.btnExportUser = new System.Windows.Forms.Button();
             this.btnPrintUser = new System.Windows.Forms.Button();
             this.tblUser = new XPTable.Models.Table();
@@ -609,7 +609,7 @@ namespace talvoZo
                 CLScanLog.GetRemoteScanLogs();
 
                 worker.ReportProgress(0, "同步用户信息...");
-                _draviRiaLib.Classes.Logic.CLImportUserLogic.Instance.GetRemoteUserList();
+                _31AppsLib.Classes.Logic.CLImportUserLogic.Instance.GetRemoteUserList();
 
                 this.Invoke(new MethodInvoker(delegate { ReloadSpots(); }));
             }

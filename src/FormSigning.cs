@@ -5,10 +5,10 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Web;
 using Newtonsoft.Json.Linq;
-using _dalmeMex.Classes;
-using _dalmeMex.Classes.Entity;
+using _31AppsLib.Classes;
+using _31AppsLib.Classes.Entity;
 using System.ComponentModel;
-using _dalmeMex.Classes._OAuth;
+using _31AppsLib.Classes._OAuth;
 using System.IO;
 using System.Threading;
 using XPTable.Models;
@@ -377,7 +377,7 @@ namespace talvoZo
                     JObject jsresult = JObject.Parse(RTN_JSON);
                     if (RTN_JSON.IndexOf("success") >= 0)
                     {
-                        var user = _dalmeMex.Classes.Logic.CLImportUserLogic.Instance.UserFromToken(jsresult["data"]);
+                        var user = _31AppsLib.Classes.Logic.CLImportUserLogic.Instance.UserFromToken(jsresult["data"]);
                         this.Invoke(new MethodInvoker(() => { this.LoadDone(user); }));
                     }
                     else

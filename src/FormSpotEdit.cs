@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using _31AppsLib;
 using _31AppsLib.Classes;
 using _31AppsLib.Classes.Entity;
-using _31AppsLib.Classes.HYEnum;
+using static _31AppsLib.Classes.Entity.HYEnum;
 using _31AppsLib.Classes._OAuth;
 using _31AppsLib.Classes.UploadHelper;
 using Lephone.Data;

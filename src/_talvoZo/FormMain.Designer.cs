@@ -1,4 +1,4 @@
-namespace _talvoZo
+namespace talvoZo
 {
     public partial class FormMain
     {
@@ -108,7 +108,7 @@ namespace _talvoZo
             // panelHelpTopics
             // 
             this.panelHelpTopics.BackColor = System.Drawing.SystemColors.ControlLightLight;
-            this.panelHelpTopics.BackgroundImage = global::_talvoZo.Properties.Resources.pic8;
+            this.panelHelpTopics.BackgroundImage = global::talvoZo.Properties.Resources.pic8;
             this.panelHelpTopics.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.panelHelpTopics.Controls.Add(this.llChargeHelp);
             this.panelHelpTopics.Controls.Add(this.llScannerHelp);
@@ -186,7 +186,7 @@ namespace _talvoZo
             // panelEventSelect
             // 
             this.panelEventSelect.BackColor = System.Drawing.Color.Transparent;
-            this.panelEventSelect.BackgroundImage = global::_talvoZo.Properties.Resources.pic6;
+            this.panelEventSelect.BackgroundImage = global::talvoZo.Properties.Resources.pic6;
             this.panelEventSelect.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.panelEventSelect.Controls.Add(this.lblSelEventDate);
             this.panelEventSelect.Controls.Add(this.lblSelEventTitle);
@@ -236,7 +236,7 @@ namespace _talvoZo
             this.btnCreateEvent.BackColor = System.Drawing.Color.Transparent;
             this.btnCreateEvent.FlatAppearance.BorderSize = 0;
             this.btnCreateEvent.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnCreateEvent.Image = global::_talvoZo.Properties.Resources.createbtn;
+            this.btnCreateEvent.Image = global::talvoZo.Properties.Resources.createbtn;
             this.btnCreateEvent.Location = new System.Drawing.Point(6, 89);
             this.btnCreateEvent.Name = "btnCreateEvent";
             this.btnCreateEvent.Selectable = false;
@@ -249,7 +249,7 @@ namespace _talvoZo
             // panelVideoPic
             // 
             this.panelVideoPic.BackColor = System.Drawing.SystemColors.ControlLightLight;
-            this.panelVideoPic.BackgroundImage = global::_talvoZo.Properties.Resources.home_help;
+            this.panelVideoPic.BackgroundImage = global::talvoZo.Properties.Resources.home_help;
             this.panelVideoPic.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.panelVideoPic.Cursor = System.Windows.Forms.Cursors.Hand;
             this.panelVideoPic.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -263,7 +263,7 @@ namespace _talvoZo
             // panelLogin
             // 
             this.panelLogin.BackColor = System.Drawing.SystemColors.ControlLightLight;
-            this.panelLogin.BackgroundImage = global::_talvoZo.Properties.Resources.loginbox;
+            this.panelLogin.BackgroundImage = global::talvoZo.Properties.Resources.loginbox;
             this.panelLogin.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.panelLogin.Controls.Add(this.txtPassword);
             this.panelLogin.Controls.Add(this.txtUserName);
@@ -306,7 +306,7 @@ namespace _talvoZo
             this.btnRegister.BackColor = System.Drawing.Color.Transparent;
             this.btnRegister.FlatAppearance.BorderSize = 0;
             this.btnRegister.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnRegister.Image = global::_talvoZo.Properties.Resources.register_l;
+            this.btnRegister.Image = global::talvoZo.Properties.Resources.register_l;
             this.btnRegister.Location = new System.Drawing.Point(126, 105);
             this.btnRegister.Name = "btnRegister";
             this.btnRegister.Selectable = false;
@@ -321,7 +321,7 @@ namespace _talvoZo
             this.btnLogin.BackColor = System.Drawing.Color.Transparent;
             this.btnLogin.FlatAppearance.BorderSize = 0;
             this.btnLogin.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnLogin.Image = global::_talvoZo.Properties.Resources.loginbtn;
+            this.btnLogin.Image = global::talvoZo.Properties.Resources.loginbtn;
             this.btnLogin.Location = new System.Drawing.Point(34, 105);
             this.btnLogin.Name = "btnLogin";
             this.btnLogin.Selectable = false;
@@ -346,7 +346,7 @@ namespace _talvoZo
             // 
             // panelAction1
             // 
-            this.panelAction1.BackgroundImage = global::_talvoZo.Properties.Resources.home_p1;
+            this.panelAction1.BackgroundImage = global::talvoZo.Properties.Resources.home_p1;
             this.panelAction1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.panelAction1.Controls.Add(this.btnSendSMS);
             this.panelAction1.Controls.Add(this.btnSendCode);
@@ -364,7 +364,7 @@ namespace _talvoZo
             this.btnSendSMS.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this.btnSendSMS.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.btnSendSMS.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnSendSMS.Image = global::_talvoZo.Properties.Resources.home_b3;
+            this.btnSendSMS.Image = global::talvoZo.Properties.Resources.home_b3;
             this.btnSendSMS.Location = new System.Drawing.Point(426, 65);
             this.btnSendSMS.Name = "btnSendSMS";
             this.btnSendSMS.Selectable = false;
@@ -381,7 +381,7 @@ namespace _talvoZo
             this.btnSendCode.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this.btnSendCode.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.btnSendCode.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnSendCode.Image = global::_talvoZo.Properties.Resources.home_b2;
+            this.btnSendCode.Image = global::talvoZo.Properties.Resources.home_b2;
             this.btnSendCode.Location = new System.Drawing.Point(227, 65);
             this.btnSendCode.Name = "btnSendCode";
             this.btnSendCode.Selectable = false;
@@ -398,7 +398,7 @@ namespace _talvoZo
             this.btnUsers.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this.btnUsers.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.btnUsers.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnUsers.Image = global::_talvoZo.Properties.Resources.home_b1;
+            this.btnUsers.Image = global::talvoZo.Properties.Resources.home_b1;
             this.btnUsers.Location = new System.Drawing.Point(28, 65);
             this.btnUsers.Name = "btnUsers";
             this.btnUsers.Selectable = false;
@@ -410,7 +410,7 @@ namespace _talvoZo
             // 
             // panelAction2
             // 
-            this.panelAction2.BackgroundImage = global::_talvoZo.Properties.Resources.home_p2;
+            this.panelAction2.BackgroundImage = global::talvoZo.Properties.Resources.home_p2;
             this.panelAction2.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.panelAction2.Controls.Add(this.btnSign);
             this.panelAction2.Controls.Add(this.btnSetupSignSpot);
@@ -428,7 +428,7 @@ namespace _talvoZo
             this.btnSign.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this.btnSign.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.btnSign.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnSign.Image = global::_talvoZo.Properties.Resources.home_b5;
+            this.btnSign.Image = global::talvoZo.Properties.Resources.home_b5;
             this.btnSign.Location = new System.Drawing.Point(227, 69);
             this.btnSign.Name = "btnSign";
             this.btnSign.Selectable = false;
@@ -445,7 +445,7 @@ namespace _talvoZo
             this.btnSetupSignSpot.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this.btnSetupSignSpot.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.btnSetupSignSpot.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnSetupSignSpot.Image = global::_talvoZo.Properties.Resources.home_b4;
+            this.btnSetupSignSpot.Image = global::talvoZo.Properties.Resources.home_b4;
             this.btnSetupSignSpot.Location = new System.Drawing.Point(28, 69);
             this.btnSetupSignSpot.Name = "btnSetupSignSpot";
             this.btnSetupSignSpot.Selectable = false;
@@ -462,7 +462,7 @@ namespace _talvoZo
             this.btnStatSign.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this.btnStatSign.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.btnStatSign.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnStatSign.Image = global::_talvoZo.Properties.Resources.home_b6;
+            this.btnStatSign.Image = global::talvoZo.Properties.Resources.home_b6;
             this.btnStatSign.Location = new System.Drawing.Point(426, 69);
             this.btnStatSign.Name = "btnStatSign";
             this.btnStatSign.Selectable = false;
@@ -474,7 +474,7 @@ namespace _talvoZo
             // 
             // panelAction3
             // 
-            this.panelAction3.BackgroundImage = global::_talvoZo.Properties.Resources.home_p3;
+            this.panelAction3.BackgroundImage = global::talvoZo.Properties.Resources.home_p3;
             this.panelAction3.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.panelAction3.Controls.Add(this.panelLottery);
             this.panelAction3.Controls.Add(this.panel1);
@@ -491,7 +491,7 @@ namespace _talvoZo
             // 
             // panelLottery
             // 
-            this.panelLottery.BackgroundImage = global::_talvoZo.Properties.Resources.brace;
+            this.panelLottery.BackgroundImage = global::talvoZo.Properties.Resources.brace;
             this.panelLottery.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.panelLottery.Controls.Add(this.label2);
             this.panelLottery.Controls.Add(this.label1);
@@ -556,7 +556,7 @@ namespace _talvoZo
             this.btnSMSVote.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this.btnSMSVote.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.btnSMSVote.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnSMSVote.Image = global::_talvoZo.Properties.Resources.home_b11;
+            this.btnSMSVote.Image = global::talvoZo.Properties.Resources.home_b11;
             this.btnSMSVote.Location = new System.Drawing.Point(426, 145);
             this.btnSMSVote.Name = "btnSMSVote";
             this.btnSMSVote.Selectable = false;
@@ -573,7 +573,7 @@ namespace _talvoZo
             this.btnSMSQA.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this.btnSMSQA.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.btnSMSQA.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnSMSQA.Image = global::_talvoZo.Properties.Resources.home_b10;
+            this.btnSMSQA.Image = global::talvoZo.Properties.Resources.home_b10;
             this.btnSMSQA.Location = new System.Drawing.Point(227, 145);
             this.btnSMSQA.Name = "btnSMSQA";
             this.btnSMSQA.Selectable = false;
@@ -590,7 +590,7 @@ namespace _talvoZo
             this.btnSMSReply.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this.btnSMSReply.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.btnSMSReply.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnSMSReply.Image = global::_talvoZo.Properties.Resources.home_b9;
+            this.btnSMSReply.Image = global::talvoZo.Properties.Resources.home_b9;
             this.btnSMSReply.Location = new System.Drawing.Point(28, 145);
             this.btnSMSReply.Name = "btnSMSReply";
             this.btnSMSReply.Selectable = false;
@@ -607,7 +607,7 @@ namespace _talvoZo
             this.btnLottery.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this.btnLottery.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.btnLottery.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnLottery.Image = global::_talvoZo.Properties.Resources.home_b8;
+            this.btnLottery.Image = global::talvoZo.Properties.Resources.home_b8;
             this.btnLottery.Location = new System.Drawing.Point(227, 62);
             this.btnLottery.Name = "btnLottery";
             this.btnLottery.Selectable = false;
@@ -626,7 +626,7 @@ namespace _talvoZo
             this.btnLotterySetup.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this.btnLotterySetup.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.btnLotterySetup.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnLotterySetup.Image = global::_talvoZo.Properties.Resources.home_b7;
+            this.btnLotterySetup.Image = global::talvoZo.Properties.Resources.home_b7;
             this.btnLotterySetup.Location = new System.Drawing.Point(28, 62);
             this.btnLotterySetup.Name = "btnLotterySetup";
             this.btnLotterySetup.Selectable = false;

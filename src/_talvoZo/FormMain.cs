@@ -12,12 +12,12 @@ using _31AppsLib.Classes.Logic;
 using _31AppsLib.Classes._OAuth;
 using System.Runtime.InteropServices;
 using Newtonsoft.Json.Linq;
-using _talvoZo.Properties;
+using talvoZo.Properties;
 using System.IO;
 using System.Net;
 using Lephone.Data;
 
-namespace _talvoZo
+namespace talvoZo
 {
     public partial class FormMain : FormBase
     {

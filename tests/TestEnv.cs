@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Threading;
+using System.Windows.Forms;
+using _31AppsLib.Classes;
+using _31AppsLib.Classes.Logic;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    // The server stand-in, started once for the test run on the port of the tests' App.config.
+    public static class TestServer
+    {
+        static Process process;
+        public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
+        public static string BaseUrl => System.Configuration.ConfigurationManager.AppSettings["ServerBaseUrl"].TrimEnd('/');
+
+        public static void EnsureStarted()
+        {
+            if (process != null && !process.HasExited) return;
+            var exe = Path.Combine(Root, "stubs/Server/bin/Debug/net48/Server.exe");
+            process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + new Uri(BaseUrl).Port) { UseShellExecute = false, RedirectStandardOutput = true });
+            process.OutputDataReceived += (s, e) => { };
+            process.BeginOutputReadLine();
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => { try { process.Kill(); } catch { } };
+            for (int i = 0; i < 100; i++)
+            {
+                try { Get("/test/SetEventPaidHandler.ashx?eid=0"); return; }
+                catch (WebException ex) when (ex.Response != null) { return; }
+                catch (WebException) { Thread.Sleep(100); }
+            }
+            throw new Exception("server stand-in did not start");
+        }
+
+        public static JObject Get(string pathAndQuery)
+        {
+            using (var wc = new WebClient { Encoding = System.Text.Encoding.UTF8 })
+            {
+                return JObject.Parse(wc.DownloadString(BaseUrl + pathAndQuery));
+            }
+        }
+    }
+
+    // Every UI action runs on one thread with a message loop, as in the program.
+    public static class Ui
+    {
+        static readonly Control marshal = Start();
+
+        // The loop thread must not touch this class's statics: its initialiser is still running.
+        static Control Start()
+        {
+            Control c = null;
+            var ready = new ManualResetEvent(false);
+            var t = new Thread(() =>
+            {
+                c = new Control();
+                c.CreateControl();
+                ready.Set();
+                Application.Run();
+            }) { IsBackground = true };
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            ready.WaitOne();
+            return c;
+        }
+
+        public static T Run<T>(Func<T> f) => (T)marshal.Invoke(f);
+        public static void Run(Action a) => marshal.Invoke(a);
+        // For actions that may open a modal window: do not wait for them.
+        public static void Post(Action a) => marshal.BeginInvoke(a);
+
+        public static void WaitUntil(Func<bool> cond, int ms = 20000, string what = "condition")
+        {
+            var sw = Stopwatch.StartNew();
+            while (!Run(cond))
+            {
+                if (sw.ElapsedMilliseconds > ms) throw new TimeoutException("timed out waiting for " + what + "; open: " + string.Join(", ", OpenForms().Select(f => f.GetType().Name + "(" + DialogText(f) + ")")));
+                Thread.Sleep(50);
+            }
+        }
+
+        public static List<Form> OpenForms() => Run(() => Application.OpenForms.Cast<Form>().ToList());
+
+        public static T WaitForm<T>(int ms = 20000) where T : Form
+        {
+            T found = null;
+            WaitUntil(() => (found = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible)) != null, ms, typeof(T).Name);
+            return found;
+        }
+
+        // Text of a message box (Mono's MessageBoxForm keeps it in a private field) or a form's caption.
+        public static string DialogText(Form f)
+        {
+            var field = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            return field != null ? (string)field.GetValue(f) : f.Text;
+        }
+
+        static bool IsMessageBox(Form f) => f.GetType().Name == "MessageBoxForm";
+
+        // Waits for a message box, closes it and returns its text.
+        public static string AnswerMessageBox(int ms = 20000)
+        {
+            Form box = null;
+            WaitUntil(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(IsMessageBox)) != null, ms, "message box");
+            return Run(() => { var text = DialogText(box); box.DialogResult = DialogResult.OK; box.Close(); return text; });
+        }
+
+        public static void NoMessageBox() => Assert.DoesNotContain(OpenForms(), IsMessageBox);
+
+        // Waits until no loading splash is shown.
+        public static void WaitIdle(int ms = 30000) => WaitUntil(() => !Application.OpenForms.OfType<FormSplash>().Any(f => f.Visible), ms, "loading to end");
+
+        public static void CloseAll() => Run(() =>
+        {
+            foreach (var f in Application.OpenForms.Cast<Form>().ToList()) { f.Dispose(); }
+        });
+    }
+
+    // A fresh local store and a fresh account on the server, logged in as the program does.
+    public static class Session
+    {
+        static int counter;
+
+        public static string NewLocalStore()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "talvoZoTests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Lephone.Data.DbEntry.UseFolder(dir);
+            GlobalCache.Logout();
+            return dir;
+        }
+
+        // Registers user<n>@test.example, logs in through LoginLogic and returns the nickname.
+        public static string LoginNewAdmin(string password = "secret1")
+        {
+            TestServer.EnsureStarted();
+            NewLocalStore();
+            var email = "user" + Interlocked.Increment(ref counter) + "." + Guid.NewGuid().ToString("N").Substring(0, 6) + "@test.example";
+            Post("/user/RegisterHandler.ashx?source=10002", "email=" + email + "&password=" + password);
+            string reason;
+            Assert.True(LoginLogic.Instance.login(email, password, out reason), reason);
+            return email;
+        }
+
+        public static JObject Post(string pathAndQuery, string form)
+        {
+            using (var wc = new WebClient { Encoding = System.Text.Encoding.UTF8 })
+            {
+                wc.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+                return JObject.Parse(wc.UploadString(TestServer.BaseUrl + pathAndQuery, form));
+            }
+        }
+    }
+}

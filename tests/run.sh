@@ -1,0 +1,16 @@
+#!/usr/bin/env bash
+# Builds the program, the stubs and the tests, then runs the tests under mono (Xvfb when DISPLAY is unset).
+set -e
+cd "$(dirname "$0")/.."
+for p in stubs/Server/Server.csproj stubs/M30Scanner/M30Scanner.csproj tests/Tests.csproj; do
+    dotnet build "$p" -nologo -v q -clp:ErrorsOnly
+done
+if [ -z "${DISPLAY:-}" ]; then
+    Xvfb :91 -screen 0 1280x1024x24 >/dev/null 2>&1 &
+    trap "kill $! 2>/dev/null" EXIT
+    export DISPLAY=:91
+    sleep 1
+fi
+export MONO_IOMAP=all
+runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
+mono "$runner" tests/bin/Debug/net48/Tests.dll -parallel none "$@"
