@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Tests
 {
-    // The server stand-in, started once for the test run on the port of the tests' App.config.
+    // The server stand-in, started once for the test run on the port of the tests' ServerBaseUrl setting (run.sh picks a free one).
     public static class TestServer
     {
         static Process process;
@@ -25,8 +25,9 @@ namespace Tests
         public static void EnsureStarted()
         {
             if (process != null && !process.HasExited) return;
+            int port = new Uri(BaseUrl).Port;
             var exe = Path.Combine(Root, "stubs/Server/bin/Debug/net48/Server.exe");
-            process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + new Uri(BaseUrl).Port) { UseShellExecute = false, RedirectStandardOutput = true });
+            process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port) { UseShellExecute = false, RedirectStandardOutput = true });
             process.OutputDataReceived += (s, e) => { };
             process.BeginOutputReadLine();
             AppDomain.CurrentDomain.DomainUnload += (s, e) => { try { process.Kill(); } catch { } };

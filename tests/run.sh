@@ -12,5 +12,8 @@ if [ -z "${DISPLAY:-}" ]; then
     sleep 1
 fi
 export MONO_IOMAP=all
+# the server stand-in of the tests listens on a free port, written into the tests' ServerBaseUrl setting
+port=$(python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')
+sed -i "s|http://127.0.0.1:[0-9]*|http://127.0.0.1:$port|" tests/bin/Debug/net48/Tests.dll.config
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 mono "$runner" tests/bin/Debug/net48/Tests.dll -parallel none "$@"

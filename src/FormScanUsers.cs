@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using _31AppsLib.Classes;
+using _31AppsLib.Classes.Entity;
+
+namespace talvoZo
+{
+    public partial class FormScanUsers : FormBase
+    {
+        public IList<CLScanLog> logs;
+        public CLSpot ClSpot;
+    }
+}

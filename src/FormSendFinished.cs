@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using _31AppsLib.Classes;
+using _31AppsLib.Classes.Entity;
+
+namespace talvoZo
+{
+    public partial class FormSendFinished : FormBase
+    {
+        public int TotalNumber;
+        public int TotalPrice;
+        public decimal ChargeRemain;
+    }
+}
