@@ -16,4 +16,4 @@ export MONO_IOMAP=all
 port=$(python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')
 sed -i "s|http://127.0.0.1:[0-9]*|http://127.0.0.1:$port|" tests/bin/Debug/net48/Tests.dll.config
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
-mono "$runner" tests/bin/Debug/net48/Tests.dll -parallel none "$@"
+mono "$runner" tests/bin/Debug/net48/Tests.dll -parallel none -noshadow "$@"

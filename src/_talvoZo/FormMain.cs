@@ -48,7 +48,7 @@ namespace talvoZo
                 JObject joRet = JObject.Parse(result);
 
                 string curVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-                if (string.CompareOrdinal(curVersion, (string)joRet["version"]) < 0)//新版本大于本版本
+                if (new Version(curVersion) < new Version((string)joRet["version"]))//新版本大于本版本
                 {
                     string url = (string)joRet["url"];
                     string target = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "update_file.zip");
