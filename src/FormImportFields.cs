@@ -486,7 +486,7 @@ namespace talvoZo
             {
                 Workbook wb = Workbook.Load(FileName);
                 Worksheet ws = wb.Worksheets[0];
-                int firstRow = ws.Cells.FirstRowIndex;
+                int firstRow = ws.Cells.FirstColIndex; // despite its name, the first used column: positions count from it
                 // The first used row is the header, so data starts one row below it. LastRowIndex
                 // is included, and unlike the CSV path, blank rows do not stop the loop.
                 for (int row = ws.Cells.FirstRowIndex + 1; row <= ws.Cells.LastRowIndex; row++)

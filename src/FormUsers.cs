@@ -1407,6 +1407,7 @@ namespace talvoZo
         {
             users.Remove(user);
             user.Delete();
+            labelCount.Text = string.Format("（共{0}人）", users.Count);
         }
 
         void worker_DoWorkDelete(object sender, DoWorkEventArgs e)
@@ -1546,6 +1547,7 @@ namespace talvoZo
                         tbl.TableModel.Rows.Remove(row);
                     }
                 }
+                labelCount.Text = string.Format("（共{0}人）", users.Count);
                 // Skips the server call when nothing was checked. This also guarantees
                 // worker_DoWorkDeleteBatch gets at least one id, which its trailing-comma trim
                 // depends on.
@@ -1764,7 +1766,7 @@ namespace talvoZo
                 {
                     sheet.Cells[i, j++] = new ExcelLibrary.SpreadSheet.Cell(user.IsPaid ? "是" : "否");
                     sheet.Cells[i, j++] = new ExcelLibrary.SpreadSheet.Cell(user.PayMoney);
-                    sheet.Cells[i, j++] = new ExcelLibrary.SpreadSheet.Cell(user.PayTime);
+                    sheet.Cells[i, j++] = new ExcelLibrary.SpreadSheet.Cell(user.PayTime.ToString());
                 }
                 if (chkFBuyCount.Checked)
                 {
