@@ -100,7 +100,10 @@ namespace talvoZo
             user.Sex = cmbSex.SelectedIndex;
             user.IsPaid = chkPaid.Checked;
             user.PayMoney = numPayMoney.Value;
-            user.PayTime = dtpPayTime.Value;
+            if (chkPaid.Checked)
+            {
+                user.PayTime = dtpPayTime.Value;
+            }
             user.BuyCount = (int)numBuyCount.Value;
             var worker = CreateBackgroundWorker();
             worker.DoWork += worker_DoWork;
