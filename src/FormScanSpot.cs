@@ -281,6 +281,7 @@ namespace talvoZo
             var frmEdit = new FormSpotEdit();
             frmEdit.spot = CLSpot.New;
             frmEdit.spot.LoginId = "系统自动生成";
+            frmEdit.spot.EventId = GlobalCache.CurrentEvent.EventId;
             frmEdit.spot.SpotType = HYEnum.ScanSpotType.Normal;
             frmEdit.Show(this);
             this.Hide();

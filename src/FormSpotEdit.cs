@@ -279,8 +279,8 @@ namespace talvoZo
                     tblUsers.GridLines = GridLines.Rows;
                     tblUsers.GridLineStyle = GridLineStyle.Solid;
                     tblUsers.GridColor = Color.FromArgb(200, 200, 200);
+                    // A double click also raises CellClick, so it moves one attendee only.
                     tblUsers.CellClick += tblUsers_CellClick;
-                    tblUsers.CellDoubleClick += tblUsers_CellDoubleClick;
                     cm.Columns.Add(new TextColumn("姓名"));
                     cm.Columns.Add(new TextColumn("手机", 100));
                     cm.Columns.Add(new TextColumn("分组", 80));
@@ -312,13 +312,13 @@ namespace talvoZo
         /// <summary>
         /// Appends ",id", so UsersList starts with a comma. For example "" becomes ",12", then
         /// ",12,34". Readers split with RemoveEmptyEntries, so the empty first entry is ignored.
-        /// The row leaves the right table even when the id was already listed.
+        /// The row leaves the right table even when the id (a whole entry) was already listed.
         /// </summary>
         private void MoveUserToLeft(int line)
         {
             Row row = tblUsers.TableModel.Rows[line];
             var u = CLImportUser.FindOne(CK.K["JoinId"] == (long)row.Tag);
-            if (string.IsNullOrEmpty(spot.UsersList) || spot.UsersList.IndexOf(u.JoinId.ToString()) < 0)
+            if (string.IsNullOrEmpty(spot.UsersList) || !spot.UsersList.Split(',').Contains(u.JoinId.ToString()))
             {
                 spot.UsersList += "," + u.JoinId;
                 AddNewRow(u);
@@ -327,14 +327,9 @@ namespace talvoZo
             RefreshlblCount();
         }
 
-        void tblUsers_CellDoubleClick(object sender, CellMouseEventArgs e)
-        {
-            MoveUserToLeft(e.Row);
-        }
-
         /// <summary>
-        /// Column 2 is the remove cell. Taking the id text out of UsersList leaves stray commas,
-        /// which the splitting readers skip.
+        /// Column 2 is the remove cell. The id is taken out of UsersList as a whole entry: ",5,57"
+        /// minus 5 gives ",57".
         /// </summary>
         void tbl_CellClick(object sender, CellMouseEventArgs e)
         {
@@ -342,7 +337,7 @@ namespace talvoZo
             {
                 Row row = tbl.TableModel.Rows[e.Row];
                 var u = CLImportUser.FindOne(CK.K["JoinId"] == (long)row.Tag);
-                spot.UsersList = spot.UsersList.Replace(row.Tag.ToString(), "");
+                spot.UsersList = string.Join(",", spot.UsersList.Split(',').Where(id => id != row.Tag.ToString()).ToArray());
                 AddNewRowUsers(u);
                 tbl.TableModel.Rows.RemoveAt(e.Row);
                 RefreshlblCount();
@@ -711,7 +706,7 @@ namespace talvoZo
                 if (row.Cells[0].Checked)
                 {
                     var u = CLImportUser.FindOne(CK.K["JoinId"] == (long)row.Tag);
-                    if (string.IsNullOrEmpty(spot.UsersList) || spot.UsersList.IndexOf(u.JoinId.ToString()) < 0)
+                    if (string.IsNullOrEmpty(spot.UsersList) || !spot.UsersList.Split(',').Contains(u.JoinId.ToString()))
                     {
                         spot.UsersList += "," + u.JoinId;
                         AddNewRow(u);
