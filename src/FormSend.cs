@@ -73,8 +73,10 @@ namespace talvoZo
                 // as 3.
                 frm.TotalNumber = JoinIds.Split(new[] {','}, StringSplitOptions.RemoveEmptyEntries).Length;
                 frm.TotalPrice = Price;
-                // Only Charge is reduced, by the full Price. Present is left unchanged here.
-                GlobalCache.CurrentUser.Charge -= Price;
+                // Charge pays first and Present the rest, as the server takes it.
+                var fromCharge = Math.Min(Math.Max(GlobalCache.CurrentUser.Charge, 0), Price);
+                GlobalCache.CurrentUser.Present -= Price - fromCharge;
+                GlobalCache.CurrentUser.Charge -= fromCharge;
                 GlobalCache.CurrentUser.Save();
                 frm.ChargeRemain = GlobalCache.CurrentUser.Charge;
                 frm.Show(Owner);
@@ -344,8 +346,8 @@ namespace talvoZo
         }
 
         /// <summary>
-        /// In send mode the panel is made visible only while ChangeControl runs. After every layout
-        /// pass it ends hidden in both modes.
+        /// In send mode the panel is shown unless ChangeControl hides it for an agent client. In
+        /// setup mode it stays hidden.
         /// </summary>
         private void FormSend_Layout(object sender, LayoutEventArgs e)
         {
@@ -354,7 +356,6 @@ namespace talvoZo
                 pnlSMSSendInfo.Visible = true;
             }
             Common.AgentControl.ChangeControl(pnlSMSSendInfo);
-            pnlSMSSendInfo.Visible = false;
         }
 
         private void btnPreview_Click(object sender, EventArgs e)
