@@ -295,6 +295,7 @@ namespace talvoZo
             this.tbl.DragDropRenderer = dragDropRenderer1;
             this.tbl.EnableHeaderContextMenu = false;
             this.tbl.GridLinesContrainedToData = false;
+            this.tbl.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
             this.tbl.Location = new System.Drawing.Point(19, 45);
             this.tbl.Name = "tbl";
             this.tbl.NoItemsText = "没有数据内容";
@@ -710,8 +711,8 @@ namespace talvoZo
         {
             // Columns 5, 6 and 7 hold the three action cells that ReloadSpots adds to each row.
             // The check against spots.Count leaves out the totals row, which is always appended
-            // after the last spot. Row index e.Row maps to spots[e.Row] only because ReloadSpots
-            // adds rows in the same order as spots.
+            // after the last spot. Row index e.Row maps to spots[e.Row] because ReloadSpots adds
+            // rows in the same order as spots and the header is not clickable (never sorts).
             if ((e.Column == 5 || e.Column == 6 || e.Column == 7) && e.Row < spots.Count)
             {
                 IList<CLScanLog> list;
@@ -932,9 +933,9 @@ namespace talvoZo
 
         private void SearchUser(string key)
         {
-            // Matches the key exactly against either the real name or the mobile number and takes
-            // a single result. Among users sharing a name, only one is searched.
-            var user = CLImportUser.FindOne(CK.K["RealName"] == key || CK.K["Mobile"] == key);
+            // Matches the key exactly against the real name or the mobile number of the current
+            // event's attendees and takes a single result. Among users sharing a name, only one is searched.
+            var user = CLImportUser.FindOne(CK.K["EventId"] == GlobalCache.CurrentEvent.EventId && (CK.K["RealName"] == key || CK.K["Mobile"] == key));
             if (user == null)
             {
                 MessageBox.Show(this, "该用户不存在", "提示");

@@ -54,6 +54,10 @@ namespace talvoZo
             timer.Interval = 10000;
             timer.Tick += timer_TickRefreshStatus;
             timer.Start();
+            var pipe = new BackgroundWorker { WorkerReportsProgress = true };
+            pipe.DoWork += worker_DoWorkReadPipe;
+            pipe.ProgressChanged += worker_ProgressChangedReadPipe;
+            pipe.RunWorkerAsync();
         }
 
         private void worker_ProgressChangedReadPipe(object sender, ProgressChangedEventArgs e)
@@ -524,6 +528,7 @@ namespace talvoZo
         {
             // The pipe loop checks stopScan after each character it reads.
             this.stopScan = true;
+            timer?.Stop();
         }
         private int scanCounting;
 
