@@ -170,6 +170,7 @@ namespace talvoZo
                         AddNewRow(u);
                 }
             }
+            RefreshlblCount();
         }
 
         /// <summary>

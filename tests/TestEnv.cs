@@ -120,7 +120,7 @@ namespace Tests
 
         public static void CloseAll() => Run(() =>
         {
-            foreach (var f in Application.OpenForms.Cast<Form>().ToList()) { f.Dispose(); }
+            foreach (var f in Application.OpenForms.Cast<Form>().ToList()) { f.Close(); f.Dispose(); }
         });
     }
 

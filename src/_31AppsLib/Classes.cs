@@ -10,7 +10,8 @@ namespace _31AppsLib.Classes
     {
         private static CLUser currentUser = new CLUser();
         private static CLEvent currentEvent = new CLEvent();
-        private static CLSpot currentSpot = new CLSpot();
+        // An admin has no spot: he signs attendees in, as at a sign-in desk.
+        private static CLSpot currentSpot = AdminSpot();
 
         public static CLUser CurrentUser
         {
@@ -27,7 +28,12 @@ namespace _31AppsLib.Classes
         public static CLSpot CurrentSpot
         {
             get { return currentSpot; }
-            set { currentSpot = value ?? new CLSpot(); }
+            set { currentSpot = value ?? AdminSpot(); }
+        }
+
+        private static CLSpot AdminSpot()
+        {
+            return new CLSpot { SpotType = HYEnum.ScanSpotType.SignIn };
         }
 
         public static void Logout()
