@@ -126,7 +126,7 @@ namespace Tests
             {
                 var f = Open<FormSigning>();
                 Enter(f, codes[0]);
-                Assert.Equal("用户扫描完成|张三", Result(f));
+                Assert.Equal("用户签到成功|张三", Result(f));
                 Assert.True((bool)Att("张三")["IsSignIn"]);
                 Assert.Equal(1, Ui.Run(() => F<XPTable.Models.Table>(f, "tbl").TableModel.Rows.Count));
                 RefreshStatus(f, "总人数：2人，已签到：1人，未签到：1人");
@@ -135,7 +135,7 @@ namespace Tests
                 Enter(f, "MECARD:N:x;;");
                 Assert.Equal("输入内容不包含有效的签到码", Ui.AnswerMessageBox());
                 Enter(f, "MECARD:N:李四;NOTE:" + codes[1] + ";;");
-                Assert.Equal("用户扫描完成|李四", Result(f));
+                Assert.Equal("用户签到成功|李四", Result(f));
                 Enter(f, "11111111");
                 Assert.Equal("签到码无效，未找到该参会者|", Result(f));
                 Assert.True((bool)Att("李四")["IsSignIn"]);
@@ -200,7 +200,7 @@ namespace Tests
                     scanner.StandardInput.Flush();
                     try { Ui.WaitUntil(() => F<Label>(f, "lblResult").Visible, 2000); } catch (TimeoutException) { }
                 }
-                Assert.Equal("用户扫描完成|张三", Result(f));
+                Assert.Equal("用户签到成功|张三", Result(f));
                 Assert.True((bool)Att("张三")["IsSignIn"]);
             }
             finally
@@ -356,7 +356,8 @@ namespace Tests
                 ClickCell(f, 0, 7);
                 var sms = Ui.WaitForm<FormSendSMS>();
                 Assert.Equal(Att("李四")["JoinId"] + "," + Att("张三")["JoinId"], sms.JoinIds);
-                Assert.False(Ui.Run(() => f.Visible));
+                Ui.WaitIdle();
+                Ui.WaitUntil(() => !f.Visible);
                 Ui.Run(() => { sms.Close(); f.Show(); });
 
                 Ui.Run(() => { F<TabControl>(f, "tab").SelectedIndex = 3; F<TextBox>(f, "txtSearch").Text = "张三"; });
