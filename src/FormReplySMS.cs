@@ -71,11 +71,12 @@ namespace talvoZo
 
 
             // Created on the UI thread, so Tick runs there and may start workers directly. The
-            // interval is 60 000 ms.
+            // interval is 60 000 ms; it stops when the form closes.
             Timer t = new Timer();
             t.Interval =  1000 * 60; //every minute
             t.Tick += new EventHandler(timer_Tick);
             t.Start();
+            FormClosed += delegate { t.Stop(); };
         }
 
 
@@ -119,11 +120,11 @@ namespace talvoZo
                 {
                     showTips = delegate
                     {
-                        AddToTable(smss);
+                        Search();
                     };
                 }
                 // Table rows may only be changed on the UI thread. Invoke blocks this worker until
-                // AddToTable finishes.
+                // Search has shown the stored replies with the current filters.
                 this.Invoke(showTips);
             }
             catch (Exception ex)
@@ -149,6 +150,7 @@ namespace talvoZo
         private void AddRow(CLUserReplySMS sms)
         {
             Row row = new Row();
+            row.Tag = sms;
             row.Cells.Add(new Cell(sms.SendTime.ToString()));
             row.Cells.Add(new Cell(sms.Mobile));
             // The name is looked up per row by current event and mobile. A mobile with no imported
@@ -214,10 +216,9 @@ namespace talvoZo
         private void tbl_CellClick(object sender, XPTable.Events.CellMouseEventArgs e)
         {
             currentRow = e.Row;
-            // The clicked row index is used directly as an index into smss. This only works while
-            // the table rows and smss are in the same order and have the same length. AddToTable
-            // always rebuilds the rows from the list it is given, which keeps them aligned.
-            currentSMS = smss[e.Row];
+            // Each row carries its own message in Tag, as rows and smss can differ in order (header
+            // sort) and length (an empty result keeps the old rows).
+            currentSMS = (CLUserReplySMS)tbl.TableModel.Rows[e.Row].Tag;
             // Columns 0 to 4 hold data and do nothing when clicked. Columns 5, 6 and 7 are the
             // reply, big-screen and delete links added in FormReplySMS_Load. Changing the column
             // order means changing these numbers too.
@@ -247,14 +248,13 @@ namespace talvoZo
         }
 
         /// <summary>
-        /// Runs on the UI thread once the server call has returned. The table row and the list
-        /// entry are removed at the same index so the later row-to-list lookups stay aligned. The
-        /// local record is then deleted.
+        /// Runs on the UI thread once the server call has returned. The table row and the message
+        /// are removed from the table and from smss. The local record is then deleted.
         /// </summary>
         private void DeleteDone()
         {
             tbl.TableModel.Rows.RemoveAt(currentRow);
-            smss.RemoveAt(currentRow);
+            smss.Remove(currentSMS);
             currentSMS.Delete();
         }
 

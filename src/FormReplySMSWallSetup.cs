@@ -528,11 +528,10 @@ namespace talvoZo
                 {
                     msg = "请填写投影短信包含的内容";
                 }
-                // Only name, mobile and reply count here. The sign-code box alone does not satisfy
-                // this check.
+                // Name, mobile and sign code are the user info boxes.
                 if (!this.chkShowMobile.Checked
                     && !this.chkShowName.Checked
-                    && !this.chkShowReply.Checked)
+                    && !this.chkShowSignCode.Checked)
                 {
                     msg = "请至少选择一项用户信息来显示";
                 }
