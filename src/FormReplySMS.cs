@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using _31AppsLib.Classes;
 using _31AppsLib.Classes.Common;
@@ -29,7 +30,8 @@ namespace talvoZo
         private IList<CLUserReplySMS> smss;
         private CLReplySMSCode code;
         private CLUserReplySMS currentSMS;
-        private int currentRow;
+        // The row of currentSMS now, as a refresh may rebuild the rows between a click and its end.
+        private int currentRow => tbl.TableModel.Rows.First(r => ((CLUserReplySMS)r.Tag).ReplyId == currentSMS.ReplyId).Index;
 
         private void FormReplySMS_Load(object sender, EventArgs e)
         {
@@ -215,7 +217,6 @@ namespace talvoZo
 
         private void tbl_CellClick(object sender, XPTable.Events.CellMouseEventArgs e)
         {
-            currentRow = e.Row;
             // Each row carries its own message in Tag, as rows and smss can differ in order (header
             // sort) and length (an empty result keeps the old rows).
             currentSMS = (CLUserReplySMS)tbl.TableModel.Rows[e.Row].Tag;
@@ -503,7 +504,9 @@ namespace talvoZo
         private void ReplyDone()
         {
             // Reads the text box again rather than the text passed to the worker, so the box must
-            // not change while the request runs.
+            // not change while the request runs. The message is taken from its row again, which a
+            // refresh may have rebuilt while the reply was typed.
+            currentSMS = (CLUserReplySMS)tbl.TableModel.Rows[currentRow].Tag;
             currentSMS.ReplyContent = txtReplyBox.Text;
             currentSMS.ReplyTime = DateTime.Now;
             currentSMS.Save();

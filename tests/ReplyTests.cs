@@ -186,16 +186,20 @@ namespace Tests
                 Ui.WaitUntil(() => F<Panel>(f, "panelReply").Visible);
                 Assert.Equal("回复给：" + M1, Ui.Run(() => F<Label>(f, "lblReplyTitle").Text));
                 Ui.Run(() => F<TextBox>(f, "txtReplyBox").Text = "谢谢参与");
+                // the minute's refresh rebuilds the rows in ReplyId order while the reply is typed
+                Ui.Run(() => Call(f, "timer_Tick", null, null));
+                Ui.WaitUntil(() => tbl.TableModel.Rows[0].Cells[1].Text == M1);
                 Click(f, "btnSendReply");
-                Ui.WaitUntil(() => tbl.TableModel.Rows[1].Cells[4].Text == "谢谢参与");
+                Ui.WaitUntil(() => !F<Panel>(f, "panelReply").Visible);
                 Ui.WaitIdle();
+                Assert.Equal(new[] { "谢谢参与", "", "" }, Column(tbl, 4));
                 Assert.Equal("谢谢参与", (string)Server(M1)["ReplyContent"]);
 
-                ClickCell(tbl, 2, 7);
+                ClickCell(tbl, 1, 7);
                 Ui.WaitUntil(() => tbl.TableModel.Rows.Count == 2);
                 Ui.WaitIdle();
                 Assert.Null(Server(M2));
-                Assert.Equal(new[] { M3, M1 }, Column(tbl, 1));
+                Assert.Equal(new[] { M1, M3 }, Column(tbl, 1));
 
                 var file = Path.Combine(Path.GetTempPath(), "reply-" + Guid.NewGuid().ToString("N") + ".xls");
                 Ui.Run(() => Call(f, "ExportToFile", file));
