@@ -4,7 +4,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Windows.Forms;
 using _31AppsLib.Classes;
-using _31AppsLib.Classes.Entity;
 using Lephone.Data;
 
 namespace talvoZo
@@ -23,9 +22,7 @@ namespace talvoZo
         internal static FormMain Start()
         {
             DbEntry.UseFolder(ConfigurationManager.AppSettings["LocalDataFolder"]);
-            GlobalCache.CurrentUser = new CLUser();
-            GlobalCache.CurrentEvent = new CLEvent();
-            GlobalCache.CurrentSpot = new CLSpot();
+            GlobalCache.Logout();
             ApplyUpdate(AppDomain.CurrentDomain.BaseDirectory);
 
             FormAbout about = new FormAbout();
