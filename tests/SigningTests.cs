@@ -196,6 +196,7 @@ namespace Tests
                 // Readers of closed signing forms that still wait to connect take one line each.
                 for (int i = 0; i < 10 && !Ui.Run(() => F<Label>(f, "lblResult").Visible); i++)
                 {
+                    Ui.Run(() => { f.Activate(); F<TextBox>(f, "txtSignCode").Focus(); });
                     scanner.StandardInput.WriteLine("*" + codes[0] + "*");
                     scanner.StandardInput.Flush();
                     try { Ui.WaitUntil(() => F<Label>(f, "lblResult").Visible, 2000); } catch (TimeoutException) { }

@@ -15,5 +15,11 @@ export MONO_IOMAP=all
 # the server stand-in of the tests listens on a free port, written into the tests' ServerBaseUrl setting
 port=$(python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')
 sed -i "s|http://127.0.0.1:[0-9]*|http://127.0.0.1:$port|" tests/bin/Debug/net48/Tests.dll.config
-runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
-mono "$runner" tests/bin/Debug/net48/Tests.dll -parallel none -noshadow "$@"
+# a copy of the runner whose config keeps Mono's file dialogs' late worker-thread errors from ending the run
+runner=tests/bin/runner
+if [ ! -f $runner/xunit.console.exe ]; then
+    mkdir -p $runner
+    cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net472/* $runner/
+    sed -i 's|<runtime>|<runtime><legacyUnhandledExceptionPolicy enabled="1" />|' $runner/xunit.console.exe.config
+fi
+mono $runner/xunit.console.exe tests/bin/Debug/net48/Tests.dll -parallel none -noshadow "$@"
