@@ -6,9 +6,11 @@ for p in stubs/Server/Server.csproj stubs/M30Scanner/M30Scanner.csproj tests/Tes
     dotnet build "$p" -nologo -v q -clp:ErrorsOnly
 done
 if [ -z "${DISPLAY:-}" ]; then
-    Xvfb :91 -screen 0 1280x1024x24 >/dev/null 2>&1 &
-    trap "kill $! 2>/dev/null" EXIT
-    export DISPLAY=:91
+    n=91
+    while [ -e /tmp/.X$n-lock ]; do n=$((n + 1)); done
+    Xvfb :$n -screen 0 1280x1024x24 >/dev/null 2>&1 &
+    trap "kill $! 2>/dev/null || true" EXIT
+    export DISPLAY=:$n
     sleep 1
 fi
 export MONO_IOMAP=all
