@@ -164,10 +164,10 @@ namespace talvoZo
             if (!string.IsNullOrEmpty(clLotterySetting.BGImage))
             {
                 string file = clLotterySetting.BGImage;
-                if (file.StartsWith("/"))
+                if (file.StartsWith("/") && !File.Exists(file))
                 {
-                    // A path starting with "/" is mapped to a local copy named by the MD5 hex of
-                    // the whole path plus its extension. For example, "/a/b.jpg" becomes
+                    // A path starting with "/" that is not a local file is mapped to a local copy
+                    // named by the MD5 hex of the whole path plus its extension. For example, "/a/b.jpg" becomes
                     // "<hash>.jpg" in the app folder. A missing file leaves the default background
                     // or no music.
                     file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(clLotterySetting.BGImage, "md5") + Path.GetExtension(clLotterySetting.BGImage));
@@ -181,7 +181,7 @@ namespace talvoZo
             if (!string.IsNullOrEmpty(clLotterySetting.BGMusic))
             {
                 string file = clLotterySetting.BGMusic;
-                if (file.StartsWith("/"))
+                if (file.StartsWith("/") && !File.Exists(file))
                 {
                     file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(clLotterySetting.BGMusic, "md5") + Path.GetExtension(clLotterySetting.BGMusic));
                 }
@@ -295,7 +295,7 @@ namespace talvoZo
                 //最多随机10次
                 int count = 0;
                 // A JoinId counts as a try when it has already won or has no user record. After 10
-                // failed tries the loop gives up and no winner is recorded.
+                // failed tries the loop gives up, clears the name box and records no winner.
                 while (count < 10)
                 {
                     int ss = random.Next(0, users.Length);
@@ -316,6 +316,11 @@ namespace talvoZo
                     {
                         count++;
                     }
+                }
+                if (count == 10)
+                {
+                    lblShow.Text = "";
+                    return;
                 }
             }
             else

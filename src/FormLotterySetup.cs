@@ -626,7 +626,7 @@ namespace talvoZo
             {
                 BackgroundWorker worker = sender as BackgroundWorker;
                 //先看有没有图片，有的话上传
-                if (!string.IsNullOrEmpty(clLotterySetting.BGImage) && !clLotterySetting.BGImage.StartsWith("/"))
+                if (!string.IsNullOrEmpty(clLotterySetting.BGImage) && (!clLotterySetting.BGImage.StartsWith("/") || File.Exists(clLotterySetting.BGImage)))
                 {
                     string uploadUrl = OAuthBase.BuildUri("/event/lottery/SaveLotteryFileHandler.ashx?source=10002").AbsoluteUri;
                     worker.ReportProgress(0, "正在上传文件...");
@@ -656,7 +656,7 @@ namespace talvoZo
                     }
                 }
                 //上传背景音乐
-                if (!string.IsNullOrEmpty(clLotterySetting.BGMusic) && !clLotterySetting.BGMusic.StartsWith("/"))
+                if (!string.IsNullOrEmpty(clLotterySetting.BGMusic) && (!clLotterySetting.BGMusic.StartsWith("/") || File.Exists(clLotterySetting.BGMusic)))
                 {
                     string uploadUrl = OAuthBase.BuildUri("/event/lottery/SaveLotteryFileHandler.ashx?source=10002").AbsoluteUri;
                     worker.ReportProgress(0, "正在上传文件...");

@@ -50,7 +50,6 @@ namespace talvoZo
             this.tblUsers.GridLineStyle = XPTable.Models.GridLineStyle.Solid;
             this.tblUsers.GridColor = Color.FromArgb(0xC8, 0xC8, 0xC8);
             this.tblUsers.CellClick += new XPTable.Events.CellMouseEventHandler(tblUsers_CellClick);
-            this.tblUsers.CellDoubleClick += new XPTable.Events.CellMouseEventHandler(tblUsers_CellDoubleClick);
             columnModel.Columns.Add(new XPTable.Models.TextColumn("姓名"));
             columnModel.Columns.Add(new XPTable.Models.TextColumn("手机", 100));
             columnModel.Columns.Add(new XPTable.Models.TextColumn("分组", 80));
