@@ -69,11 +69,18 @@ namespace talvoZo
         {
             item.Title = txtTitle.Text.Trim();
             item.Prize = txtPrize.Text.Trim();
-            item.MaxCount = (int)txtMaxCount.Value;
-            item.SortId = (int)txtSortId.Value;
+            item.MaxCount = Num(txtMaxCount);
+            item.SortId = Num(txtSortId);
             item.UsersType = radioUserType1.Checked ? LotteryUsersType.Restrict : LotteryUsersType.ExcludeUsers;
             item.UsersList = radioUserTypeAll.Checked ? "" : string.Join(",", chkUsers.CheckedIndices.Cast<int>().Select(i => users[i].JoinId.ToString()).ToArray());
             return item;
+        }
+
+        // Under Mono a typed number stays only in Text until the box loses focus.
+        private static int Num(NumericUpDown n)
+        {
+            decimal v;
+            return (int)(decimal.TryParse(n.Text, out v) ? Math.Min(n.Maximum, Math.Max(n.Minimum, v)) : n.Value);
         }
 
         private void btnSave_Click(object sender, EventArgs e)

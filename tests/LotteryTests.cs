@@ -98,17 +98,38 @@ namespace Tests
         static void Set<T>(Form f, string name, Action<T> a) => Ui.Run(() => a(F<T>(f, name)));
         static void Click(Form f, string button) => Ui.Post(() => F<Button>(f, button).PerformClick());
 
+        // Files picked through Mono's file dialog. Its folder listing thread (also run when a watched
+        // folder changes) crashes the process once the dialog is disposed, so this folder is
+        // written once, before any dialog, and never changed.
+        static readonly string Media = MakeMedia();
+
+        static string MakeMedia()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "talvoZoLotteryMedia");
+            Directory.CreateDirectory(dir);
+            foreach (var (name, size) in new[] { ("bg.png", 2000L), ("music.mp3", 3000L), ("big.mp3", 10L * 1024 * 1024 + 1) })
+                if (!File.Exists(Path.Combine(dir, name)))
+                    using (var fs = File.Create(Path.Combine(dir, name))) fs.SetLength(size);
+            return dir;
+        }
+
         // Picks a file through the setup's "浏览" button and Mono's file dialog.
         static void Pick(FormLotterySetup f, string button, string path)
         {
             var dlg = F<OpenFileDialog>(f, "openFileDialog1");
+            Ui.Run(() => dlg.InitialDirectory = Media);
             Click(f, button);
-            Ui.WaitUntil(() => Application.OpenForms.Cast<Form>().Any(x => x.Text == "选择本地文件" && x.Visible), what: "file dialog");
+            Func<bool> shown = () => Application.OpenForms.Cast<Form>().Any(x => x.Text == "选择本地文件" && x.Visible);
+            Ui.WaitUntil(shown, what: "file dialog");
+            // Closing it before its folder is listed makes Mono's listing thread crash the process.
+            var view = (ListView)typeof(FileDialog).GetField("mwfFileView", All).GetValue(dlg);
+            Ui.WaitUntil(() => view.Items.Count > 0, what: "folder listed");
             Ui.Run(() =>
             {
                 ((Control)typeof(FileDialog).GetField("fileNameComboBox", All).GetValue(dlg)).Text = path;
                 ((Button)typeof(FileDialog).GetField("openSaveButton", All).GetValue(dlg)).PerformClick();
             });
+            Ui.WaitUntil(() => !shown(), what: "file dialog closed");
         }
 
         static void SaveSetup(FormLotterySetup f)
@@ -193,15 +214,13 @@ namespace Tests
         [Fact]
         public void L1_BackgroundAndMusicUploaded()
         {
-            var img = Path.Combine(Path.GetTempPath(), "lottery-bg.png");
-            var mp3 = Path.Combine(Path.GetTempPath(), "lottery-music.mp3");
             try
             {
                 NewEvent("张三");
-                using (var b = new System.Drawing.Bitmap(8, 8)) b.Save(img);
-                File.WriteAllBytes(mp3, new byte[] { 0x49, 0x44, 0x33, 1, 2, 3 });
+                string img = Path.Combine(Media, "bg.png"), mp3 = Path.Combine(Media, "music.mp3");
                 var f = OpenSetup();
                 Pick(f, "btnOpenImage", img);
+                Ui.WaitUntil(() => F<TextBox>(f, "txtImage").Text == img);
                 Pick(f, "btnOpenMusic", mp3);
                 Ui.WaitUntil(() => F<TextBox>(f, "txtMusic").Text == mp3);
                 SaveSetup(f);
@@ -216,7 +235,7 @@ namespace Tests
                     Assert.Equal(File.ReadAllBytes(local), File.ReadAllBytes(copy));
                 }
             }
-            finally { Ui.CloseAll(); File.Delete(img); File.Delete(mp3); }
+            finally { Ui.CloseAll(); }
         }
 
         [Fact]
@@ -326,17 +345,16 @@ namespace Tests
         [Fact]
         public void MusicFileTooLargeIsRefused()
         {
-            var big = Path.Combine(Path.GetTempPath(), "lottery-big.mp3");
             try
             {
                 NewEvent("张三");
-                using (var fs = File.Create(big)) fs.SetLength(10 * 1024 * 1024 + 1);
+                var big = Path.Combine(Media, "big.mp3");
                 var f = OpenSetup();
                 Pick(f, "btnOpenMusic", big);
                 Assert.Equal("文件大小超出限制（10M），请重新选择文件", Ui.AnswerMessageBox());
                 Assert.Equal("", F<TextBox>(f, "txtMusic").Text);
             }
-            finally { Ui.CloseAll(); File.Delete(big); }
+            finally { Ui.CloseAll(); }
         }
     }
 }
