@@ -106,7 +106,9 @@ namespace Tests
         static string MakeMedia()
         {
             var dir = Path.Combine(Path.GetTempPath(), "talvoZoLotteryMedia");
-            Directory.CreateDirectory(dir);
+            // The dialogs list pick/ (one empty folder), not the media: Mono deadlocks closing a dialog
+            // while it still makes thumbnails of the images it lists.
+            Directory.CreateDirectory(Path.Combine(dir, "pick", "sub"));
             foreach (var (name, size) in new[] { ("bg.png", 2000L), ("music.mp3", 3000L), ("big.mp3", 10L * 1024 * 1024 + 1) })
                 if (!File.Exists(Path.Combine(dir, name)))
                     using (var fs = File.Create(Path.Combine(dir, name))) fs.SetLength(size);
@@ -117,7 +119,7 @@ namespace Tests
         static void Pick(FormLotterySetup f, string button, string path)
         {
             var dlg = F<OpenFileDialog>(f, "openFileDialog1");
-            Ui.Run(() => dlg.InitialDirectory = Media);
+            Ui.Run(() => dlg.InitialDirectory = Path.Combine(Media, "pick"));
             Click(f, button);
             Func<bool> shown = () => Application.OpenForms.Cast<Form>().Any(x => x.Text == "选择本地文件" && x.Visible);
             Ui.WaitUntil(shown, what: "file dialog");

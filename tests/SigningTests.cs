@@ -301,7 +301,7 @@ namespace Tests
         static string AnswerSave(object form)
         {
             var d = F<SaveFileDialog>(form, "saveFileDialog");
-            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
+            var file = TestFiles.NewPath("export.xls");
             Ui.WaitUntil(() => Application.OpenForms.Cast<Form>().Any(x => x.GetType().Name == "DialogForm" && x.Visible), what: "save dialog");
             Ui.Run(() => { F<ComboBox>(d, "fileNameComboBox").Text = file; F<Button>(d, "openSaveButton").PerformClick(); });
             Assert.Equal("文件导出成功", Ui.AnswerMessageBox());

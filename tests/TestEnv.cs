@@ -124,6 +124,18 @@ namespace Tests
         });
     }
 
+    // Files handed to Mono's file dialogs, each in a folder of its own: a dialog keeps watching the folder it
+    // showed (the last one used) and its listing thread fails once the dialog is gone, so no such folder changes.
+    public static class TestFiles
+    {
+        public static string NewPath(string name)
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "talvoZoFiles", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return Path.Combine(dir, name);
+        }
+    }
+
     // A fresh local store and a fresh account on the server, logged in as the program does.
     public static class Session
     {

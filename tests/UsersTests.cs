@@ -133,7 +133,7 @@ namespace Tests
             return result;
         }
 
-        static string Tmp(string name) => Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + name);
+        static string Tmp(string name) => TestFiles.NewPath("f" + name);
 
         static string WriteXls(int firstRow, params string[][] rows)
         {

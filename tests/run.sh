@@ -24,4 +24,5 @@ if [ ! -f $runner/xunit.console.exe ]; then
     cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net472/* $runner/
     sed -i 's|<runtime>|<runtime><legacyUnhandledExceptionPolicy enabled="1" />|' $runner/xunit.console.exe.config
 fi
-mono $runner/xunit.console.exe tests/bin/Debug/net48/Tests.dll -parallel none -noshadow "$@"
+# Mono keeps the file dialogs' last folder in $HOME/.mono: the tests start with none
+HOME=$(mktemp -d) mono $runner/xunit.console.exe tests/bin/Debug/net48/Tests.dll -parallel none -noshadow "$@"
