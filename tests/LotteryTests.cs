@@ -22,8 +22,8 @@ namespace Tests
     public class LotteryTests
     {
         const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-        static T F<T>(object o, string name) => Ui.Run(() => (T)o.GetType().GetField(name, All).GetValue(o));
-        static void Call(object o, string m, params object[] a) => o.GetType().GetMethod(m, All).Invoke(o, a);
+        static T F<T>(object o, string name) => Ui.Run(() => Priv.Field<T>(o, name));
+        static void Call(object o, string m, params object[] a) => Priv.Call(o, m, a);
 
         static JToken Api(string path, HttpMethod m, params string[] kv)
         {

@@ -17,21 +17,11 @@ namespace Tests
     // Jobs M1-M7: the start and FormMain, as Program creates it, against the server stand-in.
     public class MainTests
     {
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
         static readonly Type program = typeof(FormMain).Assembly.GetType("talvoZo.Program");
 
-        static T Field<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                var f = t.GetField(name, Any);
-                if (f != null) return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
+        static T Field<T>(object o, string name) => Priv.Field<T>(o, name);
 
-        static object Call(object o, string method, params object[] args) =>
-            (o as Type ?? o.GetType()).GetMethod(method, Any).Invoke(o is Type ? null : o, args);
+        static object Call(object o, string method, params object[] args) => Priv.Call(o, method, args);
 
         // FormMain's NoFocusButtons are not selectable, so PerformClick does nothing: raise Click.
         static void Press(Control form, string button) => Call(Field<Control>(form, button), "OnClick", EventArgs.Empty);

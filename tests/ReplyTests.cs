@@ -23,18 +23,9 @@ namespace Tests
         const string M1 = "13800000001", M2 = "13900000002", M3 = "13700000003";
         string email, code;
 
-        static T F<T>(object o, string name)
-        {
-            for (var t = o.GetType(); t != null; t = t.BaseType)
-            {
-                var fi = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (fi != null) return (T)fi.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
+        static T F<T>(object o, string name) => Priv.Field<T>(o, name);
 
-        static object Call(object o, string name, params object[] args) =>
-            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+        static object Call(object o, string name, params object[] args) => Priv.Call(o, name, args);
 
         static JObject Signed(string path, HttpMethod m, params string[] kv)
         {

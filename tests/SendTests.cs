@@ -20,15 +20,7 @@ namespace Tests
         const string Unpaid = "您的账户余额不足，请先充值后再发送";
         string email;
 
-        static T Field<T>(object o, string name)
-        {
-            for (var t = o.GetType(); t != null; t = t.BaseType)
-            {
-                var f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null) return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
+        static T Field<T>(object o, string name) => Priv.Field<T>(o, name);
 
         static string Text(object form, string control) => Ui.Run(() => Field<Control>(form, control).Text);
 

@@ -22,21 +22,12 @@ namespace Tests
     // FormSignChart (+ FormScanUsers, FormSendSMS).
     public class SigningTests
     {
-        const BindingFlags BF = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         static CLUser admin;
         static string[] codes;
 
-        static T F<T>(object o, string name)
-        {
-            for (var t = o.GetType(); t != null; t = t.BaseType)
-            {
-                var f = t.GetField(name, BF);
-                if (f != null) return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
+        static T F<T>(object o, string name) => Priv.Field<T>(o, name);
 
-        static object Call(object o, string m, params object[] a) => o.GetType().GetMethod(m, BF).Invoke(o, a);
+        static object Call(object o, string m, params object[] a) => Priv.Call(o, m, a);
         static string Text(object o, string label) => Ui.Run(() => F<Control>(o, label).Text);
 
         // Signed call as the admin of the test; returns data.

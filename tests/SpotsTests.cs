@@ -26,25 +26,9 @@ namespace Tests
     {
         const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
-        static T F<T>(object o, string name)
-        {
-            for (var t = o.GetType(); t != null; t = t.BaseType)
-            {
-                var f = t.GetField(name, All);
-                if (f != null) return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
+        static T F<T>(object o, string name) => Priv.Field<T>(o, name);
 
-        static object Call(object o, string name, params object[] args)
-        {
-            for (var t = o.GetType(); t != null; t = t.BaseType)
-            {
-                var m = t.GetMethods(All).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length);
-                if (m != null) return m.Invoke(o, args);
-            }
-            throw new MissingMethodException(name);
-        }
+        static object Call(object o, string name, params object[] args) => Priv.Call(o, name, args);
 
         // A signed call as the forms make it.
         static JObject Api(string path, HttpMethod m, params string[] kv)

@@ -124,6 +124,33 @@ namespace Tests
         });
     }
 
+    // The forms' private fields and handlers, as the tests reach them (base types included).
+    public static class Priv
+    {
+        const System.Reflection.BindingFlags Any = System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static;
+
+        public static T Field<T>(object o, string name)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+            {
+                var f = t.GetField(name, Any);
+                if (f != null) return (T)f.GetValue(o);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        // A method of the object (or a static one when o is a Type), chosen by name and argument count.
+        public static object Call(object o, string name, params object[] args)
+        {
+            for (var t = o as Type ?? o.GetType(); t != null; t = t.BaseType)
+            {
+                var m = t.GetMethods(Any).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length && x.DeclaringType == t);
+                if (m != null) return m.Invoke(o is Type ? null : o, args);
+            }
+            throw new MissingMethodException(name);
+        }
+    }
+
     // Files handed to Mono's file dialogs, each in a folder of its own: a dialog keeps watching the folder it
     // showed (the last one used) and its listing thread fails once the dialog is gone, so no such folder changes.
     public static class TestFiles

@@ -24,25 +24,9 @@ namespace Tests
     {
         const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
-        static T Get<T>(object o, string name)
-        {
-            for (var t = o.GetType(); t != null; t = t.BaseType)
-            {
-                var f = t.GetField(name, All);
-                if (f != null) return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
+        static T Get<T>(object o, string name) => Priv.Field<T>(o, name);
 
-        static object Call(object o, string method, params object[] args)
-        {
-            for (var t = o.GetType(); t != null; t = t.BaseType)
-            {
-                var m = t.GetMethods(All).FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length && x.DeclaringType == t);
-                if (m != null) return m.Invoke(o, args);
-            }
-            throw new MissingMethodException(method);
-        }
+        static object Call(object o, string method, params object[] args) => Priv.Call(o, method, args);
 
         static void Click(Form f, string button) => Ui.Post(() => Get<Button>(f, button).PerformClick());
         static void Link(Form f, string handler) => Ui.Post(() => Call(f, handler, null, null));
