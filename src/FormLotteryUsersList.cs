@@ -192,7 +192,7 @@ namespace talvoZo
                         AddNewRow(user);
                 }
             }
-
+            RefreshlblCount();
         }
 
         private void AddNewRow(CLImportUser user)

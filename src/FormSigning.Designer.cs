@@ -235,7 +235,7 @@ namespace talvoZo
             this.lblRealName.Font = new System.Drawing.Font("新宋体", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.lblRealName.Location = new System.Drawing.Point(14, 54);
             this.lblRealName.Name = "lblRealName";
-            this.lblRealName.Size = new System.Drawing.Size(117, 19);
+            this.lblRealName.Size = new System.Drawing.Size(117, 26);
             this.lblRealName.TabIndex = 35;
             this.lblRealName.Text = "姓名";
             // 

@@ -81,9 +81,25 @@ namespace talvoZo
             BackgroundWorker worker = (BackgroundWorker)sender;
             try
             {
-                using (NamedPipeClientStream pipeClient = new NamedPipeClientStream(".", "M30Scanner", PipeDirection.In))
+                pipeClient = new NamedPipeClientStream(".", "M30Scanner", PipeDirection.In);
+                using (pipeClient)
                 {
-                    pipeClient.Connect();
+                    // Disposing the stream ends a blocked Read but not a blocked Connect, so Connect
+                    // waits in short turns: a closed form's reader must not connect and take a code.
+                    while (!stopScan && !pipeClient.IsConnected)
+                    {
+                        try
+                        {
+                            pipeClient.Connect(500);
+                        }
+                        catch (TimeoutException)
+                        {
+                        }
+                    }
+                    if (stopScan)
+                    {
+                        return;
+                    }
                     using (var sr = new StreamReader(pipeClient))
                     {
                         var b = 0;
@@ -124,6 +140,7 @@ namespace talvoZo
         }
         private Timer timer;
         private bool stopScan;
+        private NamedPipeClientStream pipeClient;
 
         private void timer_TickRefreshStatus(object sender, EventArgs e)
         {
@@ -526,8 +543,10 @@ namespace talvoZo
 
         private void FormSigning_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // The pipe loop checks stopScan after each character it reads.
+            // The pipe loop checks stopScan after each character it reads; disposing the pipe ends
+            // a Read that waits for one.
             this.stopScan = true;
+            pipeClient?.Dispose();
             timer?.Stop();
         }
         private int scanCounting;

@@ -121,7 +121,7 @@ namespace talvoZo
             }
         }
 
-        // S11 with the attendee's JoinId updates it on the server.
+        // AddEventUserJoinsHandler with the attendee's JoinId updates it on the server.
         private void worker_DoWork(object sender, DoWorkEventArgs e)
         {
             ((BackgroundWorker)sender).ReportProgress(0, "正在保存...");

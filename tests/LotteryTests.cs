@@ -18,7 +18,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Jobs L1 (lottery setup, prize items, media upload, participants) and L2 (the draw).
+    // The lottery: setup, prize items, media upload, participants, and the draw.
     public class LotteryTests
     {
         const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
@@ -262,6 +262,11 @@ namespace Tests
                 var s = Setting();
                 Assert.Equal(1, (int)s["UsersType"]);
                 Assert.Equal(ids[0], (string)s["UsersList"]);
+                // Reopened with the saved list, the count covers both tables.
+                Click(OpenSetup(), "btnLotteryUsers");
+                u = Ui.WaitForm<FormLotteryUsersList>();
+                Ui.WaitUntil(() => F<Table>(u, "tblUsers").TableModel.Rows.Count == 2);
+                Assert.Equal("已选择1人，总共3人。", Ui.Run(() => F<Label>(u, "lblCount").Text));
             }
             finally { Ui.CloseAll(); }
         }

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Jobs M1-M7: the start and FormMain, as Program creates it, against the server stand-in.
+    // The start and FormMain, as Program creates it, against the server stand-in.
     public class MainTests
     {
         static readonly Type program = typeof(FormMain).Assembly.GetType("talvoZo.Program");

@@ -50,7 +50,7 @@ namespace Tests
             if (charge > 0) TopUp(charge);
         }
 
-        // T1, then a new login so the client knows the balance.
+        // A test balance, then a new login so the client knows the balance.
         void TopUp(int charge)
         {
             TestServer.Get("/test/SetBalanceHandler.ashx?user=" + email + "&charge=" + charge);
@@ -221,7 +221,7 @@ namespace Tests
                 Ui.Run(() => F<TextBox>(s, "txtContent").Text = "{name}您好，请回复A或B");
                 Func<JArray> history = () => (JArray)Signed("/event/msg/GetSendHistoryHandler.ashx", HttpMethod.GET, "eid", GlobalCache.CurrentEvent.EventId.ToString())["data"];
 
-                // the reply is not read (SERVER.md): a refused send still says queued, and nothing is sent
+                // the reply is not read: a refused send still says queued, and nothing is sent
                 TopUp(0);
                 Click(s, "btnSend");
                 Ui.AnswerMessageBox();

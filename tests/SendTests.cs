@@ -14,7 +14,7 @@ using _31AppsLib.Classes._OAuth;
 
 namespace Tests
 {
-    // U8-U10: sending from FormUsers (opened as FormMain opens it) with two attendees of a new test event.
+    // Sending e-codes and SMS from FormUsers (opened as FormMain opens it) with two attendees of a new test event.
     public class SendTests
     {
         const string Unpaid = "您的账户余额不足，请先充值后再发送";
@@ -87,7 +87,7 @@ namespace Tests
         }
 
         [Fact]
-        public void U8_SendCodes_PriceContentRefusedUnpaidThenSent()
+        public void U8_SendCodes_FreeForTestEvent_PaidEventRefusedUnpaidThenSent()
         {
             try
             {
@@ -96,10 +96,17 @@ namespace Tests
                 Assert.Equal("请先选择要发送的用户", Ui.AnswerMessageBox());
                 TickAll(users);
                 var send = Open<FormSend>(users, "btnSendCode");
-                Shows("本次发送需要2元，您的账户余额为0元", send, "lblResult");
-                Assert.True(Ui.Run(() => Field<Panel>(send, "pnlSMSSendInfo").Visible && Field<Button>(send, "btnCharge").Visible));
+                Shows("本次发送需要0元，您的账户余额为0元", send, "lblResult");
+                Assert.True(Ui.Run(() => Field<Label>(send, "labelTestTips").Visible));
                 Shows("{name}您好，您参加“发送测试会”的签到码是{code}，请凭此码到会场签到。", send, "lblSMSContent");
+                Click(send, "btnSend");
+                AssertFinished(2, 0, 0);
 
+                TestServer.Get("/test/SetEventPaidHandler.ashx?eid=" + Eid);
+                TickAll(users);
+                send = Open<FormSend>(users, "btnSendCode");
+                Shows("本次发送需要10元，您的账户余额为0元", send, "lblResult");
+                Assert.True(Ui.Run(() => Field<Panel>(send, "pnlSMSSendInfo").Visible && Field<Button>(send, "btnCharge").Visible));
                 Click(send, "btnSend");
                 Assert.Equal(Unpaid, Ui.AnswerMessageBox());
                 // A stale local balance passes the form's check; the server refuses and nothing is counted.
@@ -110,9 +117,9 @@ namespace Tests
 
                 Balance(email, 10);
                 Click(send, "btnSend");
-                AssertFinished(2, 2, 8);
+                AssertFinished(2, 10, 0);
                 Assert.True(send.IsDisposed);
-                Assert.Equal("8", Signed("/event/msg/GetSignCodeMessagePriceHandler.ashx", HttpMethod.POST, "eid", Eid, "ids", "", "type", "code")["Charge"].ToString());
+                Assert.Equal("0", Signed("/event/msg/GetSignCodeMessagePriceHandler.ashx", HttpMethod.POST, "eid", Eid, "ids", "", "type", "code")["Charge"].ToString());
             }
             finally
             {

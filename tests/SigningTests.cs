@@ -18,7 +18,7 @@ using DVC = System.Windows.Forms.DataVisualization.Charting;
 
 namespace Tests
 {
-    // Issue 8, signing in and statistics: FormSigning (+ FormSigningInput, FormSignCountUsers) and
+    // Signing in and statistics: FormSigning (+ FormSigningInput, FormSignCountUsers) and
     // FormSignChart (+ FormScanUsers, FormSendSMS).
     public class SigningTests
     {
@@ -52,7 +52,7 @@ namespace Tests
                 "Password", "pw", "SpotType", s.Split(':')[1], "MaxScanCount", "0", "UsersType", "0", "UsersList", "", "Files", "")).ToList();
         }
 
-        // As FormMain's station login: S2 then S3, CurrentSpot and CurrentEvent set, no user.
+        // As FormMain's station login: the spot login, then the event, CurrentSpot and CurrentEvent set, no user.
         static void StationLogin(JToken spot)
         {
             var d = Session.Post("/user/spot/ScanSpotIdLoginHandler.ashx?source=10002", "username=" + spot["LoginId"] + "&password=pw")["data"];
@@ -118,6 +118,8 @@ namespace Tests
                 var f = Open<FormSigning>();
                 Enter(f, codes[0]);
                 Assert.Equal("用户签到成功|张三", Result(f));
+                // Mono draws no text in a label lower than its text.
+                Assert.True(Ui.Run(() => F<Label>(f, "lblRealName").Height >= F<Label>(f, "lblRealName").PreferredHeight));
                 Assert.True((bool)Att("张三")["IsSignIn"]);
                 Assert.Equal(1, Ui.Run(() => F<XPTable.Models.Table>(f, "tbl").TableModel.Rows.Count));
                 RefreshStatus(f, "总人数：2人，已签到：1人，未签到：1人");
@@ -175,25 +177,29 @@ namespace Tests
         }
 
         [Fact]
-        public void G1_ScannerPipeSignsIn()
+        public void G1_ScannerPipeSignsIn_ClosedFormsTakeNoCodes()
         {
-            Setup(new[] { "张三" });
+            Setup(new[] { "张三", "李四", "王五" });
             var exe = Path.Combine(TestServer.Root, "stubs/M30Scanner/bin/Debug/net48/M30Scanner.exe");
             var scanner = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, RedirectStandardInput = true });
             try
             {
+                // Each earlier signing form is closed once its reader has connected to the scanner.
+                for (int i = 0; i < 3; i++)
+                {
+                    var old = Open<FormSigning>();
+                    Ui.WaitUntil(() => F<System.IO.Pipes.NamedPipeClientStream>(old, "pipeClient")?.IsConnected == true, what: "pipe connected");
+                    Ui.Run(() => old.Close());
+                }
                 var f = Open<FormSigning>();
-                Ui.Run(() => f.Activate());
-                // Readers of closed signing forms that still wait to connect take one line each.
-                for (int i = 0; i < 10 && !Ui.Run(() => F<Label>(f, "lblResult").Visible); i++)
+                for (int i = 0; i < 3; i++)
                 {
                     Ui.Run(() => { f.Activate(); F<TextBox>(f, "txtSignCode").Focus(); });
-                    scanner.StandardInput.WriteLine("*" + codes[0] + "*");
+                    scanner.StandardInput.WriteLine("*" + codes[i] + "*");
                     scanner.StandardInput.Flush();
-                    try { Ui.WaitUntil(() => F<Label>(f, "lblResult").Visible, 2000); } catch (TimeoutException) { }
+                    Assert.Equal("用户签到成功|" + new[] { "张三", "李四", "王五" }[i], Result(f));
                 }
-                Assert.Equal("用户签到成功|张三", Result(f));
-                Assert.True((bool)Att("张三")["IsSignIn"]);
+                Assert.True((bool)Att("王五")["IsSignIn"]);
             }
             finally
             {

@@ -21,7 +21,7 @@ using Table = XPTable.Models.Table;
 
 namespace Tests
 {
-    // Jobs S1–S3 (FormScanSpot, FormSpotEdit, FormPrintCodes, FormPrintCardCodes) against the server stand-in.
+    // Scan spots (FormScanSpot, FormSpotEdit, FormPrintCodes, FormPrintCardCodes) against the server stand-in.
     public class SpotsTests
     {
         const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;

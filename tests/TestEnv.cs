@@ -15,7 +15,8 @@ using Xunit;
 
 namespace Tests
 {
-    // The server stand-in, started once for the test run on the port of the tests' ServerBaseUrl setting (run.sh picks a free one).
+    // The server stand-in, started once for the test run on the port of the tests' ServerBaseUrl setting (run.sh picks a free one),
+    // with --test: it then serves the /test/ paths that set a balance, mark an event paid and deliver an SMS reply.
     public static class TestServer
     {
         static Process process;
@@ -27,7 +28,7 @@ namespace Tests
             if (process != null && !process.HasExited) return;
             int port = new Uri(BaseUrl).Port;
             var exe = Path.Combine(Root, "stubs/Server/bin/Debug/net48/Server.exe");
-            process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port) { UseShellExecute = false, RedirectStandardOutput = true });
+            process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " --test") { UseShellExecute = false, RedirectStandardOutput = true });
             process.OutputDataReceived += (s, e) => { };
             process.BeginOutputReadLine();
             AppDomain.CurrentDomain.DomainUnload += (s, e) => { try { process.Kill(); } catch { } };

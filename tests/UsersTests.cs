@@ -18,7 +18,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Attendees (issue 7, jobs U1-U7): FormUsers as FormMain opens it, with the import, edit and
+    // Attendees: FormUsers as FormMain opens it, with the import, edit and
     // custom-name forms it leads to, against the server stand-in.
     public class UsersTests
     {

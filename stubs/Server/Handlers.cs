@@ -1,5 +1,5 @@
 // Stand-in for the vendor's web server (not the real service), written for this project:
-// the handler of every path (SERVER.md S1-S29 and the contract table), computed from Db.
+// the handler of every path the program calls, computed from Db.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,7 +19,7 @@ namespace Server
 
         static void MapAll()
         {
-            // S1: update check (absolute URL on port 80) and the zip it names.
+            // Update check (absolute URL on port 80) and the zip it names.
             Map("/Json/GetClientLastVersionHandler.ashx", "Ub", r => new Raw(Json(new { version = UpdateVersion, url = "http://" + r.Host + "/update/update_file.zip" })));
             Map("/update/update_file.zip", "Ub", r => new Raw(File.ReadAllBytes(UpdateZip), "application/zip"));
 
@@ -27,12 +27,15 @@ namespace Server
             Map("/user/RegisterHandler.ashx", "Ub", Register);
             Map("/user/LoginHandler.ashx", "Lb", Login);
             Map("/user/ChargeHandler.ashx", "Sb", r => throw new Refuse("在线充值暂不可用"));
-            Map("/test/SetBalanceHandler.ashx", "Ub", SetBalance);
-            Map("/test/SetEventPaidHandler.ashx", "Ub", r =>
+            if (TestPaths)
             {
-                (Db.Events.FirstOrDefault(e => e.EventId == r.L("eid")) ?? throw new Refuse("会议不存在")).IsTestEvent = false;
-                return true;
-            });
+                Map("/test/SetBalanceHandler.ashx", "Ub", SetBalance);
+                Map("/test/SetEventPaidHandler.ashx", "Ub", r =>
+                {
+                    (Db.Events.FirstOrDefault(e => e.EventId == r.L("eid")) ?? throw new Refuse("会议不存在")).IsTestEvent = false;
+                    return true;
+                });
+            }
 
             // Events.
             Map("/event/GetEventListHandler.ashx", "Sb", r => Db.Events.Where(e => e.UserId == r.User.UserId).OrderBy(e => e.EventId).ToList());
@@ -68,8 +71,9 @@ namespace Server
             });
             Map("/event/msg/GetSignCodeMessagePriceHandler.ashx", "Sb", r =>
             {
-                var list = Chosen(Ev(r), r.S("ids"));
-                int price = r.S("type") == "sms" ? list.Count(HasMobile) * Parts(r.S("content")) : list.Count(HasMobile);
+                var ev = Ev(r);
+                var list = Chosen(ev, r.S("ids"));
+                int price = r.S("type") == "sms" ? list.Count(HasMobile) * Parts(r.S("content")) : CodePrice(ev, list);
                 return new { Price = price, r.User.Charge, r.User.Present };
             });
             Map("/event/msg/SendSignInClientCodeMsgHandler.ashx", "Ss", r =>
@@ -80,7 +84,7 @@ namespace Server
                 {
                     throw new Refuse("没有选择参会者");
                 }
-                int price = list.Count(HasMobile);
+                int price = CodePrice(ev, list);
                 Pay(r.User, price);
                 list.ForEach(a => a.SendCodeTimes++);
                 return Record(ev, "code", list.Count, price, Msg(ev, false).SMSContent);
@@ -256,13 +260,16 @@ namespace Server
                 x.ReplyTime = DateTime.Now;
                 return x;
             });
-            Map("/test/ReceiveReplySMSHandler.ashx", "Ub", r =>
+            if (TestPaths)
             {
-                var c = Db.Codes.FirstOrDefault(x => x.ReplyCode == r.S("code")) ?? throw new Refuse("特服号不存在");
-                var x = new Reply { ReplyId = Db.NewId("reply"), ReplyCode = c.ReplyCode, Mobile = r.S("mobile"), Content = r.S("content"), SendTime = DateTime.Now, ReplyContent = "" };
-                Db.Replies.Add(x);
-                return new { x.ReplyId };
-            });
+                Map("/test/ReceiveReplySMSHandler.ashx", "Ub", r =>
+                {
+                    var c = Db.Codes.FirstOrDefault(x => x.ReplyCode == r.S("code")) ?? throw new Refuse("特服号不存在");
+                    var x = new Reply { ReplyId = Db.NewId("reply"), ReplyCode = c.ReplyCode, Mobile = r.S("mobile"), Content = r.S("content"), SendTime = DateTime.Now, ReplyContent = "" };
+                    Db.Replies.Add(x);
+                    return new { x.ReplyId };
+                });
+            }
         }
 
         // ---- accounts ----
@@ -295,7 +302,7 @@ namespace Server
             return new { acc.UserId, acc.NickName, acc.Email, acc.Charge, acc.Present, acc.IsAgentClient, Token = token, TokenSecret = RandomHex(16) };
         }
 
-        // T1: ?user=<nick or email>&charge=<n>[&present=<n>][&replycode=1]
+        // Test path: ?user=<nick or email>&charge=<n>[&present=<n>][&replycode=1]
         static object SetBalance(Req r)
         {
             var acc = Db.Accounts.FirstOrDefault(a => Same(a.NickName, r.S("user")) || Same(a.Email, r.S("user"))) ?? throw new Refuse("用户不存在");
@@ -386,7 +393,7 @@ namespace Server
 
         static bool HasMobile(Attendee a) => !string.IsNullOrWhiteSpace(a.Mobile);
 
-        // S11: new (JoinId 0 or unknown) or update (known JoinId) from the whole CLImportUser JSON.
+        // Attendee save: new (JoinId 0 or unknown) or update (known JoinId) from the whole CLImportUser JSON.
         static object AddJoin(Req r)
         {
             var ev = Ev(r);
@@ -465,9 +472,12 @@ namespace Server
 
         static string Fill(string text, Attendee a) => (text ?? "").Replace("{name}", a.RealName ?? "").Replace("{code}", a.SignInCode ?? "");
 
+        // E-codes as FormSend's texts say: 5元 per attendee, free for a test event.
+        static int CodePrice(Event ev, List<Attendee> list) => ev.IsTestEvent ? 0 : list.Count * 5;
+
         static int Parts(string content) => Math.Max(1, ((content ?? "").Length + 69) / 70);
 
-        // SMS and S29: one SMS per attendee with a mobile, ceil(len/70) each, paid from the balance.
+        // SMS and the reply-number alert: one SMS per attendee with a mobile, ceil(len/70) each, paid from the balance.
         static object SendSms(Req r)
         {
             var ev = Ev(r);
@@ -534,7 +544,7 @@ namespace Server
             return AttsOf(ev.EventId).Where(a => list == null || list.Contains(a.JoinId)).ToList();
         }
 
-        // S20: event totals, and the station's own counts (admin = spot 0; SignCount = this round).
+        // Sign-in status: event totals, and the station's own counts (admin = spot 0; SignCount = this round).
         static object Status(Req r)
         {
             var ev = Ev(r);
@@ -547,7 +557,7 @@ namespace Server
             return new { total = atts.Count, signIn = atts.Count(a => a.IsSignIn), mycount, mytotal };
         }
 
-        // S21: finds the attendee by sign-in, badge or anonymous code; marks sign-in at SignIn
+        // Sign-in by code: finds the attendee by sign-in, badge or anonymous code; marks sign-in at SignIn
         // stations and for the admin; logs the scan.
         static object SignInByCode(Req r)
         {

@@ -1,8 +1,9 @@
 // Stand-in for the vendor's web server (not the real service), written for this project.
-// Usage: mono Server.exe <port> [update-folder] [update-version]
-// Listens on http://127.0.0.1:<port>/ and answers every call the program makes (SERVER.md and the
-// team contract) from state kept in memory for the run. On port 80 it also answers the absolute
-// update check (hosts entry www.update-vendor.example -> 127.0.0.1).
+// Usage: mono Server.exe <port> [update-folder] [update-version] [--test]
+// Listens on http://127.0.0.1:<port>/ and answers every call the program makes from state kept in
+// memory for the run. On port 80 it also answers the absolute update check (hosts entry
+// www.update-vendor.example -> 127.0.0.1). Only with --test, as the tests start it, does it serve
+// the /test/ paths that set a balance, mark an event paid or deliver an SMS reply.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -70,6 +71,7 @@ namespace Server
         public static string UploadDir;
         public static string UpdateZip;
         public static string UpdateVersion = "1.0.9.0";
+        public static bool TestPaths;
         static readonly JsonSerializerSettings settings = new JsonSerializerSettings { DateFormatString = "yyyy-MM-ddTHH:mm:ss" };
 
         // access: S signed, U unsigned, D station (spot param) or signed, L login (timestamp only).
@@ -91,6 +93,8 @@ namespace Server
 
         static int Main(string[] args)
         {
+            TestPaths = args.Contains("--test");
+            args = args.Where(a => a != "--test").ToArray();
             int port = args.Length > 0 ? int.Parse(args[0]) : 8080;
             if (args.Length > 2)
             {
