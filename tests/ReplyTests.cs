@@ -230,6 +230,7 @@ namespace Tests
                 TopUp(300);
                 Click(s, "btnSend");
                 Assert.Equal("短信已经进入发送队列，正在发送", Ui.AnswerMessageBox());
+                Ui.WaitIdle();
                 var sent = history().Single();
                 Assert.Equal(1, (int)sent["Count"]);
                 Assert.Equal("{name}您好，请回复A或B", (string)sent["Content"]);

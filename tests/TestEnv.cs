@@ -70,6 +70,8 @@ namespace Tests
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
             ready.WaitOne();
+            // A modal loop left running on this thread has once kept the runner's unload waiting after the last test.
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => { try { c.BeginInvoke((Action)Application.ExitThread); } catch { } };
             return c;
         }
 
