@@ -27,15 +27,12 @@ namespace Server
             Map("/user/RegisterHandler.ashx", "Ub", Register);
             Map("/user/LoginHandler.ashx", "Lb", Login);
             Map("/user/ChargeHandler.ashx", "Sb", r => throw new Refuse("在线充值暂不可用"));
-            if (TestPaths)
+            Map("/test/SetBalanceHandler.ashx", "Ub", SetBalance);
+            Map("/test/SetEventPaidHandler.ashx", "Ub", r =>
             {
-                Map("/test/SetBalanceHandler.ashx", "Ub", SetBalance);
-                Map("/test/SetEventPaidHandler.ashx", "Ub", r =>
-                {
-                    (Db.Events.FirstOrDefault(e => e.EventId == r.L("eid")) ?? throw new Refuse("会议不存在")).IsTestEvent = false;
-                    return true;
-                });
-            }
+                (Db.Events.FirstOrDefault(e => e.EventId == r.L("eid")) ?? throw new Refuse("会议不存在")).IsTestEvent = false;
+                return true;
+            });
 
             // Events.
             Map("/event/GetEventListHandler.ashx", "Sb", r => Db.Events.Where(e => e.UserId == r.User.UserId).OrderBy(e => e.EventId).ToList());
@@ -260,16 +257,13 @@ namespace Server
                 x.ReplyTime = DateTime.Now;
                 return x;
             });
-            if (TestPaths)
+            Map("/test/ReceiveReplySMSHandler.ashx", "Ub", r =>
             {
-                Map("/test/ReceiveReplySMSHandler.ashx", "Ub", r =>
-                {
-                    var c = Db.Codes.FirstOrDefault(x => x.ReplyCode == r.S("code")) ?? throw new Refuse("特服号不存在");
-                    var x = new Reply { ReplyId = Db.NewId("reply"), ReplyCode = c.ReplyCode, Mobile = r.S("mobile"), Content = r.S("content"), SendTime = DateTime.Now, ReplyContent = "" };
-                    Db.Replies.Add(x);
-                    return new { x.ReplyId };
-                });
-            }
+                var c = Db.Codes.FirstOrDefault(x => x.ReplyCode == r.S("code")) ?? throw new Refuse("特服号不存在");
+                var x = new Reply { ReplyId = Db.NewId("reply"), ReplyCode = c.ReplyCode, Mobile = r.S("mobile"), Content = r.S("content"), SendTime = DateTime.Now, ReplyContent = "" };
+                Db.Replies.Add(x);
+                return new { x.ReplyId };
+            });
         }
 
         // ---- accounts ----

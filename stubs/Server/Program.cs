@@ -86,6 +86,11 @@ namespace Server
 
         static void Map(string path, string mode, Func<Req, object> handler)
         {
+            // The /test/ paths are only there when the tests start the server with --test.
+            if (!TestPaths && path.StartsWith("/test/"))
+            {
+                return;
+            }
             routes[path] = new Route { Access = mode[0], Style = mode[1], Handler = handler };
         }
 
