@@ -369,10 +369,10 @@ namespace talvoZo
 
                 var spots = new List<CLSpot>();
 
-                // Any reply without the text "success" is treated as a failure and data.error is
-                // shown. On success, data is read as a bool. A reply that is not JSON throws in
-                // Parse and is reported as a network error.
-                if (result11.IndexOf("success") < 0)
+                // A reply whose success flag is false is a failure and data.error is shown. On
+                // success, data is read as a bool. A reply that is not JSON throws in Parse and is
+                // reported as a network error.
+                if (!(bool)obj11["success"])
                 {
                     ShowMessageBoxInThread((string)obj11["data"]["error"]);
                 }
@@ -578,10 +578,18 @@ namespace talvoZo
         {
             if (this.saveFileDialog.ShowDialog(this) == DialogResult.OK)
             {
-                string file = this.saveFileDialog.FileName;
-                ExportToFile(file);
+                try
+                {
+                    string file = this.saveFileDialog.FileName;
+                    ExportToFile(file);
 
-                MessageBox.Show(this, "文件导出成功", "提示", MessageBoxButtons.OK);
+                    MessageBox.Show(this, "文件导出成功", "提示", MessageBoxButtons.OK);
+                }
+                catch (Exception ex)
+                {
+                    LogHelper.SaveException(ex);
+                    MessageBox.Show(this, ex.Message, "错误");
+                }
             }
         }
 
@@ -665,8 +673,9 @@ namespace talvoZo
 
                 var spots = new List<CLSpot>();
 
-                if (result11.IndexOf("success") < 0)
+                if (!(bool)obj11["success"])
                 {
+                    this.Invoke(new MethodInvoker(() => this.checkBoxUseBackupCode.Checked = !useCode));
                     ShowMessageBoxInThread((string)obj11["data"]["error"]);
                     return;
                 }
@@ -679,6 +688,8 @@ namespace talvoZo
             catch (Exception ex)
             {
                 LogHelper.SaveException(ex);
+                // The box shows the setting that was kept.
+                this.Invoke(new MethodInvoker(() => this.checkBoxUseBackupCode.Checked = !(bool)e.Argument));
                 ShowMessageBoxInThread("网络连接错误，请检查您的网络并重试");
             }
         }

@@ -101,9 +101,9 @@ namespace talvoZo
                                 };
                 var url = OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/event/msg/SendSignInClientCodeMsgHandler.ashx"), _31AppsLib.Classes._OAuth.HttpMethod.POST, param);
                 var content = HttpHelper.GetUrlContent(url, _31AppsLib.Classes._OAuth.HttpMethod.POST, param);
-                // Any response body containing "success" counts as sent. SendDone touches
-                // controls, so it is marshalled to the UI thread.
-                Invoke((MethodInvoker)(() => SendDone(content.IndexOf("success") >= 0)));
+                // The reply's success flag tells whether it was sent. SendDone touches controls,
+                // so it is marshalled to the UI thread.
+                Invoke((MethodInvoker)(() => SendDone((bool)Newtonsoft.Json.Linq.JObject.Parse(content)["success"])));
             }
             catch (Exception ex)
             {

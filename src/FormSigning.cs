@@ -57,6 +57,9 @@ namespace talvoZo
             var pipe = new BackgroundWorker { WorkerReportsProgress = true };
             pipe.DoWork += worker_DoWorkReadPipe;
             pipe.ProgressChanged += worker_ProgressChangedReadPipe;
+            // The reader ends when the scanner bridge goes away; it starts again to wait for the
+            // bridge while the form is open.
+            pipe.RunWorkerCompleted += (s, a) => { if (!stopScan) pipe.RunWorkerAsync(); };
             pipe.RunWorkerAsync();
         }
 
@@ -129,7 +132,7 @@ namespace talvoZo
                                 }
                             }
                         }
-                        while (stopScan == false);
+                        while (stopScan == false && b >= 0);
                     }
                 }
             }
@@ -205,10 +208,9 @@ namespace talvoZo
                     RTN_JSON = HttpHelper.GetUrlContent(OAuthBase.BuildUri("/event/signIn/GetSignInStatusHandler.ashx?source=10002&spot=" + GlobalCache.CurrentSpot.SpotId), HttpMethod.GET, prms);
                 }
                 JObject o = JObject.Parse(RTN_JSON);
-                // Success is a substring search on the raw reply, so "success" anywhere in it
-                // counts. Parse runs first, so a reply that is not JSON throws into the catch and
-                // the labels keep their last values.
-                if (RTN_JSON.IndexOf("success") >= 0)
+                // The reply's success flag is read. A reply that is not JSON throws into the catch
+                // and the labels keep their last values.
+                if ((bool)o["success"])
                 {
                     total = (long)o["data"]["total"];
                     signIn = (long)o["data"]["signIn"];
@@ -396,7 +398,7 @@ namespace talvoZo
                         RTN_JSON = HttpHelper.GetUrlContent(OAuthBase.BuildUri("/event/signIn/SignInByCodeHandler.ashx?source=10002&spot=" + GlobalCache.CurrentSpot.SpotId), HttpMethod.GET, prms);
                     }
                     JObject jsresult = JObject.Parse(RTN_JSON);
-                    if (RTN_JSON.IndexOf("success") >= 0)
+                    if ((bool)jsresult["success"])
                     {
                         var user = _31AppsLib.Classes.Logic.CLImportUserLogic.Instance.UserFromToken(jsresult["data"]);
                         this.Invoke(new MethodInvoker(() => { this.LoadDone(user); }));
@@ -519,7 +521,7 @@ namespace talvoZo
                         RTN_JSON = HttpHelper.GetUrlContent(OAuthBase.BuildUri("/event/signIn/SaveSignInBackupCodeHandler.ashx?source=10002&spot=" + GlobalCache.CurrentSpot.SpotId), HttpMethod.GET, prms);
                     }
                     JObject o = JObject.Parse(RTN_JSON);
-                    if (RTN_JSON.IndexOf("success") >= 0)
+                    if ((bool)o["success"])
                     {
                         // The local record is updated only after the server accepts the pairing.
                         this.currentUser.TrackingCode = e.Argument.ToString();

@@ -80,7 +80,7 @@ namespace talvoZo
                 var eid = new KeyValuePair<string, string>("eid", user.EventId.ToString());
                 var json = Call("/event/AddEventUserJoinsHandler.ashx", eid, new KeyValuePair<string, string>("JoinUser", JsonConvert.SerializeObject(user)));
                 var o = JObject.Parse(json);
-                if (json.IndexOf("success") < 0 || o["data"].Type == JTokenType.Boolean)
+                if (!(bool)o["success"] || o["data"].Type == JTokenType.Boolean)
                 {
                     // data true: the mobile is already listed; false: a test event's 5 attendees.
                     ShowMessageBoxInThread(o["data"].Type != JTokenType.Boolean ? (string)o["data"]["error"] : (bool)o["data"] ? "该手机号的参会者已存在" : "测试会议只能添加5个参会用户");
@@ -93,7 +93,7 @@ namespace talvoZo
                 json = Call("/event/signIn/SignInByCodeHandler.ashx", new KeyValuePair<string, string>("code", user.SignInCode),
                     new KeyValuePair<string, string>("counting", "0"), eid);
                 o = JObject.Parse(json);
-                if (json.IndexOf("success") < 0)
+                if (!(bool)o["success"])
                 {
                     ShowMessageBoxInThread((string)o["data"]["error"]);
                     return;

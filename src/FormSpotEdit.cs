@@ -468,7 +468,7 @@ namespace talvoZo
                             
                             s = HttpUploadHelper.Upload(url, new UploadFile[] { fd }, nc, worker);
                             json = JObject.Parse(s);
-                            if (s.IndexOf("success") >= 0)
+                            if ((bool)json["success"])
                             {
                                 sf.FileId = (long)json["data"]["FileId"];
                                 sf.FileFullPath = (string)json["data"]["FileFullPath"];

@@ -177,11 +177,12 @@ namespace Tests
         }
 
         [Fact]
-        public void G1_ScannerPipeSignsIn_ClosedFormsTakeNoCodes()
+        public void G1_ScannerPipeSignsIn_ClosedFormsTakeNoCodes_ReaderIdlesUntilTheBridgeIsBack()
         {
-            Setup(new[] { "张三", "李四", "王五" });
+            Setup(new[] { "张三", "李四", "王五", "赵六" });
             var exe = Path.Combine(TestServer.Root, "stubs/M30Scanner/bin/Debug/net48/M30Scanner.exe");
-            var scanner = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, RedirectStandardInput = true });
+            var bridge = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, RedirectStandardInput = true };
+            var scanner = Process.Start(bridge);
             try
             {
                 // Each earlier signing form is closed once its reader has connected to the scanner.
@@ -200,11 +201,26 @@ namespace Tests
                     Assert.Equal("用户签到成功|" + new[] { "张三", "李四", "王五" }[i], Result(f));
                 }
                 Assert.True((bool)Att("王五")["IsSignIn"]);
+
+                // The bridge exits: the open form's reader does not spin on the closed pipe, and it
+                // takes codes again from a new bridge.
+                scanner.StandardInput.Close();
+                Assert.True(scanner.WaitForExit(10000));
+                System.Threading.Thread.Sleep(1000);
+                var cpu = Process.GetCurrentProcess().TotalProcessorTime;
+                System.Threading.Thread.Sleep(2000);
+                Assert.True(Process.GetCurrentProcess().TotalProcessorTime - cpu < TimeSpan.FromSeconds(1), "the reader spins");
+                scanner = Process.Start(bridge);
+                Ui.WaitUntil(() => F<System.IO.Pipes.NamedPipeClientStream>(f, "pipeClient")?.IsConnected == true, what: "pipe connected again");
+                Ui.Run(() => { f.Activate(); F<TextBox>(f, "txtSignCode").Focus(); });
+                scanner.StandardInput.WriteLine("*" + codes[3] + "*");
+                scanner.StandardInput.Flush();
+                Assert.Equal("用户签到成功|赵六", Result(f));
             }
             finally
             {
                 CloseAll();
-                scanner.Kill();
+                if (!scanner.HasExited) scanner.Kill();
             }
         }
 

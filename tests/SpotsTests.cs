@@ -324,6 +324,32 @@ namespace Tests
         }
 
         [Fact]
+        public void An_export_before_the_spots_have_loaded_shows_an_error()
+        {
+            try
+            {
+                Setup();
+                // No such event on the server: the spots do not load.
+                GlobalCache.CurrentEvent = new CLEvent { EventId = -1 };
+                Ui.Post(() => { var o = new Form(); o.Show(); new FormScanSpot().Show(o); });
+                Assert.Equal("网络连接错误，请检查您的网络并重试", Answer(DialogResult.OK));
+                var f = Ui.WaitForm<FormScanSpot>();
+                Ui.WaitIdle();
+
+                Ui.Post(() => F<Button>(f, "btnExport").PerformClick());
+                var d = F<SaveFileDialog>(f, "saveFileDialog");
+                Ui.WaitUntil(() => Application.OpenForms.Cast<Form>().Any(x => x.GetType().Name == "DialogForm" && x.Visible), what: "save dialog");
+                Ui.Run(() => { F<ComboBox>(d, "fileNameComboBox").Text = TestFiles.NewPath("spots.xls"); F<Button>(d, "openSaveButton").PerformClick(); });
+                Assert.NotEqual("文件导出成功", Answer(DialogResult.OK));
+                Assert.True(Ui.Run(() => f.Visible));
+            }
+            finally
+            {
+                Ui.CloseAll();
+            }
+        }
+
+        [Fact]
         public void A_spot_with_more_than_ten_files_is_not_saved()
         {
             try

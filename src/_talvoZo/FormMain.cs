@@ -44,13 +44,18 @@ namespace talvoZo
             //如果有新版本，将自动下载到update_file.zip，下次启动的时候自动更新
             try
             {
-                string result = HttpHelper.GetUrlContent(new Uri("http://www.update-vendor.example/Json/GetClientLastVersionHandler.ashx"), HttpMethod.Get);
+                string result = HttpHelper.GetUrlContent(new Uri("https://www.update-vendor.example/Json/GetClientLastVersionHandler.ashx"), HttpMethod.Get);
                 JObject joRet = JObject.Parse(result);
 
                 string curVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
                 if (new Version(curVersion) < new Version((string)joRet["version"]))//新版本大于本版本
                 {
                     string url = (string)joRet["url"];
+                    // Over HTTPS only: the new files are installed at the next start.
+                    if (new Uri(url).Scheme != Uri.UriSchemeHttps)
+                    {
+                        return;
+                    }
                     string target = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "update_file.zip");
                     if (File.Exists(target))
                     {
@@ -375,7 +380,7 @@ namespace talvoZo
 
                 string json = HttpHelper.GetUrlContent(OAuthBase.BuildUri("/user/spot/ScanSpotIdLoginHandler.ashx?source=10002"), HttpMethod.Post, pars);
                 JObject jo = JObject.Parse(json);
-                if (json.IndexOf("success") >= 0)//Success
+                if ((bool)jo["success"])//Success
                 {
                     var sp = CLSpot.FindOne(CK.K["SpotId"] == (long)jo["data"]["SpotId"]) ?? CLSpot.New;
                     sp.SpotId = (long)jo["data"]["SpotId"];

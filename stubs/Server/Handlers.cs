@@ -19,8 +19,8 @@ namespace Server
 
         static void MapAll()
         {
-            // Update check (absolute URL on port 80) and the zip it names.
-            Map("/Json/GetClientLastVersionHandler.ashx", "Ub", r => new Raw(Json(new { version = UpdateVersion, url = "http://" + r.Host + "/update/update_file.zip" })));
+            // Update check (absolute HTTPS URL on port 443) and the zip it names.
+            Map("/Json/GetClientLastVersionHandler.ashx", "Ub", r => new Raw(Json(new { version = UpdateVersion, url = "https://" + r.Host + "/update/update_file.zip" })));
             Map("/update/update_file.zip", "Ub", r => new Raw(File.ReadAllBytes(UpdateZip), "application/zip"));
 
             // Accounts and billing.
@@ -73,7 +73,7 @@ namespace Server
                 int price = r.S("type") == "sms" ? list.Count(HasMobile) * Parts(r.S("content")) : CodePrice(ev, list);
                 return new { Price = price, r.User.Charge, r.User.Present };
             });
-            Map("/event/msg/SendSignInClientCodeMsgHandler.ashx", "Ss", r =>
+            Map("/event/msg/SendSignInClientCodeMsgHandler.ashx", "Sb", r =>
             {
                 var ev = Ev(r);
                 var list = Chosen(ev, r.S("ids"));
@@ -106,7 +106,7 @@ namespace Server
             });
 
             // Scan spots and their files.
-            Map("/user/spot/ScanSpotIdLoginHandler.ashx", "Us", r =>
+            Map("/user/spot/ScanSpotIdLoginHandler.ashx", "Ub", r =>
                 Db.Spots.FirstOrDefault(s => s.LoginId == r.S("username").Trim() && s.Password == r.S("password")) ?? throw new Refuse("签到点编号或密码错误"));
             Map("/event/signIn/GetScanSpotListHandler.ashx", "Sb", r => SpotsOf(Ev(r)));
             Map("/event/signIn/SaveScanSpotHandler.ashx", "Ss", SaveSpot);
@@ -117,7 +117,7 @@ namespace Server
                 Db.Files.RemoveAll(f => n > 0 && f.SpotId == sid);
                 return n;
             });
-            Map("/event/signIn/SaveScanSpotFileHandler.ashx", "Us", r =>
+            Map("/event/signIn/SaveScanSpotFileHandler.ashx", "Ub", r =>
             {
                 var up = r.Files.FirstOrDefault() ?? throw new Refuse("没有收到文件");
                 if (!Db.Events.Any(e => e.EventId == r.L("eid")))
@@ -136,8 +136,8 @@ namespace Server
             });
 
             // Sign-in and scans.
-            Map("/event/signIn/GetEventUseUserTrackingHandler.ashx", "Ss", r => Ev(r).UseUserTracking);
-            Map("/event/signIn/SaveEventUseUserTrackingHandler.ashx", "Ss", r =>
+            Map("/event/signIn/GetEventUseUserTrackingHandler.ashx", "Sb", r => Ev(r).UseUserTracking);
+            Map("/event/signIn/SaveEventUseUserTrackingHandler.ashx", "Sb", r =>
             {
                 Ev(r).UseUserTracking = r.S("track").Equals("true", StringComparison.OrdinalIgnoreCase);
                 return true;
@@ -155,9 +155,9 @@ namespace Server
                 var ev = Ev(r);
                 return Db.Logs.Where(l => l.EventId == ev.EventId).OrderBy(l => l.LogId).ToList();
             });
-            Map("/event/signIn/GetSignInStatusHandler.ashx", "Ds", Status);
-            Map("/event/signIn/SignInByCodeHandler.ashx", "Ds", SignInByCode);
-            Map("/event/signIn/SaveSignInBackupCodeHandler.ashx", "Ds", r =>
+            Map("/event/signIn/GetSignInStatusHandler.ashx", "Db", Status);
+            Map("/event/signIn/SignInByCodeHandler.ashx", "Db", SignInByCode);
+            Map("/event/signIn/SaveSignInBackupCodeHandler.ashx", "Db", r =>
             {
                 var a = Db.Atts.FirstOrDefault(x => x.JoinId == r.L("jid") && Owns(r, x.EventId)) ?? throw new Refuse("参会者不存在");
                 string code = r.S("code").Trim();

@@ -1,9 +1,10 @@
 // Stand-in for the vendor's web server (not the real service), written for this project.
 // Usage: mono Server.exe <port> [update-folder] [update-version] [--test]
 // Listens on http://127.0.0.1:<port>/ and answers every call the program makes from state kept in
-// memory for the run. On port 80 it also answers the absolute update check (hosts entry
-// www.update-vendor.example -> 127.0.0.1). Only with --test, as the tests start it, does it serve
-// the /test/ paths that set a balance, mark an event paid or deliver an SMS reply.
+// memory for the run. On port 443 it listens over HTTPS (certificate in ~/.config/.mono/httplistener)
+// and also answers the absolute update check (hosts entry www.update-vendor.example -> 127.0.0.1).
+// Only with --test, as the tests start it, does it serve the /test/ paths that set a balance, mark
+// an event paid or deliver an SMS reply.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -75,7 +76,7 @@ namespace Server
         static readonly JsonSerializerSettings settings = new JsonSerializerSettings { DateFormatString = "yyyy-MM-ddTHH:mm:ss" };
 
         // access: S signed, U unsigned, D station (spot param) or signed, L login (timestamp only).
-        // style: b = bool "success" key, s = substring test (failure body has no word "success").
+        // style: b = bool "success" key; s = the client looks for the word "failure" ({"result":"failure"}).
         class Route
         {
             public char Access, Style;
@@ -123,7 +124,7 @@ namespace Server
             {
                 return 1;
             }
-            Console.WriteLine("Server stand-in listening on http://127.0.0.1:" + port + "/ (uploads in " + UploadDir + ")");
+            Console.WriteLine("Server stand-in listening on " + listener.Prefixes.First() + " (uploads in " + UploadDir + ")");
             while (true)
             {
                 HttpListenerContext ctx = listener.GetContext();
@@ -134,10 +135,10 @@ namespace Server
         static HttpListener Listen(int port, bool withVendorHost)
         {
             var listener = new HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            if (withVendorHost && port == 80)
+            listener.Prefixes.Add((port == 443 ? "https" : "http") + "://127.0.0.1:" + port + "/");
+            if (withVendorHost && port == 443)
             {
-                listener.Prefixes.Add("http://www.update-vendor.example/");
+                listener.Prefixes.Add("https://www.update-vendor.example/");
             }
             try
             {
@@ -146,7 +147,7 @@ namespace Server
             }
             catch (Exception ex)
             {
-                Console.WriteLine((withVendorHost && port == 80 ? "www.update-vendor.example not served (no hosts entry?): " : "cannot listen: ") + ex.Message);
+                Console.WriteLine((withVendorHost && port == 443 ? "www.update-vendor.example not served (no hosts entry?): " : "cannot listen: ") + ex.Message);
                 listener.Close();
                 return null;
             }
