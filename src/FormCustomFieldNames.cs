@@ -83,8 +83,7 @@ namespace talvoZo
             }
         }
 
-        // A blank name is stored as null, never "": FormImportFields matches unmapped rows (title "")
-        // against the names.
+        // A blank name is stored as null, never "".
         private void SaveDone(KeyValuePair<string, string>[] p)
         {
             var names = CLEventCustomFieldNames.FindOne(CLEventCustomFieldNames._.EventId == GlobalCache.CurrentEvent.EventId) ?? CLEventCustomFieldNames.New;

@@ -125,11 +125,12 @@ namespace talvoZo
                     case "自定义字段8": model.Field8Pos = i + 1; break;
                     case "自定义字段9": model.Field9Pos = i + 1; break;
                 }
-                if(naemes != null)
+                if(naemes != null && title != "")
                 {
                     // Custom fields can be picked under their custom names, which the switch above
                     // cannot know, so they are matched here in Field0 to Field9 order. If two
-                    // custom names are equal, the lower-numbered field takes the column.
+                    // custom names are equal, the lower-numbered field takes the column. An
+                    // unmapped row (blank title) matches no name, not even one stored empty.
                     if (title == naemes.Field0Name) model.Field0Pos = i + 1;
                     else if (title == naemes.Field1Name) model.Field1Pos = i + 1;
                     else if (title == naemes.Field2Name) model.Field2Pos = i + 1;
@@ -242,6 +243,11 @@ namespace talvoZo
             if (string.IsNullOrEmpty(str))
             {
                 return 0;
+            }
+            // A listed name itself wins: "经理" is also part of "副总经理", which comes first.
+            if (HYEnum.PosStatuses.ContainsValue(str))
+            {
+                return HYEnum.PosStatuses.First(p => p.Value == str).Key;
             }
             foreach (KeyValuePair<int, string> oo in HYEnum.PosStatuses)
             {
@@ -451,7 +457,7 @@ namespace talvoZo
                         // A reply of "true" means the attendee already exists, and "false" means
                         // the test event's limit of five attendees is reached. Anything else is
                         // expected to carry Id and SignInCode.
-                        if (str.IndexOf("success") >= 0)
+                        if ((bool)jo["success"])
                         {
                             if (jo["data"].ToString().ToLower() == "true")
                             {
@@ -566,7 +572,7 @@ namespace talvoZo
                         };
                         var str = HttpHelper.GetUrlContent(OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/event/AddEventUserJoinsHandler.ashx"), HttpMethod.POST, para), HttpMethod.POST, para);
                         JObject jo = JObject.Parse(str);
-                        if(str.IndexOf("success") >= 0)
+                        if((bool)jo["success"])
                         {
                             if (jo["data"].ToString().ToLower() == "true")
                             {
@@ -596,7 +602,7 @@ namespace talvoZo
             this.Invoke(new MethodInvoker(delegate
             {
                 // The failed count is total minus success, so it includes rows skipped in update
-                // mode and rows whose reply lacked "success", which add no error line. For
+                // mode and rows the server refused (success false), which add no error line. For
                 // example, 10 rows with 7 saved, 2 already existing and 1 skipped report 10 total,
                 // 7 succeeded, 3 failed, with only 2 error lines.
                 LoadDone(string.Format("文件共计{0}行，成功" + action + "{1}行记录，失败{2}行记录", total, success, total - success), errors);

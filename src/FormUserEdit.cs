@@ -134,13 +134,13 @@ namespace talvoZo
                 };
                 var str = HttpHelper.GetUrlContent(OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/event/AddEventUserJoinsHandler.ashx"), HttpMethod.POST, p), HttpMethod.POST, p);
                 var jo = JObject.Parse(str);
-                if (str.IndexOf("success") >= 0 && jo["data"] is JObject)
+                if ((bool)jo["success"] && jo["data"] is JObject)
                 {
                     Invoke((MethodInvoker)(() => { user.Save(); saved = true; }));
                 }
                 else
                 {
-                    ShowMessageBoxInThread(str.IndexOf("success") < 0 ? (string)jo["data"]["error"] : "保存失败，请刷新用户列表后重试");
+                    ShowMessageBoxInThread(!(bool)jo["success"] ? (string)jo["data"]["error"] : "保存失败，请刷新用户列表后重试");
                 }
             }
             catch (Exception ex)

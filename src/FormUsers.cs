@@ -1745,18 +1745,17 @@ namespace talvoZo
                 }
                 if (chkFIndustry.Checked)
                 {
-                    // The export writes the free-text Ex values for industry, department and
-                    // position. It does not do the HYEnum lookup that the table uses when the id
-                    // is above 0.
-                    sheet.Cells[i, j++] = new ExcelLibrary.SpreadSheet.Cell(user.IndustriesEx);
+                    // The export writes what the table shows for industry, department and position:
+                    // the HYEnum name when the id is above 0, else the free-text Ex value.
+                    sheet.Cells[i, j++] = new ExcelLibrary.SpreadSheet.Cell(user.Industries > 0 ? HYEnum.Industries[user.Industries] : user.IndustriesEx);
                 }
                 if (chkFDepartment.Checked)
                 {
-                    sheet.Cells[i, j++] = new ExcelLibrary.SpreadSheet.Cell(user.DepartmentEx);
+                    sheet.Cells[i, j++] = new ExcelLibrary.SpreadSheet.Cell(user.Department > 0 ? HYEnum.Departments[user.Department] : user.DepartmentEx);
                 }
                 if (chkFPosStatus.Checked)
                 {
-                    sheet.Cells[i, j++] = new ExcelLibrary.SpreadSheet.Cell(user.PosStatusEx);
+                    sheet.Cells[i, j++] = new ExcelLibrary.SpreadSheet.Cell(user.PosStatus > 0 ? HYEnum.PosStatuses[user.PosStatus] : user.PosStatusEx);
                 }
                 if (chkFAddress.Checked)
                 {

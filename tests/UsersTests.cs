@@ -216,7 +216,7 @@ namespace Tests
                 AddOnServer("王五", "13900000000");
                 var f = OpenUsers();
                 var csv = Tmp(".csv");
-                File.WriteAllText(csv, "姓名,手机,公司,证件号,备用\r\n张三,13800000001,甲公司,110,x\r\n李四,13800000002,乙公司,120,y\r\n"
+                File.WriteAllText(csv, "姓名,手机,公司,证件号,备用,职位\r\n张三,13800000001,甲公司,110,x,经理\r\n李四,13800000002,乙公司,120,y\r\n"
                     + "王五,13900000000,丙,130,z\r\n赵六,13800000003,丁,140,w\r\n钱七,13800000004,戊,150,v\r\n孙八,13800000005,己,160,u\r\n", Encoding.GetEncoding("gbk"));
                 var r = Import(f, csv, fields =>
                 {
@@ -229,6 +229,9 @@ namespace Tests
                     var saved = CLEventCustomFieldNames.FindOne(CK.K["EventId"] == GlobalCache.CurrentEvent.EventId);
                     Assert.Equal("证件号", saved.Field0Name);
                     Assert.Null(saved.Field1Name);
+                    // a name stored empty matches no unmapped column
+                    saved.Field1Name = "";
+                    saved.Save();
                     Ui.Run(() => Tbl(fields).TableModel.Rows[3].Cells[2].Text = "证件号");
                 });
                 Assert.Equal("文件共计6行，成功导入4行记录，失败2行记录", Ui.Run(() => Get<Label>(r, "lblResult").Text));
@@ -242,6 +245,7 @@ namespace Tests
                 Assert.True(zs.JoinId > 0);
                 Assert.Equal("甲公司", zs.Company);
                 Assert.Equal("110", zs.Field0);
+                Assert.Equal(5, zs.PosStatus);
                 Assert.True(string.IsNullOrEmpty(zs.Field1));
             }
             finally { Ui.CloseAll(); }
@@ -311,6 +315,21 @@ namespace Tests
                 Assert.Equal((long)s["JoinId"], l.JoinId);
                 Assert.Equal("武当", l.Company);
                 Assert.Equal(2, Local().Count);
+
+                // A save the server refuses (signed in meanwhile as another organiser) shows its reason and keeps nothing.
+                var other = "other." + Guid.NewGuid().ToString("N").Substring(0, 6) + "@test.example";
+                Session.Post("/user/RegisterHandler.ashx?source=10002", "email=" + other + "&password=secret1");
+                row = Ui.Run(() => Tbl(f).TableModel.Rows.First(x => x.Cells[1].Text == "李四").Index);
+                ClickCell(f, row, Ui.Run(() => Tbl(f).ColumnCount) - 2);
+                e = Ui.WaitForm<FormUserEdit>();
+                Ui.Run(() => Get<Control[]>(e, "boxes")[0].Text = "李小四");
+                Assert.True(LoginLogic.Instance.login(other, "secret1", out _));
+                Click(e, "btnSave");
+                Assert.Equal("会议不存在", Ui.AnswerMessageBox());
+                Ui.WaitIdle();
+                Assert.True(Ui.Run(() => e.Visible));
+                Assert.Contains(Local(), u => u.RealName == "李四");
+                Assert.DoesNotContain(Local(), u => u.RealName == "李小四");
             }
             finally { Ui.CloseAll(); }
         }
@@ -349,9 +368,11 @@ namespace Tests
             try
             {
                 NewEvent("张三", "李四");
-                // Pay columns shown (the stored display choice): the pay time is exported as text.
+                // an industry chosen from the list (id only) is exported by its name, as the table shows it
+                AddOnServer("王五", "13900000009", u => u.Industries = 2);
+                // Industry and pay columns shown (the stored display choice): the pay time is exported as text.
                 var d = UserDisplayFieldLogic.Instance.GetDisplayField();
-                d.SetDisplayfieldArray(new bool[17].Select((b, i) => i == 5).ToArray());
+                d.SetDisplayfieldArray(new bool[17].Select((b, i) => i == 1 || i == 5).ToArray());
                 d.Save();
                 var f = OpenUsers();
                 var file = Tmp(".xls");
@@ -361,9 +382,11 @@ namespace Tests
                 var ws = ExcelLibrary.SpreadSheet.Workbook.Load(file).Worksheets[0];
                 Assert.Equal("签到用户", ws.Name);
                 Assert.Equal("姓名", ws.Cells[0, 0].StringValue);
-                Assert.Equal(new[] { "张三", "李四" }.OrderBy(s => s), new[] { ws.Cells[1, 0].StringValue, ws.Cells[2, 0].StringValue }.OrderBy(s => s));
+                Assert.Equal(new[] { "张三", "李四", "王五" }.OrderBy(s => s), Enumerable.Range(1, 3).Select(r => ws.Cells[r, 0].StringValue).OrderBy(s => s));
                 int col = Enumerable.Range(0, 20).First(c => ws.Cells[0, c].StringValue == "付款时间");
                 Assert.Equal(new DateTime(2030, 1, 2, 10, 30, 0).ToString(), ws.Cells[1, col].StringValue);
+                col = Enumerable.Range(0, 20).First(c => ws.Cells[0, c].StringValue == "行业");
+                Assert.Equal("互联网", ws.Cells[Enumerable.Range(1, 3).First(r => ws.Cells[r, 0].StringValue == "王五"), col].StringValue);
 
                 var old = Console.Out;
                 var sw = new StringWriter();

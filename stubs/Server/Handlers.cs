@@ -50,7 +50,7 @@ namespace Server
 
             // Attendees.
             Map("/event/GetEventUserJoinsHandler.ashx", "Sb", r => AttsOf(Ev(r).EventId));
-            Map("/event/AddEventUserJoinsHandler.ashx", "Ds", AddJoin);
+            Map("/event/AddEventUserJoinsHandler.ashx", "Db", AddJoin);
             Map("/event/DeleteEventUserJoinHandler.ashx", "Sb", r =>
             {
                 var ids = Ids(r.P("sids") ?? r.P("sid"));
