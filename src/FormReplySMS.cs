@@ -12,6 +12,7 @@ using _31AppsLib.Classes.Logic;
 using Lephone.Data;
 using XPTable.Models;
 using Lephone.Data.Definition;
+using Newtonsoft.Json.Linq;
 using ExcelLibrary.SpreadSheet;
 using _OAuth = _31AppsLib.Classes._OAuth;
 using Cell = XPTable.Models.Cell;
@@ -99,11 +100,10 @@ namespace talvoZo
 
         private void AddToTable(IList<CLUserReplySMS> list)
         {
-            // An empty list leaves the rows already in the table untouched. Any other list
-            // replaces every row.
+            // Every list replaces every row, so an empty result leaves an empty table.
+            tbl.TableModel.Rows.Clear();
             if (list.Count > 0)
             {
-                tbl.TableModel.Rows.Clear();
                 foreach (CLUserReplySMS sms in list)
                 {
                     AddRow(sms);
@@ -218,7 +218,7 @@ namespace talvoZo
         private void tbl_CellClick(object sender, XPTable.Events.CellMouseEventArgs e)
         {
             // Each row carries its own message in Tag, as rows and smss can differ in order (header
-            // sort) and length (an empty result keeps the old rows).
+            // sort).
             currentSMS = (CLUserReplySMS)tbl.TableModel.Rows[e.Row].Tag;
             // Columns 0 to 4 hold data and do nothing when clicked. Columns 5, 6 and 7 are the
             // reply, big-screen and delete links added in FormReplySMS_Load. Changing the column
@@ -527,8 +527,14 @@ namespace talvoZo
             Uri callUri = _OAuth.OAuthBase.BuildServiceCallUri
                 (_OAuth.OAuthBase.BuildUri("/event/msg/SendReplySMSReplyHandler.ashx"),
                 _OAuth.HttpMethod.GET, l.ToArray());
-            _OAuth.HttpHelper.GetUrlContent(callUri,
-                _OAuth.HttpMethod.GET, l.ToArray());
+            JObject jo = JObject.Parse(_OAuth.HttpHelper.GetUrlContent(callUri,
+                _OAuth.HttpMethod.GET, l.ToArray()));
+            // A refused reply (such as too low a balance) shows the server's reason and is not kept.
+            if (!(bool)jo["success"])
+            {
+                ShowMessageBoxInThread((string)jo["data"]["error"]);
+                return;
+            }
             this.Invoke(new MethodInvoker(ReplyDone));
         }
 

@@ -11,6 +11,7 @@ using XPTable.Models;
 using Lephone.Data;
 using TableColumn = XPTable.Models.Column;
 using _31AppsLib.Classes._OAuth;
+using Newtonsoft.Json.Linq;
 
 namespace talvoZo
 {
@@ -432,10 +433,14 @@ namespace talvoZo
                     shouldSendUsers.Add(row.Tag.ToString());
                 }
             }
+            if (shouldSendUsers.Count == 0)
+            {
+                MessageBox.Show(this, "请先选择要发送的用户", "错误");
+                return;
+            }
             System.ComponentModel.BackgroundWorker worker = CreateBackgroundWorker();
             worker.DoWork += new System.ComponentModel.DoWorkEventHandler(worker_DoWorkSend);
-            // The JoinIds go as one comma-joined string. With no row checked, that string is
-            // empty.
+            // The JoinIds go as one comma-joined string.
             worker.RunWorkerAsync(new string[] { string.Join(",", shouldSendUsers.ToArray()), txtContent.Text });
             ShowLoading();
         }
@@ -459,14 +464,20 @@ namespace talvoZo
                 };
                 // The signed URI is built from the same parameters that are posted as the body.
                 Uri uri = OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/event/msg/SendReplySMSAlertHandler.ashx"), HttpMethod.POST, parameters);
-                HttpHelper.GetUrlContent(uri, HttpMethod.POST, parameters);
+                JObject jo = JObject.Parse(HttpHelper.GetUrlContent(uri, HttpMethod.POST, parameters));
+                // A refusal (such as too low a balance) shows the server's reason instead.
+                if (!(bool)jo["success"])
+                {
+                    ShowMessageBoxInThread((string)jo["data"]["error"]);
+                    return;
+                }
                 // DoWork runs off the UI thread, so the dialog is marshalled back with Invoke.
                 this.Invoke(new MethodInvoker(SendDone));
             }
             catch (Exception ee)
             {
                 LogHelper.SaveException(ee);
-                // Every failure, including one raised by the server call, is shown as a network
+                // Every exception, including one raised by the server call, is shown as a network
                 // error.
                 ShowMessageBoxInThread("网络连接错误，请检查您的网络并重试");
             }

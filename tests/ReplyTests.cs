@@ -126,6 +126,10 @@ namespace Tests
                 Assert.Equal(new[] { M1, M2, M3 }, Column(tbl, 1));
                 Assert.Equal(new[] { "张三", "李四", "王五" }, Column(tbl, 2));
 
+                // a search that matches nothing leaves no rows
+                Ui.Run(() => F<TextBox>(f, "txtSearchKey").Text = "zzz");
+                Ui.Run(() => Call(f, "linkLabelSearch_LinkClicked", null, null));
+                Assert.Empty(Column(tbl, 1));
                 Ui.Run(() => F<TextBox>(f, "txtSearchKey").Text = "a");
                 Ui.Run(() => Call(f, "linkLabelSearch_LinkClicked", null, null));
                 Assert.Equal(new[] { "A 很好", "a 还行" }, Column(tbl, 3));
@@ -180,6 +184,14 @@ namespace Tests
                 // the minute's refresh rebuilds the rows in ReplyId order while the reply is typed
                 Ui.Run(() => Call(f, "timer_Tick", null, null));
                 Ui.WaitUntil(() => tbl.TableModel.Rows[0].Cells[1].Text == M1);
+                // with no balance the reply is refused: its reason is shown and nothing is kept
+                TopUp(0);
+                Click(f, "btnSendReply");
+                Assert.Equal("余额不足，请先充值", Ui.AnswerMessageBox());
+                Ui.WaitIdle();
+                Assert.Equal(new[] { "", "", "" }, Column(tbl, 4));
+                Assert.Equal("", (string)Server(M1)["ReplyContent"]);
+                TopUp(300);
                 Click(f, "btnSendReply");
                 Ui.WaitUntil(() => !F<Panel>(f, "panelReply").Visible);
                 Ui.WaitIdle();
@@ -221,10 +233,10 @@ namespace Tests
                 Ui.Run(() => F<TextBox>(s, "txtContent").Text = "{name}您好，请回复A或B");
                 Func<JArray> history = () => (JArray)Signed("/event/msg/GetSendHistoryHandler.ashx", HttpMethod.GET, "eid", GlobalCache.CurrentEvent.EventId.ToString())["data"];
 
-                // the reply is not read: a refused send still says queued, and nothing is sent
+                // a refused send shows the server's reason, and nothing is sent
                 TopUp(0);
                 Click(s, "btnSend");
-                Ui.AnswerMessageBox();
+                Assert.Equal("余额不足，请先充值", Ui.AnswerMessageBox());
                 Ui.WaitIdle();
                 Assert.Empty(history());
                 TopUp(300);
