@@ -230,13 +230,17 @@ namespace talvoZo
                 clLotterySetting = CLLotterySetting.GetRemoteSetting();
 
                 // LoadDone runs on the UI thread. Invoke rethrows its exceptions here, so any
-                // failure in LoadDone is also reported as a network error.
-                this.Invoke(new MethodInvoker(LoadDone));
+                // failure in LoadDone is also reported as a network error. It goes through the
+                // owner: under Mono this form's own Invoke runs the call right here while Load is
+                // still running, before the splash is shown.
+                Owner.Invoke(new MethodInvoker(LoadDone));
             }
             catch (Exception ex)
             {
                 LogHelper.SaveException(ex);
                 ShowMessageBoxInThread("网络连接错误，请检查您的网络并重试");
+                // Nothing was loaded, so there is nothing to draw from.
+                Owner.Invoke(new MethodInvoker(delegate { btnNext.Enabled = false; }));
             }
         }
 
@@ -373,14 +377,14 @@ namespace talvoZo
         }
 
         /// <summary>
-        /// Each tick recurses into itself. The spin ends only when a click handled inside DoEvents
+        /// Each tick is one pass of the loop. The spin ends only when a click handled inside DoEvents
         /// clears Running, either the stop click through GetNextUser or the back link. The names
         /// shown while spinning come from the whole roster and are for show only; the winner is
         /// picked in GetNextUser.
         /// </summary>
         private void Run()
         {
-            if (Running)
+            while (Running)
             {
                 int ii = random.Next(0, allUsers.Count);
                 CLImportUser user = allUsers[ii];
@@ -389,14 +393,13 @@ namespace talvoZo
                 // the UI thread.
                 Application.DoEvents();
                 Thread.Sleep(50);
-                Run();
             }
         }
 
         private void btnNext_Click(object sender, EventArgs e)
         {
             // The stop click is handled inside DoEvents of the start click's Run loop. GetNextUser
-            // clears Running, and that stack then unwinds.
+            // clears Running, and that loop then ends.
             if (Running)
             {
                 GetNextUser();
@@ -475,7 +478,7 @@ namespace talvoZo
         protected void ShowMessageBoxInThread(string text)
         {
             //让其在主进程进行通知
-            Invoke(new MethodInvoker(delegate
+            Owner.Invoke(new MethodInvoker(delegate
             {
                 MessageBox.Show(text);
             }));

@@ -512,9 +512,10 @@ namespace talvoZo
             catch (Exception ex)
             {
                 // On a network error the failure is logged and a message is shown. No settings or
-                // items are loaded.
+                // items are loaded, so the buttons that need them are disabled.
                 LogHelper.SaveException(ex);
                 ShowMessageBoxInThread("网络连接错误，请检查您的网络并重试");
+                Invoke(new MethodInvoker(() => btnSave.Enabled = btnTest.Enabled = btnLotteryAdd.Enabled = btnLotteryUsers.Enabled = false));
             }
         }
 
@@ -638,10 +639,9 @@ namespace talvoZo
                     nvc["uid"] = GlobalCache.CurrentUser.UserId.ToString();
                     string resText = HttpUploadHelper.Upload(uploadUrl, new UploadFile[] { file }, nvc, worker);
                     JObject json = JObject.Parse(resText);
-                    // Success is detected by searching the raw response text. When it is not
-                    // found, BGImage keeps the local path and the next save tries the upload
-                    // again.
-                    if (resText.IndexOf("success") >= 0)
+                    // Success is read from the reply's success flag. When it is false, BGImage
+                    // keeps the local path and the next save tries the upload again.
+                    if ((bool)json["success"])
                     {
                         // The local path has to be captured before BGImage is overwritten with the
                         // server path, because the copy below reads from it.
@@ -668,7 +668,7 @@ namespace talvoZo
                     nvc["uid"] = GlobalCache.CurrentUser.UserId.ToString();
                     string resText = HttpUploadHelper.Upload(uploadUrl, new UploadFile[] { file }, nvc, worker);
                     JObject json = JObject.Parse(resText);
-                    if (resText.IndexOf("success") >= 0)
+                    if ((bool)json["success"])
                     {
                         string oldFile = clLotterySetting.BGMusic;
                         clLotterySetting.BGMusic = (string)json["data"];

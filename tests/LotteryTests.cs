@@ -78,7 +78,10 @@ namespace Tests
         {
             Ui.Post(() => Call(f, "btnNext_Click", null, EventArgs.Empty));
             Ui.WaitUntil(() => F<bool>(f, "Running"));
+            // The spin's ticks take no stack: work done on the UI thread while it spins sees the same depth.
+            int depth = Ui.Run(() => new System.Diagnostics.StackTrace().FrameCount);
             Thread.Sleep(200);
+            Assert.Equal(depth, Ui.Run(() => new System.Diagnostics.StackTrace().FrameCount));
             Ui.Post(() => Call(f, "btnNext_Click", null, EventArgs.Empty));
             Ui.WaitUntil(() => !F<bool>(f, "Running"));
             return F<Label>(f, "lblShow").Text.Split('\t')[0];
@@ -109,7 +112,7 @@ namespace Tests
             // The dialogs list pick/ (one empty folder), not the media: Mono deadlocks closing a dialog
             // while it still makes thumbnails of the images it lists.
             Directory.CreateDirectory(Path.Combine(dir, "pick", "sub"));
-            foreach (var (name, size) in new[] { ("bg.png", 2000L), ("music.mp3", 3000L), ("big.mp3", 10L * 1024 * 1024 + 1) })
+            foreach (var (name, size) in new[] { ("bg.png", 2000L), ("music.mp3", 3000L), ("big.mp3", 10L * 1024 * 1024 + 1), ("big.png", 10L * 1024 * 1024 + 1) })
                 if (!File.Exists(Path.Combine(dir, name)))
                     using (var fs = File.Create(Path.Combine(dir, name))) fs.SetLength(size);
             return dir;
@@ -236,6 +239,12 @@ namespace Tests
                         string.Concat(System.Security.Cryptography.MD5.Create().ComputeHash(System.Text.Encoding.UTF8.GetBytes(path)).Select(b => b.ToString("X2"))) + Path.GetExtension(path));
                     Assert.Equal(File.ReadAllBytes(local), File.ReadAllBytes(copy));
                 }
+                // The server refuses an image over 10M: the setting is saved with the local path.
+                string big = Path.Combine(Media, "big.png");
+                f = OpenSetup();
+                Pick(f, "btnOpenImage", big);
+                SaveSetup(f);
+                Assert.Equal(big, (string)Setting()["BGImage"]);
             }
             finally { Ui.CloseAll(); }
         }
@@ -302,6 +311,8 @@ namespace Tests
                 SaveSetting(1, 1, ids[0]);
                 f = OpenDraw();
                 Assert.True(F<Panel>(f, "panelItems").Visible);
+                // The fetched settings are applied on the UI thread, which made the prize buttons.
+                Assert.False(Ui.Run(() => F<IList<RadioButton>>(f, "radioButtons")[0].InvokeRequired));
                 Assert.Equal("王五", Draw(f));
             }
             finally { Ui.CloseAll(); }
@@ -321,6 +332,29 @@ namespace Tests
                 f = OpenDraw();
                 Assert.Equal("", Draw(f));
                 Assert.Equal(0, Winners(f));
+            }
+            finally { Ui.CloseAll(); }
+        }
+
+        [Fact]
+        public void SettingsNotFetchedLeaveNothingToStartOrSave()
+        {
+            try
+            {
+                NewEvent("张三");
+                // The server no longer takes this session, so the settings cannot be fetched.
+                GlobalCache.CurrentUser.Token = "expired";
+                Ui.Post(() => { var o = new Form(); o.Show(); new FormLotteryMain { IsTest = true }.Show(o); });
+                Assert.Equal("网络连接错误，请检查您的网络并重试", Ui.AnswerMessageBox());
+                var d = Ui.WaitForm<FormLotteryMain>();
+                Ui.WaitIdle();
+                Assert.False(F<Button>(d, "btnNext").Enabled);
+                Ui.CloseAll();
+                Ui.Post(() => { var o = new Form(); o.Show(); new FormLotterySetup().Show(o); });
+                Assert.Equal("网络连接错误，请检查您的网络并重试", Ui.AnswerMessageBox());
+                var f = Ui.WaitForm<FormLotterySetup>();
+                Ui.WaitIdle();
+                Assert.DoesNotContain(new[] { "btnSave", "btnTest", "btnLotteryAdd", "btnLotteryUsers" }, b => F<Button>(f, b).Enabled);
             }
             finally { Ui.CloseAll(); }
         }

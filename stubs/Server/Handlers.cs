@@ -213,7 +213,11 @@ namespace Server
                 return new { item.ItemId };
             });
             Map("/event/lottery/DeleteLotteryItemHandler.ashx", "Sb", r => Db.Items.RemoveAll(i => i.ItemId == r.L("sid") && Owns(r, i.EventId)));
-            Map("/event/lottery/SaveLotteryFileHandler.ashx", "Us", r => SaveUpload(r.Files.FirstOrDefault() ?? throw new Refuse("没有收到文件")));
+            Map("/event/lottery/SaveLotteryFileHandler.ashx", "Ub", r =>
+            {
+                var up = r.Files.FirstOrDefault() ?? throw new Refuse("没有收到文件");
+                return up.Data.Length > 10 * 1024 * 1024 ? throw new Refuse("文件大小超出限制（10M）") : SaveUpload(up);
+            });
 
             // Reply number and replies.
             Map("/event/msg/GetReplySMSCodeHandler.ashx", "Sb", r => CodeOf(r.User));
