@@ -313,10 +313,8 @@ namespace Tests
         // Answers the save dialog of the form with a temp path and returns it.
         static string AnswerSave(object form)
         {
-            var d = F<SaveFileDialog>(form, "saveFileDialog");
             var file = TestFiles.NewPath("export.xls");
-            Ui.WaitUntil(() => Application.OpenForms.Cast<Form>().Any(x => x.GetType().Name == "DialogForm" && x.Visible), what: "save dialog");
-            Ui.Run(() => { F<ComboBox>(d, "fileNameComboBox").Text = file; F<Button>(d, "openSaveButton").PerformClick(); });
+            Ui.AnswerFileDialog(F<SaveFileDialog>(form, "saveFileDialog"), file);
             Assert.Equal("文件导出成功", Ui.AnswerMessageBox());
             return file;
         }

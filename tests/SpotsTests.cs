@@ -337,9 +337,7 @@ namespace Tests
                 Ui.WaitIdle();
 
                 Ui.Post(() => F<Button>(f, "btnExport").PerformClick());
-                var d = F<SaveFileDialog>(f, "saveFileDialog");
-                Ui.WaitUntil(() => Application.OpenForms.Cast<Form>().Any(x => x.GetType().Name == "DialogForm" && x.Visible), what: "save dialog");
-                Ui.Run(() => { F<ComboBox>(d, "fileNameComboBox").Text = TestFiles.NewPath("spots.xls"); F<Button>(d, "openSaveButton").PerformClick(); });
+                Ui.AnswerFileDialog(F<SaveFileDialog>(f, "saveFileDialog"), TestFiles.NewPath("spots.xls"));
                 Assert.NotEqual("文件导出成功", Answer(DialogResult.OK));
                 Assert.True(Ui.Run(() => f.Visible));
             }

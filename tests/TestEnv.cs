@@ -118,6 +118,20 @@ namespace Tests
 
         public static void NoMessageBox() => Assert.DoesNotContain(OpenForms(), IsMessageBox);
 
+        // Types the path into Mono's open/save dialog and presses its open/save button.
+        public static void AnswerFileDialog(FileDialog d, string path)
+        {
+            WaitUntil(() => Priv.Field<Form>(d, "form").Visible, what: "file dialog");
+            // Retried: the dialog may still reset the name box while it opens.
+            WaitUntil(() =>
+            {
+                if (!Priv.Field<Form>(d, "form").Visible) return true;
+                Priv.Field<ComboBox>(d, "fileNameComboBox").Text = path;
+                Priv.Field<Button>(d, "openSaveButton").PerformClick();
+                return false;
+            }, what: "file dialog to take " + path);
+        }
+
         // Waits until no loading splash is shown.
         public static void WaitIdle(int ms = 30000) => WaitUntil(() => !Application.OpenForms.OfType<FormSplash>().Any(f => f.Visible), ms, "loading to end");
 

@@ -86,27 +86,13 @@ namespace Tests
             return Ui.Run(() => { var t = Ui.DialogText(box); box.DialogResult = result; return t; });
         }
 
-        // Types the path into Mono's open/save dialog and presses its open/save button.
-        static void AnswerFileDialog(FileDialog d, string path)
-        {
-            Ui.WaitUntil(() => Get<Form>(d, "form").Visible, what: "file dialog");
-            // Retried: the dialog may still reset the name box while it opens.
-            Ui.WaitUntil(() =>
-            {
-                if (!Get<Form>(d, "form").Visible) return true;
-                Get<ComboBox>(d, "fileNameComboBox").Text = path;
-                Get<Button>(d, "openSaveButton").PerformClick();
-                return false;
-            }, what: "file dialog to take " + path);
-        }
-
         // btnAddUser -> FormImportUsers -> FormImportFields (map, then next) -> FormImportResult.
         static FormImportResult Import(FormUsers f, string file, Action<FormImportFields> map = null)
         {
             Click(f, "btnAddUser");
             var iu = Ui.WaitForm<FormImportUsers>();
             Click(iu, "btnBrowse");
-            AnswerFileDialog(Get<OpenFileDialog>(iu, "openFileDialog"), file);
+            Ui.AnswerFileDialog(Get<OpenFileDialog>(iu, "openFileDialog"), file);
             Click(iu, "btnNext");
             var fields = Ui.WaitForm<FormImportFields>();
             Ui.WaitUntil(() => Tbl(fields).TableModel.Rows.Count > 0, what: "header rows");
@@ -377,7 +363,7 @@ namespace Tests
                 var f = OpenUsers();
                 var file = Tmp(".xls");
                 Click(f, "btnExport");
-                AnswerFileDialog(Get<SaveFileDialog>(f, "saveFileDialog"), file);
+                Ui.AnswerFileDialog(Get<SaveFileDialog>(f, "saveFileDialog"), file);
                 Assert.Equal("文件导出成功", Ui.AnswerMessageBox());
                 var ws = ExcelLibrary.SpreadSheet.Workbook.Load(file).Worksheets[0];
                 Assert.Equal("签到用户", ws.Name);
