@@ -462,10 +462,10 @@ namespace talvoZo
 
             // -1 marks the "all spots" entry. cmbSpotType_SelectedIndexChanged treats -1 as "no
             // type filter".
-            types.Add(new r<int, string>(-1, "全部扫描点"));
+            types.Add(new ListItem<int, string>(-1, "全部扫描点"));
             foreach (int d in Enum.GetValues(typeof(HYEnum.ScanSpotType)))
             {
-                types.Add(new r<int, string>(d, Enum.GetName(typeof(HYEnum.ScanSpotType), d)));
+                types.Add(new ListItem<int, string>(d, Enum.GetName(typeof(HYEnum.ScanSpotType), d)));
             }
 
             this.cmbSpotType.ValueMember = "Value";

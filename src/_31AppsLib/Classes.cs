@@ -136,9 +136,9 @@ namespace _31AppsLib.Classes
         }
     }
 
-    public class r<TValue, TDisplay>
+    public class ListItem<TValue, TDisplay>
     {
-        public r(TValue value, TDisplay display)
+        public ListItem(TValue value, TDisplay display)
         {
             Value = value;
             Display = display;
