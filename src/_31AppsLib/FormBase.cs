@@ -28,7 +28,7 @@ namespace _31AppsLib.Classes
         private readonly LinkLabel linkLabelLogout;
         private FormSplash splash;
         private BackgroundWorker lastWorker;
-        private bool shaped, maxmizeable, shownOnce;
+        private bool shaped, maximizable, shownOnce;
         private Point dragOffset;
 
         private static readonly Color BandColor = Color.FromArgb(36, 104, 178);
@@ -81,7 +81,7 @@ namespace _31AppsLib.Classes
                     if (e.Button == MouseButtons.Left && WindowState == FormWindowState.Normal)
                         Location = new Point(MousePosition.X - dragOffset.X, MousePosition.Y - dragOffset.Y);
                 };
-                c.DoubleClick += (s, e) => { if (maxmizeable) ToggleMaximize(); };
+                c.DoubleClick += (s, e) => { if (maximizable) ToggleMaximize(); };
             }
 
             panelMain = new Panel
@@ -116,8 +116,8 @@ namespace _31AppsLib.Classes
         /// <summary>Allows maximising (button and double click on the top band).</summary>
         public bool Maxmizeable
         {
-            get { return maxmizeable; }
-            set { maxmizeable = value; lblMax.Visible = value; }
+            get { return maximizable; }
+            set { maximizable = value; lblMax.Visible = value; }
         }
 
         private void ToggleMaximize()
