@@ -12,7 +12,7 @@ using Newtonsoft.Json.Linq;
 
 namespace talvoZo
 {
-    // Prints anonymous sign-in codes made by the server (CODES): 4 × 10 codes per page, each as
+    // Prints anonymous sign-in codes made by the server: 4 × 10 codes per page, each as
     // an Interleaved 2 of 5 barcode with its digits, handed out on site as badges.
     public partial class FormPrintCodes : FormBase
     {
