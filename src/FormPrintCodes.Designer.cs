@@ -20,19 +20,19 @@ namespace talvoZo
             this.panel1 = new System.Windows.Forms.Panel();
             this.lblTips = new System.Windows.Forms.Label();
             this.lblCount = new System.Windows.Forms.Label();
-            this.txtCount = new System.Windows.Forms.NumericUpDown();
+            this.numCount = new System.Windows.Forms.NumericUpDown();
             this.lblUnit = new System.Windows.Forms.Label();
             this.btnPrint = new System.Windows.Forms.Button();
             this.printDocument = new System.Drawing.Printing.PrintDocument();
             this.panelMain.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.txtCount)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numCount)).BeginInit();
             this.SuspendLayout();
             // 
             // panelMain
             // 
             this.panelMain.Controls.Add(this.btnPrint);
             this.panelMain.Controls.Add(this.lblUnit);
-            this.panelMain.Controls.Add(this.txtCount);
+            this.panelMain.Controls.Add(this.numCount);
             this.panelMain.Controls.Add(this.lblCount);
             this.panelMain.Controls.Add(this.lblTips);
             this.panelMain.Controls.Add(this.panel1);
@@ -88,15 +88,15 @@ namespace talvoZo
             this.lblCount.TabIndex = 4;
             this.lblCount.Text = "打印数量";
             // 
-            // txtCount
+            // numCount
             // 
-            this.txtCount.Location = new System.Drawing.Point(178, 155);
-            this.txtCount.Maximum = new decimal(new int[] { 10000, 0, 0, 0 });
-            this.txtCount.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-            this.txtCount.Name = "txtCount";
-            this.txtCount.Size = new System.Drawing.Size(120, 21);
-            this.txtCount.TabIndex = 5;
-            this.txtCount.Value = new decimal(new int[] { 40, 0, 0, 0 });
+            this.numCount.Location = new System.Drawing.Point(178, 155);
+            this.numCount.Maximum = new decimal(new int[] { 10000, 0, 0, 0 });
+            this.numCount.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            this.numCount.Name = "numCount";
+            this.numCount.Size = new System.Drawing.Size(120, 21);
+            this.numCount.TabIndex = 5;
+            this.numCount.Value = new decimal(new int[] { 40, 0, 0, 0 });
             // 
             // lblUnit
             // 
@@ -136,7 +136,7 @@ namespace talvoZo
             this.Shown += new System.EventHandler(this.FormPrintCodes_Shown);
             this.panelMain.ResumeLayout(false);
             this.panelMain.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.txtCount)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numCount)).EndInit();
             this.ResumeLayout(false);
         }
 
@@ -145,7 +145,7 @@ namespace talvoZo
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Label lblTips;
         private System.Windows.Forms.Label lblCount;
-        private System.Windows.Forms.NumericUpDown txtCount;
+        private System.Windows.Forms.NumericUpDown numCount;
         private System.Windows.Forms.Label lblUnit;
         private System.Windows.Forms.Button btnPrint;
         private System.Drawing.Printing.PrintDocument printDocument;

@@ -42,7 +42,7 @@ namespace talvoZo
             codes = new List<string>();
             BackgroundWorker worker = CreateBackgroundWorker();
             worker.DoWork += new DoWorkEventHandler(worker_DoWork);
-            worker.RunWorkerAsync((int)txtCount.Value);
+            worker.RunWorkerAsync((int)numCount.Value);
             // ShowLoading returns once the worker has completed.
             ShowLoading();
             if (codes.Count > 0)

@@ -293,7 +293,7 @@ namespace Tests
                 Ui.Post(() => F<Button>(f, "btnPrintCodes").PerformClick());
                 var pc = Ui.WaitForm<FormPrintCodes>();
                 var doc = F<PrintDocument>(pc, "printDocument");
-                Ui.Run(() => F<NumericUpDown>(pc, "txtCount").Value = 45);
+                Ui.Run(() => F<NumericUpDown>(pc, "numCount").Value = 45);
                 Ui.Post(() => F<Button>(pc, "btnPrint").PerformClick());
                 if (Ui.Run(() => doc.PrinterSettings.IsValid))
                 {
