@@ -360,21 +360,21 @@ namespace talvoZo
                 CLSpot.GetRemoteSpotList();
                 CLSpotFile.GetRemoteFileList();
 
-                var p1 = new KeyValuePair<string, string>("eid", GlobalCache.CurrentEvent.EventId.ToString());
-                Uri uri11 = OAuthBase.BuildServiceCallUri(
-                    OAuthBase.BuildUri("/event/signIn/GetEventUseUserTrackingHandler.ashx"), HttpMethod.GET, p1);
-                string result11 = HttpHelper.GetUrlContent(uri11, HttpMethod.GET);
+                var eid = new KeyValuePair<string, string>("eid", GlobalCache.CurrentEvent.EventId.ToString());
+                Uri uri = OAuthBase.BuildServiceCallUri(
+                    OAuthBase.BuildUri("/event/signIn/GetEventUseUserTrackingHandler.ashx"), HttpMethod.GET, eid);
+                string json = HttpHelper.GetUrlContent(uri, HttpMethod.GET);
 
-                var obj11 = JObject.Parse(result11);
+                var obj = JObject.Parse(json);
 
                 var spots = new List<CLSpot>();
 
                 // A reply whose success flag is false is a failure and data.error is shown. On
                 // success, data is read as a bool. A reply that is not JSON throws in Parse and is
                 // reported as a network error.
-                if (!(bool)obj11["success"])
+                if (!(bool)obj["success"])
                 {
-                    ShowMessageBoxInThread((string)obj11["data"]["error"]);
+                    ShowMessageBoxInThread((string)obj["data"]["error"]);
                 }
                 else
                 {
@@ -383,7 +383,7 @@ namespace talvoZo
                         // Setting Checked from code raises CheckedChanged but not Click, so
                         // loading the stored value does not start a save through
                         // checkBoxUseBackupCode_Click.
-                        this.checkBoxUseBackupCode.Checked = (bool)obj11["data"];
+                        this.checkBoxUseBackupCode.Checked = (bool)obj["data"];
                     }));
                 }
 
@@ -663,20 +663,20 @@ namespace talvoZo
             {
                 var useCode = (bool)e.Argument;
 
-                var p1 = new KeyValuePair<string, string>("eid", GlobalCache.CurrentEvent.EventId.ToString());
-                var p2 = new KeyValuePair<string, string>("track", useCode.ToString());
-                Uri uri11 = OAuthBase.BuildServiceCallUri(
-                    OAuthBase.BuildUri("/event/signIn/SaveEventUseUserTrackingHandler.ashx"), HttpMethod.GET, p1, p2);
-                string result11 = HttpHelper.GetUrlContent(uri11, HttpMethod.GET);
+                var eid = new KeyValuePair<string, string>("eid", GlobalCache.CurrentEvent.EventId.ToString());
+                var track = new KeyValuePair<string, string>("track", useCode.ToString());
+                Uri uri = OAuthBase.BuildServiceCallUri(
+                    OAuthBase.BuildUri("/event/signIn/SaveEventUseUserTrackingHandler.ashx"), HttpMethod.GET, eid, track);
+                string json = HttpHelper.GetUrlContent(uri, HttpMethod.GET);
 
-                var obj11 = JObject.Parse(result11);
+                var obj = JObject.Parse(json);
 
                 var spots = new List<CLSpot>();
 
-                if (!(bool)obj11["success"])
+                if (!(bool)obj["success"])
                 {
                     this.Invoke(new MethodInvoker(() => this.checkBoxUseBackupCode.Checked = !useCode));
-                    ShowMessageBoxInThread((string)obj11["data"]["error"]);
+                    ShowMessageBoxInThread((string)obj["data"]["error"]);
                     return;
                 }
 
