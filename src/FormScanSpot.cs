@@ -484,11 +484,11 @@ namespace talvoZo
 
         private void btnNext_Click(object sender, EventArgs e)
         {
-            var frmId = new FormImportUsers();
-            frmId.IsWizard = IsWizard;
+            var frmImport = new FormImportUsers();
+            frmImport.IsWizard = IsWizard;
             // The next form is owned by this form's owner rather than by this form. Owned forms
             // close with their owner, so it survives the Close below.
-            frmId.Show(this.Owner);
+            frmImport.Show(this.Owner);
             this.Close();
         }
 
