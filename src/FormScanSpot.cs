@@ -367,8 +367,6 @@ namespace talvoZo
 
                 var obj = JObject.Parse(json);
 
-                var spots = new List<CLSpot>();
-
                 // A reply whose success flag is false is a failure and data.error is shown. On
                 // success, data is read as a bool. A reply that is not JSON throws in Parse and is
                 // reported as a network error.
@@ -670,8 +668,6 @@ namespace talvoZo
                 string json = HttpHelper.GetUrlContent(uri, HttpMethod.GET);
 
                 var obj = JObject.Parse(json);
-
-                var spots = new List<CLSpot>();
 
                 if (!(bool)obj["success"])
                 {
