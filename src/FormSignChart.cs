@@ -516,7 +516,7 @@ namespace talvoZo
 
             // Slice labels carry the counts, e.g. signed 30 and notsigned 10 give "已签到 30人" and
             // "未签到 10人".
-            var yData = new double[] { (double)signed, (double)notsigned };
+            var yData = new double[] { signed, notsigned };
             var xData = new string[] { "已签到 " + signed + "人", "未签到 " + notsigned + "人" };
             this.chartTotal.Series["Default"].Points.DataBindXY(xData, yData);
 
@@ -530,7 +530,7 @@ namespace talvoZo
 
             for (int i = 0; i < list.Count; i++)
             {
-                yData[i] = (double)list[i].ScanCount;
+                yData[i] = list[i].ScanCount;
                 // For a spot titled "A" with ScanCount 12 the label reads "A: 12人".
                 xData[i] = list[i].Title + ": " + list[i].ScanCount + "人";
             }
@@ -806,7 +806,7 @@ namespace talvoZo
 
                     // The range call first sets columns 0 through 9 to 4000. The two calls after
                     // it then override columns 2 and 3, so they must stay after it.
-                    worksheet.Cells.ColumnWidth[0, 9] = (ushort)4000;
+                    worksheet.Cells.ColumnWidth[0, 9] = 4000;
                     worksheet.Cells.ColumnWidth[2, 2] = 2000;
                     worksheet.Cells.ColumnWidth[3, 3] = 6000;
                     workbook.Worksheets.Add(worksheet);
