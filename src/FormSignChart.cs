@@ -640,8 +640,8 @@ namespace talvoZo
         {
             this.tbl.TableModel.Rows.Clear();
 
-            int total = 0;
-            int total2 = 0;
+            int scanCountTotal = 0;
+            int logCountTotal = 0;
 
             foreach (var spot in spots)
             {
@@ -650,14 +650,14 @@ namespace talvoZo
                 row.Cells.Add(new XPTable.Models.Cell(spot.LoginId));
                 row.Cells.Add(new XPTable.Models.Cell(spot.Names));
                 row.Cells.Add(new XPTable.Models.Cell(spot.ScanCount.ToString()));
-                total += spot.ScanCount;
+                scanCountTotal += spot.ScanCount;
 
                 // Unlike column 3, which comes from the server's ScanCount, this count is taken
                 // from the locally stored scan logs for the spot. The two columns can therefore
                 // differ.
                 int count = (int)CLScanLog.GetCount(CK.K["SpotId"] == spot.SpotId);
                 row.Cells.Add(new XPTable.Models.Cell(count.ToString()));
-                total2 += count;
+                logCountTotal += count;
 
                 var cell = new XPTable.Models.Cell("下载明细", Color.Red, Color.Transparent, null);
                 cell.CellStyle.Alignment = XPTable.Models.ColumnAlignment.Center;
@@ -687,11 +687,11 @@ namespace talvoZo
                 row.Cells.Add(new XPTable.Models.Cell(""));
                 row.Cells.Add(new XPTable.Models.Cell(""));
 
-                cell = new XPTable.Models.Cell(total.ToString(), Color.Black, Color.Transparent, null);
+                cell = new XPTable.Models.Cell(scanCountTotal.ToString(), Color.Black, Color.Transparent, null);
                 cell.CellStyle.Font = new Font("新宋体", 10.0f, FontStyle.Bold);
                 row.Cells.Add(cell);
 
-                cell = new XPTable.Models.Cell(total2.ToString(), Color.Black, Color.Transparent, null);
+                cell = new XPTable.Models.Cell(logCountTotal.ToString(), Color.Black, Color.Transparent, null);
                 cell.CellStyle.Font = new Font("新宋体", 10.0f, FontStyle.Bold);
                 row.Cells.Add(cell);
 
