@@ -721,9 +721,9 @@ namespace talvoZo
                 if (e.Column == 7)
                 {
                     var builder = new StringBuilder();
-                    foreach (var t in list)
+                    foreach (var log in list)
                     {
-                        builder.Append(t.JoinId + ",");
+                        builder.Append(log.JoinId + ",");
                     }
                     // Drops the trailing comma, so ids 3 and 5 become "3,5". With no logs the
                     // string stays empty. A user scanned more than once at this spot appears once
@@ -775,15 +775,15 @@ namespace talvoZo
                     worksheet.Cells[0, 9] = new Cell("行业");
 
                     int i = 1;
-                    foreach (var t in list)
+                    foreach (var log in list)
                     {
                         // Logs whose JoinId has no matching local user are skipped. i only
                         // advances on written rows, so the sheet has no blank gaps.
-                        var user = CLImportUser.FindOne(CK.K["JoinId"] == t.JoinId);
+                        var user = CLImportUser.FindOne(CK.K["JoinId"] == log.JoinId);
                         if (user == null)
                             continue;
 
-                        worksheet.Cells[i, 0] = new Cell(t.AddTime.ToString());
+                        worksheet.Cells[i, 0] = new Cell(log.AddTime.ToString());
                         worksheet.Cells[i, 1] = new Cell(user.RealName);
                         // A code of 0 or less means "not set". Sex then exports as empty text,
                         // while department, position and industry fall back to their free-text Ex
@@ -845,13 +845,13 @@ namespace talvoZo
             worksheet.Cells[0, 4] = new Cell("扫描数");
 
             int i = 1;
-            foreach (var t in spots)
+            foreach (var spot in spots)
             {
-                worksheet.Cells[i, 0] = new Cell(t.LoginId);
-                worksheet.Cells[i, 1] = new Cell(t.Password);
-                worksheet.Cells[i, 2] = new Cell(t.Title);
-                worksheet.Cells[i, 3] = new Cell(t.Names);
-                worksheet.Cells[i, 4] = new Cell(t.ScanCount);
+                worksheet.Cells[i, 0] = new Cell(spot.LoginId);
+                worksheet.Cells[i, 1] = new Cell(spot.Password);
+                worksheet.Cells[i, 2] = new Cell(spot.Title);
+                worksheet.Cells[i, 3] = new Cell(spot.Names);
+                worksheet.Cells[i, 4] = new Cell(spot.ScanCount);
                 i++;
             }
 
