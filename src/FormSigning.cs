@@ -54,13 +54,13 @@ namespace talvoZo
             timer.Interval = 10000;
             timer.Tick += timer_TickRefreshStatus;
             timer.Start();
-            var pipe = new BackgroundWorker { WorkerReportsProgress = true };
-            pipe.DoWork += worker_DoWorkReadPipe;
-            pipe.ProgressChanged += worker_ProgressChangedReadPipe;
+            var pipeReader = new BackgroundWorker { WorkerReportsProgress = true };
+            pipeReader.DoWork += worker_DoWorkReadPipe;
+            pipeReader.ProgressChanged += worker_ProgressChangedReadPipe;
             // The reader ends when the scanner bridge goes away; it starts again to wait for the
             // bridge while the form is open.
-            pipe.RunWorkerCompleted += (s, a) => { if (!stopScan) pipe.RunWorkerAsync(); };
-            pipe.RunWorkerAsync();
+            pipeReader.RunWorkerCompleted += (s, a) => { if (!stopScan) pipeReader.RunWorkerAsync(); };
+            pipeReader.RunWorkerAsync();
         }
 
         private void worker_ProgressChangedReadPipe(object sender, ProgressChangedEventArgs e)
@@ -263,11 +263,11 @@ namespace talvoZo
                 // "MECARD:N:X;NOTE:123456;;" gives "123456".
                 if (code.IndexOf("MECARD") >= 0)
                 {
-                    var m = new Regex(";NOTE:(\\d+);;");
-                    var m1 = m.Match(code);
-                    if (m1.Success)
+                    var noteRegex = new Regex(";NOTE:(\\d+);;");
+                    var match = noteRegex.Match(code);
+                    if (match.Success)
                     {
-                        code = m1.Groups[1].Value;
+                        code = match.Groups[1].Value;
                         txtSignCode.Text = code;
                     }
                     else
@@ -387,11 +387,11 @@ namespace talvoZo
                     new KeyValuePair<string, string>("eid", GlobalCache.CurrentEvent.EventId.ToString()),
                 };
                     string RTN_JSON;
-                    Uri func;
+                    Uri uri;
                     if (GlobalCache.CurrentUser.UserId > 0)
                     {
-                        func = OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/event/signIn/SignInByCodeHandler.ashx"), HttpMethod.POST, prms);
-                        RTN_JSON = HttpHelper.GetUrlContent(func, HttpMethod.POST, new KeyValuePair<string, string>[0]);
+                        uri = OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/event/signIn/SignInByCodeHandler.ashx"), HttpMethod.POST, prms);
+                        RTN_JSON = HttpHelper.GetUrlContent(uri, HttpMethod.POST, new KeyValuePair<string, string>[0]);
                     }
                     else
                     {
