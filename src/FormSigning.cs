@@ -256,7 +256,7 @@ namespace talvoZo
         }
         private void txtSignCode_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 string code = txtSignCode.Text.Trim('*');
                 // For a MECARD payload the digits of the NOTE field become the code, so
@@ -474,7 +474,7 @@ namespace talvoZo
 
         private void txtBackupSignCode_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 // Whitespace is trimmed here, and '*' later in SaveBackupSignCode.
                 string code = txtBackupSignCode.Text.Trim();

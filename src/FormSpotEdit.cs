@@ -552,7 +552,7 @@ namespace talvoZo
         /// </summary>
         private void General_KeyDown(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 e.Handled = true;
                 SendKeys.Send("{TAB}");
@@ -719,7 +719,7 @@ namespace talvoZo
 
         private void txtSearchKey_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 e.Handled = true;
                 // The search handler ignores its arguments, so null is passed.
