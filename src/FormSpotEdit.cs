@@ -183,9 +183,9 @@ namespace talvoZo
             row.Tag = user.JoinId;
             row.Cells.Add(new Cell(user.RealName));
             row.Cells.Add(new Cell(user.Mobile));
-            Cell dp = new Cell("删除", Color.Red, Color.Transparent, null);
-            dp.CellStyle.Alignment = ColumnAlignment.Center;
-            row.Cells.Add(dp);
+            Cell deleteCell = new Cell("删除", Color.Red, Color.Transparent, null);
+            deleteCell.CellStyle.Alignment = ColumnAlignment.Center;
+            row.Cells.Add(deleteCell);
             tbl.TableModel.Rows.Add(row);
         }
 
@@ -247,9 +247,9 @@ namespace talvoZo
                         {
                             Row row = new Row();
                             row.Cells.Add(new Cell(file.FileName) { Editable = false });
-                            Cell dp = new Cell("删除", Color.Red, Color.Transparent, null) { Editable = false };
-                            dp.CellStyle.Alignment = ColumnAlignment.Center;
-                            row.Cells.Add(dp);
+                            Cell deleteCell = new Cell("删除", Color.Red, Color.Transparent, null) { Editable = false };
+                            deleteCell.CellStyle.Alignment = ColumnAlignment.Center;
+                            row.Cells.Add(deleteCell);
                             this.spotFiles.Add(file);
                             tblFiles.TableModel.Rows.Add(row);
                         }
@@ -602,9 +602,9 @@ namespace talvoZo
                         Row row = new Row();
                         // Added rows show the full path, while stored files show only FileName.
                         row.Cells.Add(new Cell(file) { Editable = false });
-                        Cell dp = new Cell("删除", Color.Red, Color.Transparent, null) { Editable = false };
-                        dp.CellStyle.Alignment = ColumnAlignment.Center;
-                        row.Cells.Add(dp);
+                        Cell deleteCell = new Cell("删除", Color.Red, Color.Transparent, null) { Editable = false };
+                        deleteCell.CellStyle.Alignment = ColumnAlignment.Center;
+                        row.Cells.Add(deleteCell);
                         tblFiles.TableModel.Rows.Add(row);
                     }
                 }
@@ -617,8 +617,8 @@ namespace talvoZo
 
         private void tblFiles_DragDrop(object sender, DragEventArgs e)
         {
-            string[] file = (string[])e.Data.GetData(DataFormats.FileDrop, false);
-            AddFiles(file);
+            string[] files = (string[])e.Data.GetData(DataFormats.FileDrop, false);
+            AddFiles(files);
         }
 
         private void tblFiles_DragEnter(object sender, DragEventArgs e)
