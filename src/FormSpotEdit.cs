@@ -258,7 +258,6 @@ namespace talvoZo
                     // stay attached to tblFiles.
                     cm = new ColumnModel();
                     tm = new TableModel();
-                    Table tbl = this.tbl;
                     tbl.ColumnModel = cm;
                     tbl.TableModel = tm;
                     tbl.AlternatingRowColor = Color.FromArgb(240, 240, 240);
