@@ -360,21 +360,19 @@ namespace talvoZo
                 CLSpot.GetRemoteSpotList();
                 CLSpotFile.GetRemoteFileList();
 
-                var p1 = new KeyValuePair<string, string>("eid", GlobalCache.CurrentEvent.EventId.ToString());
-                Uri uri11 = OAuthBase.BuildServiceCallUri(
-                    OAuthBase.BuildUri("/event/signIn/GetEventUseUserTrackingHandler.ashx"), HttpMethod.GET, p1);
-                string result11 = HttpHelper.GetUrlContent(uri11, HttpMethod.GET);
+                var eid = new KeyValuePair<string, string>("eid", GlobalCache.CurrentEvent.EventId.ToString());
+                Uri uri = OAuthBase.BuildServiceCallUri(
+                    OAuthBase.BuildUri("/event/signIn/GetEventUseUserTrackingHandler.ashx"), HttpMethod.GET, eid);
+                string json = HttpHelper.GetUrlContent(uri, HttpMethod.GET);
 
-                var obj11 = JObject.Parse(result11);
-
-                var spots = new List<CLSpot>();
+                var obj = JObject.Parse(json);
 
                 // A reply whose success flag is false is a failure and data.error is shown. On
                 // success, data is read as a bool. A reply that is not JSON throws in Parse and is
                 // reported as a network error.
-                if (!(bool)obj11["success"])
+                if (!(bool)obj["success"])
                 {
-                    ShowMessageBoxInThread((string)obj11["data"]["error"]);
+                    ShowMessageBoxInThread((string)obj["data"]["error"]);
                 }
                 else
                 {
@@ -383,7 +381,7 @@ namespace talvoZo
                         // Setting Checked from code raises CheckedChanged but not Click, so
                         // loading the stored value does not start a save through
                         // checkBoxUseBackupCode_Click.
-                        this.checkBoxUseBackupCode.Checked = (bool)obj11["data"];
+                        this.checkBoxUseBackupCode.Checked = (bool)obj["data"];
                     }));
                 }
 
@@ -484,11 +482,11 @@ namespace talvoZo
 
         private void btnNext_Click(object sender, EventArgs e)
         {
-            var frmId = new FormImportUsers();
-            frmId.IsWizard = IsWizard;
+            var frmImport = new FormImportUsers();
+            frmImport.IsWizard = IsWizard;
             // The next form is owned by this form's owner rather than by this form. Owned forms
             // close with their owner, so it survives the Close below.
-            frmId.Show(this.Owner);
+            frmImport.Show(this.Owner);
             this.Close();
         }
 
@@ -663,20 +661,18 @@ namespace talvoZo
             {
                 var useCode = (bool)e.Argument;
 
-                var p1 = new KeyValuePair<string, string>("eid", GlobalCache.CurrentEvent.EventId.ToString());
-                var p2 = new KeyValuePair<string, string>("track", useCode.ToString());
-                Uri uri11 = OAuthBase.BuildServiceCallUri(
-                    OAuthBase.BuildUri("/event/signIn/SaveEventUseUserTrackingHandler.ashx"), HttpMethod.GET, p1, p2);
-                string result11 = HttpHelper.GetUrlContent(uri11, HttpMethod.GET);
+                var eid = new KeyValuePair<string, string>("eid", GlobalCache.CurrentEvent.EventId.ToString());
+                var track = new KeyValuePair<string, string>("track", useCode.ToString());
+                Uri uri = OAuthBase.BuildServiceCallUri(
+                    OAuthBase.BuildUri("/event/signIn/SaveEventUseUserTrackingHandler.ashx"), HttpMethod.GET, eid, track);
+                string json = HttpHelper.GetUrlContent(uri, HttpMethod.GET);
 
-                var obj11 = JObject.Parse(result11);
+                var obj = JObject.Parse(json);
 
-                var spots = new List<CLSpot>();
-
-                if (!(bool)obj11["success"])
+                if (!(bool)obj["success"])
                 {
                     this.Invoke(new MethodInvoker(() => this.checkBoxUseBackupCode.Checked = !useCode));
-                    ShowMessageBoxInThread((string)obj11["data"]["error"]);
+                    ShowMessageBoxInThread((string)obj["data"]["error"]);
                     return;
                 }
 

@@ -516,7 +516,7 @@ namespace talvoZo
 
             // Slice labels carry the counts, e.g. signed 30 and notsigned 10 give "已签到 30人" and
             // "未签到 10人".
-            var yData = new double[] { (double)signed, (double)notsigned };
+            var yData = new double[] { signed, notsigned };
             var xData = new string[] { "已签到 " + signed + "人", "未签到 " + notsigned + "人" };
             this.chartTotal.Series["Default"].Points.DataBindXY(xData, yData);
 
@@ -530,7 +530,7 @@ namespace talvoZo
 
             for (int i = 0; i < list.Count; i++)
             {
-                yData[i] = (double)list[i].ScanCount;
+                yData[i] = list[i].ScanCount;
                 // For a spot titled "A" with ScanCount 12 the label reads "A: 12人".
                 xData[i] = list[i].Title + ": " + list[i].ScanCount + "人";
             }
@@ -640,8 +640,8 @@ namespace talvoZo
         {
             this.tbl.TableModel.Rows.Clear();
 
-            int total = 0;
-            int total2 = 0;
+            int scanCountTotal = 0;
+            int logCountTotal = 0;
 
             foreach (var spot in spots)
             {
@@ -650,14 +650,14 @@ namespace talvoZo
                 row.Cells.Add(new XPTable.Models.Cell(spot.LoginId));
                 row.Cells.Add(new XPTable.Models.Cell(spot.Names));
                 row.Cells.Add(new XPTable.Models.Cell(spot.ScanCount.ToString()));
-                total += spot.ScanCount;
+                scanCountTotal += spot.ScanCount;
 
                 // Unlike column 3, which comes from the server's ScanCount, this count is taken
                 // from the locally stored scan logs for the spot. The two columns can therefore
                 // differ.
                 int count = (int)CLScanLog.GetCount(CK.K["SpotId"] == spot.SpotId);
                 row.Cells.Add(new XPTable.Models.Cell(count.ToString()));
-                total2 += count;
+                logCountTotal += count;
 
                 var cell = new XPTable.Models.Cell("下载明细", Color.Red, Color.Transparent, null);
                 cell.CellStyle.Alignment = XPTable.Models.ColumnAlignment.Center;
@@ -687,11 +687,11 @@ namespace talvoZo
                 row.Cells.Add(new XPTable.Models.Cell(""));
                 row.Cells.Add(new XPTable.Models.Cell(""));
 
-                cell = new XPTable.Models.Cell(total.ToString(), Color.Black, Color.Transparent, null);
+                cell = new XPTable.Models.Cell(scanCountTotal.ToString(), Color.Black, Color.Transparent, null);
                 cell.CellStyle.Font = new Font("新宋体", 10.0f, FontStyle.Bold);
                 row.Cells.Add(cell);
 
-                cell = new XPTable.Models.Cell(total2.ToString(), Color.Black, Color.Transparent, null);
+                cell = new XPTable.Models.Cell(logCountTotal.ToString(), Color.Black, Color.Transparent, null);
                 cell.CellStyle.Font = new Font("新宋体", 10.0f, FontStyle.Bold);
                 row.Cells.Add(cell);
 
@@ -721,9 +721,9 @@ namespace talvoZo
                 if (e.Column == 7)
                 {
                     var builder = new StringBuilder();
-                    foreach (var t in list)
+                    foreach (var log in list)
                     {
-                        builder.Append(t.JoinId + ",");
+                        builder.Append(log.JoinId + ",");
                     }
                     // Drops the trailing comma, so ids 3 and 5 become "3,5". With no logs the
                     // string stays empty. A user scanned more than once at this spot appears once
@@ -775,15 +775,15 @@ namespace talvoZo
                     worksheet.Cells[0, 9] = new Cell("行业");
 
                     int i = 1;
-                    foreach (var t in list)
+                    foreach (var log in list)
                     {
                         // Logs whose JoinId has no matching local user are skipped. i only
                         // advances on written rows, so the sheet has no blank gaps.
-                        var user = CLImportUser.FindOne(CK.K["JoinId"] == t.JoinId);
+                        var user = CLImportUser.FindOne(CK.K["JoinId"] == log.JoinId);
                         if (user == null)
                             continue;
 
-                        worksheet.Cells[i, 0] = new Cell(t.AddTime.ToString());
+                        worksheet.Cells[i, 0] = new Cell(log.AddTime.ToString());
                         worksheet.Cells[i, 1] = new Cell(user.RealName);
                         // A code of 0 or less means "not set". Sex then exports as empty text,
                         // while department, position and industry fall back to their free-text Ex
@@ -806,7 +806,7 @@ namespace talvoZo
 
                     // The range call first sets columns 0 through 9 to 4000. The two calls after
                     // it then override columns 2 and 3, so they must stay after it.
-                    worksheet.Cells.ColumnWidth[0, 9] = (ushort)4000;
+                    worksheet.Cells.ColumnWidth[0, 9] = 4000;
                     worksheet.Cells.ColumnWidth[2, 2] = 2000;
                     worksheet.Cells.ColumnWidth[3, 3] = 6000;
                     workbook.Worksheets.Add(worksheet);
@@ -845,13 +845,13 @@ namespace talvoZo
             worksheet.Cells[0, 4] = new Cell("扫描数");
 
             int i = 1;
-            foreach (var t in spots)
+            foreach (var spot in spots)
             {
-                worksheet.Cells[i, 0] = new Cell(t.LoginId);
-                worksheet.Cells[i, 1] = new Cell(t.Password);
-                worksheet.Cells[i, 2] = new Cell(t.Title);
-                worksheet.Cells[i, 3] = new Cell(t.Names);
-                worksheet.Cells[i, 4] = new Cell(t.ScanCount);
+                worksheet.Cells[i, 0] = new Cell(spot.LoginId);
+                worksheet.Cells[i, 1] = new Cell(spot.Password);
+                worksheet.Cells[i, 2] = new Cell(spot.Title);
+                worksheet.Cells[i, 3] = new Cell(spot.Names);
+                worksheet.Cells[i, 4] = new Cell(spot.ScanCount);
                 i++;
             }
 

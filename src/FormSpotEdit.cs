@@ -183,9 +183,9 @@ namespace talvoZo
             row.Tag = user.JoinId;
             row.Cells.Add(new Cell(user.RealName));
             row.Cells.Add(new Cell(user.Mobile));
-            Cell dp = new Cell("删除", Color.Red, Color.Transparent, null);
-            dp.CellStyle.Alignment = ColumnAlignment.Center;
-            row.Cells.Add(dp);
+            Cell deleteCell = new Cell("删除", Color.Red, Color.Transparent, null);
+            deleteCell.CellStyle.Alignment = ColumnAlignment.Center;
+            row.Cells.Add(deleteCell);
             tbl.TableModel.Rows.Add(row);
         }
 
@@ -247,9 +247,9 @@ namespace talvoZo
                         {
                             Row row = new Row();
                             row.Cells.Add(new Cell(file.FileName) { Editable = false });
-                            Cell dp = new Cell("删除", Color.Red, Color.Transparent, null) { Editable = false };
-                            dp.CellStyle.Alignment = ColumnAlignment.Center;
-                            row.Cells.Add(dp);
+                            Cell deleteCell = new Cell("删除", Color.Red, Color.Transparent, null) { Editable = false };
+                            deleteCell.CellStyle.Alignment = ColumnAlignment.Center;
+                            row.Cells.Add(deleteCell);
                             this.spotFiles.Add(file);
                             tblFiles.TableModel.Rows.Add(row);
                         }
@@ -258,7 +258,6 @@ namespace talvoZo
                     // stay attached to tblFiles.
                     cm = new ColumnModel();
                     tm = new TableModel();
-                    Table tbl = this.tbl;
                     tbl.ColumnModel = cm;
                     tbl.TableModel = tm;
                     tbl.AlternatingRowColor = Color.FromArgb(240, 240, 240);
@@ -552,7 +551,7 @@ namespace talvoZo
         /// </summary>
         private void General_KeyDown(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 e.Handled = true;
                 SendKeys.Send("{TAB}");
@@ -602,9 +601,9 @@ namespace talvoZo
                         Row row = new Row();
                         // Added rows show the full path, while stored files show only FileName.
                         row.Cells.Add(new Cell(file) { Editable = false });
-                        Cell dp = new Cell("删除", Color.Red, Color.Transparent, null) { Editable = false };
-                        dp.CellStyle.Alignment = ColumnAlignment.Center;
-                        row.Cells.Add(dp);
+                        Cell deleteCell = new Cell("删除", Color.Red, Color.Transparent, null) { Editable = false };
+                        deleteCell.CellStyle.Alignment = ColumnAlignment.Center;
+                        row.Cells.Add(deleteCell);
                         tblFiles.TableModel.Rows.Add(row);
                     }
                 }
@@ -617,8 +616,8 @@ namespace talvoZo
 
         private void tblFiles_DragDrop(object sender, DragEventArgs e)
         {
-            string[] file = (string[])e.Data.GetData(DataFormats.FileDrop, false);
-            AddFiles(file);
+            string[] files = (string[])e.Data.GetData(DataFormats.FileDrop, false);
+            AddFiles(files);
         }
 
         private void tblFiles_DragEnter(object sender, DragEventArgs e)
@@ -719,7 +718,7 @@ namespace talvoZo
 
         private void txtSearchKey_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 e.Handled = true;
                 // The search handler ignores its arguments, so null is passed.
