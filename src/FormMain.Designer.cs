@@ -131,7 +131,7 @@ namespace talvoZo
             this.llChargeHelp.TabIndex = 21;
             this.llChargeHelp.TabStop = true;
             this.llChargeHelp.Text = "◆ 31签到软件收费吗？";
-            this.llChargeHelp.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            this.llChargeHelp.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.helpLink_LinkClicked);
             // 
             // llScannerHelp
             // 
@@ -144,7 +144,7 @@ namespace talvoZo
             this.llScannerHelp.TabIndex = 23;
             this.llScannerHelp.TabStop = true;
             this.llScannerHelp.Text = "◆ 31签到扫描枪是必须的吗？";
-            this.llScannerHelp.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            this.llScannerHelp.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.helpLink_LinkClicked);
             // 
             // llCheckpointHelp
             // 
@@ -157,7 +157,7 @@ namespace talvoZo
             this.llCheckpointHelp.TabIndex = 22;
             this.llCheckpointHelp.TabStop = true;
             this.llCheckpointHelp.Text = "◆ 签到点和扫描点有什么区别？";
-            this.llCheckpointHelp.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            this.llCheckpointHelp.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.helpLink_LinkClicked);
             // 
             // llHelp
             // 
@@ -170,7 +170,7 @@ namespace talvoZo
             this.llHelp.TabIndex = 20;
             this.llHelp.TabStop = true;
             this.llHelp.Text = "◆ 31签到能帮我做什么？";
-            this.llHelp.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            this.llHelp.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.helpLink_LinkClicked);
             // 
             // panelEvents
             // 

@@ -579,7 +579,7 @@ namespace talvoZo
             this.hideLotteryTimer.Stop();
         }
 
-        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void helpLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             FormHelpPage frmMul = new FormHelpPage();
             frmMul.UrlPosition = "#anchor4";
