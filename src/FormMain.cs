@@ -447,8 +447,8 @@ namespace talvoZo
                 return;
             }
 
-            FormSignChart formSc = new FormSignChart();
-            formSc.Show(this);
+            FormSignChart formChart = new FormSignChart();
+            formChart.Show(this);
             this.Hide();
         }
         
@@ -510,8 +510,8 @@ namespace talvoZo
 
         private void worker_DoWorkRefreshEvents(object sender, DoWorkEventArgs e)
         {
-            BackgroundWorker bwLogin = sender as BackgroundWorker;
-            bwLogin.ReportProgress(0, "获取会议列表...");
+            BackgroundWorker worker = sender as BackgroundWorker;
+            worker.ReportProgress(0, "获取会议列表...");
             try
             {
                 CLEvent.GetRemoteEventList();
@@ -581,9 +581,9 @@ namespace talvoZo
 
         private void helpLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            FormHelpPage frmMul = new FormHelpPage();
-            frmMul.UrlPosition = "#anchor4";
-            frmMul.Show(this);
+            FormHelpPage formHelp = new FormHelpPage();
+            formHelp.UrlPosition = "#anchor4";
+            formHelp.Show(this);
             this.Hide();
         }
 
@@ -600,9 +600,9 @@ namespace talvoZo
 
         private void panelVideoPic_Click(object sender, EventArgs e)
         {
-            FormManual frmMul = new FormManual();
-            frmMul.IsSimple = true;
-            frmMul.Show(this);
+            FormManual formManual = new FormManual();
+            formManual.IsSimple = true;
+            formManual.Show(this);
             this.Hide();
         }
 
@@ -613,8 +613,8 @@ namespace talvoZo
                 return;
             }
 
-            FormUsers frmuser = new FormUsers();
-            frmuser.Show(this);
+            FormUsers formUser = new FormUsers();
+            formUser.Show(this);
             this.Hide();
         }
 
@@ -625,8 +625,8 @@ namespace talvoZo
                 return;
             }
 
-            FormLotterySetup frmu = new FormLotterySetup();
-            frmu.Show(this);
+            FormLotterySetup formSetup = new FormLotterySetup();
+            formSetup.Show(this);
             this.Hide();
         }
 
@@ -637,9 +637,9 @@ namespace talvoZo
                 return;
             }
 
-            FormReplySMSWallSetup frmsulg = new FormReplySMSWallSetup();
-            frmsulg.IsVote = false;
-            frmsulg.Show(this);
+            FormReplySMSWallSetup formWallSetup = new FormReplySMSWallSetup();
+            formWallSetup.IsVote = false;
+            formWallSetup.Show(this);
             this.Hide();
         }
 
@@ -650,9 +650,9 @@ namespace talvoZo
                 return;
             }
 
-            FormReplySMSWallSetup frmsulg = new FormReplySMSWallSetup();
-            frmsulg.IsVote = true;
-            frmsulg.Show(this);
+            FormReplySMSWallSetup formWallSetup = new FormReplySMSWallSetup();
+            formWallSetup.IsVote = true;
+            formWallSetup.Show(this);
             this.Hide();
         }
 
@@ -663,8 +663,8 @@ namespace talvoZo
                 return;
             }
                         
-            FormReplySMS frmu = new FormReplySMS();
-            frmu.Show(this);
+            FormReplySMS formReply = new FormReplySMS();
+            formReply.Show(this);
             this.Hide();
         }
 
@@ -675,9 +675,9 @@ namespace talvoZo
                 return;
             }
 
-            FormLotteryMain frmsulg = new FormLotteryMain();
-            frmsulg.IsTest = true;
-            frmsulg.Show(this);
+            FormLotteryMain formLottery = new FormLotteryMain();
+            formLottery.IsTest = true;
+            formLottery.Show(this);
             this.Hide();
         }
 
@@ -688,9 +688,9 @@ namespace talvoZo
                 return;
             }
 
-            FormLotteryMain frmsulg = new FormLotteryMain();
-            frmsulg.IsTest = false;
-            frmsulg.Show(this);
+            FormLotteryMain formLottery = new FormLotteryMain();
+            formLottery.IsTest = false;
+            formLottery.Show(this);
             this.Hide();
         }
 
