@@ -840,10 +840,10 @@ namespace talvoZo
 
         private void btnAddUsers_Click(object sender, EventArgs e)
         {
-            FormImportUsers fnu = new FormImportUsers();
+            FormImportUsers formImport = new FormImportUsers();
             // The form is hidden, not closed, so this instance and its table stay alive while the
             // child form is open. The child gets this form as its owner.
-            fnu.Show(this);
+            formImport.Show(this);
             Hide();
         }
 
@@ -1044,18 +1044,18 @@ namespace talvoZo
         {
             // The select-all box is checked only when every row's column 0 is checked. With no
             // rows, the loop does not run and it ends up checked.
-            var bchked = true;
+            var allChecked = true;
             foreach (Row row in tbl.TableModel.Rows)
             {
                 if(!row.Cells[0].Checked)
                 {
-                    bchked = false;
+                    allChecked = false;
                     break;
                 }
             }
             // Setting Checked from code does not raise Click, so this does not trigger
             // chkAll_Click and re-tick every row.
-            chkAll.Checked = bchked;
+            chkAll.Checked = allChecked;
         }
 
         public void ReloadUsers()
@@ -1382,9 +1382,9 @@ namespace talvoZo
             // optional fields there are 10 columns, so edit is column 8 and delete is column 9.
             if (e.Column == tbl.ColumnCount-2)
             {
-                FormUserEdit fue = new FormUserEdit();
-                fue.user = user;
-                fue.Show(this);
+                FormUserEdit formEdit = new FormUserEdit();
+                formEdit.user = user;
+                formEdit.Show(this);
                 Hide();
             }
             else if (e.Column == tbl.ColumnCount-1)
@@ -1984,46 +1984,46 @@ namespace talvoZo
             if (this.userdisplayfield == null)
             {
                 this.userdisplayfield = UserDisplayFieldLogic.Instance.GetDisplayField();
-                var ddarray = this.userdisplayfield.GetDisplayfieldArray();
-                this.chkFCompany.Checked = ddarray[0];
-                this.chkFIndustry.Checked = ddarray[1];
-                this.chkFDepartment.Checked = ddarray[2];
-                this.chkFPosStatus.Checked = ddarray[3];
-                this.chkFAddress.Checked = ddarray[4];
-                this.chkFPay.Checked = ddarray[5];
-                this.chkFBuyCount.Checked = ddarray[6];
-                this.chkFCustom0.Checked = ddarray[7];
-                this.chkFCustom1.Checked = ddarray[8];
-                this.chkFCustom2.Checked = ddarray[9];
-                this.chkFCustom3.Checked = ddarray[10];
-                this.chkFCustom4.Checked = ddarray[11];
-                this.chkFCustom5.Checked = ddarray[12];
-                this.chkFCustom6.Checked = ddarray[13];
-                this.chkFCustom7.Checked = ddarray[14];
-                this.chkFCustom8.Checked = ddarray[15];
-                this.chkFCustom9.Checked = ddarray[16];
+                var displayFlags = this.userdisplayfield.GetDisplayfieldArray();
+                this.chkFCompany.Checked = displayFlags[0];
+                this.chkFIndustry.Checked = displayFlags[1];
+                this.chkFDepartment.Checked = displayFlags[2];
+                this.chkFPosStatus.Checked = displayFlags[3];
+                this.chkFAddress.Checked = displayFlags[4];
+                this.chkFPay.Checked = displayFlags[5];
+                this.chkFBuyCount.Checked = displayFlags[6];
+                this.chkFCustom0.Checked = displayFlags[7];
+                this.chkFCustom1.Checked = displayFlags[8];
+                this.chkFCustom2.Checked = displayFlags[9];
+                this.chkFCustom3.Checked = displayFlags[10];
+                this.chkFCustom4.Checked = displayFlags[11];
+                this.chkFCustom5.Checked = displayFlags[12];
+                this.chkFCustom6.Checked = displayFlags[13];
+                this.chkFCustom7.Checked = displayFlags[14];
+                this.chkFCustom8.Checked = displayFlags[15];
+                this.chkFCustom9.Checked = displayFlags[16];
             }
             else
             {
-                bool[] ddarray = new bool[17];
-                ddarray[0] = this.chkFCompany.Checked;
-                ddarray[1] = this.chkFIndustry.Checked;
-                ddarray[2] = this.chkFDepartment.Checked;
-                ddarray[3] = this.chkFPosStatus.Checked;
-                ddarray[4] = this.chkFAddress.Checked;
-                ddarray[5] = this.chkFPay.Checked;
-                ddarray[6] = this.chkFBuyCount.Checked;
-                ddarray[7] = this.chkFCustom0.Checked;
-                ddarray[8] = this.chkFCustom1.Checked;
-                ddarray[9] = this.chkFCustom2.Checked;
-                ddarray[10] = this.chkFCustom3.Checked;
-                ddarray[11] = this.chkFCustom4.Checked;
-                ddarray[12] = this.chkFCustom5.Checked;
-                ddarray[13] = this.chkFCustom6.Checked;
-                ddarray[14] = this.chkFCustom7.Checked;
-                ddarray[15] = this.chkFCustom8.Checked;
-                ddarray[16] = this.chkFCustom9.Checked;
-                this.userdisplayfield.SetDisplayfieldArray(ddarray);
+                bool[] displayFlags = new bool[17];
+                displayFlags[0] = this.chkFCompany.Checked;
+                displayFlags[1] = this.chkFIndustry.Checked;
+                displayFlags[2] = this.chkFDepartment.Checked;
+                displayFlags[3] = this.chkFPosStatus.Checked;
+                displayFlags[4] = this.chkFAddress.Checked;
+                displayFlags[5] = this.chkFPay.Checked;
+                displayFlags[6] = this.chkFBuyCount.Checked;
+                displayFlags[7] = this.chkFCustom0.Checked;
+                displayFlags[8] = this.chkFCustom1.Checked;
+                displayFlags[9] = this.chkFCustom2.Checked;
+                displayFlags[10] = this.chkFCustom3.Checked;
+                displayFlags[11] = this.chkFCustom4.Checked;
+                displayFlags[12] = this.chkFCustom5.Checked;
+                displayFlags[13] = this.chkFCustom6.Checked;
+                displayFlags[14] = this.chkFCustom7.Checked;
+                displayFlags[15] = this.chkFCustom8.Checked;
+                displayFlags[16] = this.chkFCustom9.Checked;
+                this.userdisplayfield.SetDisplayfieldArray(displayFlags);
                 UserDisplayFieldLogic.Instance.SaveDisplayField(this.userdisplayfield);
             }
         }
