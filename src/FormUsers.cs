@@ -22,7 +22,7 @@ namespace talvoZo
 
     using Microsoft.Win32;
 
-    using re = Microsoft.Office.Interop.Excel;
+    using Excel = Microsoft.Office.Interop.Excel;
 
     public class FormUsers : FormBase
     {
@@ -1845,7 +1845,7 @@ namespace talvoZo
                 // export through ExportToFile's delete.
                 var file = Path.Combine(Path.GetTempPath(), "用户列表.xls");
                 ExportToFile(file);
-                re::ApplicationClass app = new re::ApplicationClass();
+                Excel::ApplicationClass app = new Excel::ApplicationClass();
                 app.Visible = true;
                 object m = Missing.Value;
                 // Opens the temp copy read-only (third argument) so the preview does not edit the
@@ -1854,7 +1854,7 @@ namespace talvoZo
                 var wb = app.Workbooks.Open(file, 0, true, 5, m, m, true, 1, m, false, false, m, false, m, m);
                 // Excel's Worksheets collection is 1-based, so index 1 is the only sheet
                 // ExportToFile writes.
-                var ws = (re::Worksheet)wb.Worksheets[1];
+                var ws = (Excel::Worksheet)wb.Worksheets[1];
                 ws.PrintPreview(null);
                 ws = null;
             }
