@@ -1823,9 +1823,9 @@ namespace talvoZo
             // j is one past the last written column, and this sets columns 0 through j to 4000.
             // The two lines after it then override columns 1 and 2, so they must stay after this
             // range call.
-            sheet.Cells.ColumnWidth[0, (ushort)j] = (ushort)4000;
-            sheet.Cells.ColumnWidth[1, 1] = (ushort)2000;
-            sheet.Cells.ColumnWidth[2, 2] = (ushort)6000;
+            sheet.Cells.ColumnWidth[0, (ushort)j] = 4000;
+            sheet.Cells.ColumnWidth[1, 1] = 2000;
+            sheet.Cells.ColumnWidth[2, 2] = 6000;
             book.Worksheets.Add(sheet);
             book.Save(file);
         }
