@@ -25,28 +25,28 @@ namespace talvoZo
         {
             // The first entry must stay the ignore option, since tbl_BeginEditing treats
             // allFields[0] as selectable on any number of rows.
-            string ts = "忽略;姓名;Email;手机;性别;年龄;电话;传真;公司;部门;职位;行业;省;市;地址;邮编;MSN;QQ;是否付款;付款时间;付款金额;用户分组;备注;";
-            CLEventCustomFieldNames naemes = CLEventCustomFieldNames.FindOne(CLEventCustomFieldNames._.EventId == GlobalCache.CurrentEvent.EventId);
+            string titles = "忽略;姓名;Email;手机;性别;年龄;电话;传真;公司;部门;职位;行业;省;市;地址;邮编;MSN;QQ;是否付款;付款时间;付款金额;用户分组;备注;";
+            CLEventCustomFieldNames names = CLEventCustomFieldNames.FindOne(CLEventCustomFieldNames._.EventId == GlobalCache.CurrentEvent.EventId);
             // When a names row exists, a blank custom name falls back to its default label, so
             // there are always ten custom entries.
-            if(naemes != null)
+            if(names != null)
             {
-                ts += string.IsNullOrEmpty(naemes.Field0Name) ? "自定义字段0;" : naemes.Field0Name + ";";
-                ts += string.IsNullOrEmpty(naemes.Field1Name) ? "自定义字段1;" : naemes.Field1Name + ";";
-                ts += string.IsNullOrEmpty(naemes.Field2Name) ? "自定义字段2;" : naemes.Field2Name + ";";
-                ts += string.IsNullOrEmpty(naemes.Field3Name) ? "自定义字段3;" : naemes.Field3Name + ";";
-                ts += string.IsNullOrEmpty(naemes.Field4Name) ? "自定义字段4;" : naemes.Field4Name + ";";
-                ts += string.IsNullOrEmpty(naemes.Field5Name) ? "自定义字段5;" : naemes.Field5Name + ";";
-                ts += string.IsNullOrEmpty(naemes.Field6Name) ? "自定义字段6;" : naemes.Field6Name + ";";
-                ts += string.IsNullOrEmpty(naemes.Field7Name) ? "自定义字段7;" : naemes.Field7Name + ";";
-                ts += string.IsNullOrEmpty(naemes.Field8Name) ? "自定义字段8;" : naemes.Field8Name + ";";
-                ts += string.IsNullOrEmpty(naemes.Field9Name) ? "自定义字段9;" : naemes.Field9Name + ";";
+                titles += string.IsNullOrEmpty(names.Field0Name) ? "自定义字段0;" : names.Field0Name + ";";
+                titles += string.IsNullOrEmpty(names.Field1Name) ? "自定义字段1;" : names.Field1Name + ";";
+                titles += string.IsNullOrEmpty(names.Field2Name) ? "自定义字段2;" : names.Field2Name + ";";
+                titles += string.IsNullOrEmpty(names.Field3Name) ? "自定义字段3;" : names.Field3Name + ";";
+                titles += string.IsNullOrEmpty(names.Field4Name) ? "自定义字段4;" : names.Field4Name + ";";
+                titles += string.IsNullOrEmpty(names.Field5Name) ? "自定义字段5;" : names.Field5Name + ";";
+                titles += string.IsNullOrEmpty(names.Field6Name) ? "自定义字段6;" : names.Field6Name + ";";
+                titles += string.IsNullOrEmpty(names.Field7Name) ? "自定义字段7;" : names.Field7Name + ";";
+                titles += string.IsNullOrEmpty(names.Field8Name) ? "自定义字段8;" : names.Field8Name + ";";
+                titles += string.IsNullOrEmpty(names.Field9Name) ? "自定义字段9;" : names.Field9Name + ";";
             }
             else
             {
-                ts += "自定义字段0;自定义字段1;自定义字段2;自定义字段3;自定义字段4;自定义字段5;自定义字段6;自定义字段7;自定义字段8;自定义字段9;";
+                titles += "自定义字段0;自定义字段1;自定义字段2;自定义字段3;自定义字段4;自定义字段5;自定义字段6;自定义字段7;自定义字段8;自定义字段9;";
             }
-            allFields = ts.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+            allFields = titles.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
 			// These titles can never hold a date; the checkbox in column 3 stays disabled for
 			// them. Pay time and the default custom field labels are left out so they can be
 			// marked as dates.
@@ -82,7 +82,7 @@ namespace talvoZo
         {
             CLImportFields model = CLImportFields.New;
             // Names are reloaded here so titles picked after editing custom names still match.
-            CLEventCustomFieldNames naemes = CLEventCustomFieldNames.FindOne(CLEventCustomFieldNames._.EventId == GlobalCache.CurrentEvent.EventId);
+            CLEventCustomFieldNames names = CLEventCustomFieldNames.FindOne(CLEventCustomFieldNames._.EventId == GlobalCache.CurrentEvent.EventId);
             // Row i of the table stands for file column i, and positions are stored 1-based, so 0
             // always means unmapped. If two rows pick the same field, the later row wins;
             // tbl_BeginEditing keeps the combo from offering that.
@@ -125,22 +125,22 @@ namespace talvoZo
                     case "自定义字段8": model.Field8Pos = i + 1; break;
                     case "自定义字段9": model.Field9Pos = i + 1; break;
                 }
-                if(naemes != null && title != "")
+                if(names != null && title != "")
                 {
                     // Custom fields can be picked under their custom names, which the switch above
                     // cannot know, so they are matched here in Field0 to Field9 order. If two
                     // custom names are equal, the lower-numbered field takes the column. An
                     // unmapped row (blank title) matches no name, not even one stored empty.
-                    if (title == naemes.Field0Name) model.Field0Pos = i + 1;
-                    else if (title == naemes.Field1Name) model.Field1Pos = i + 1;
-                    else if (title == naemes.Field2Name) model.Field2Pos = i + 1;
-                    else if (title == naemes.Field3Name) model.Field3Pos = i + 1;
-                    else if (title == naemes.Field4Name) model.Field4Pos = i + 1;
-                    else if (title == naemes.Field5Name) model.Field5Pos = i + 1;
-                    else if (title == naemes.Field6Name) model.Field6Pos = i + 1;
-                    else if (title == naemes.Field7Name) model.Field7Pos = i + 1;
-                    else if (title == naemes.Field8Name) model.Field8Pos = i + 1;
-                    else if (title == naemes.Field9Name) model.Field9Pos = i + 1;
+                    if (title == names.Field0Name) model.Field0Pos = i + 1;
+                    else if (title == names.Field1Name) model.Field1Pos = i + 1;
+                    else if (title == names.Field2Name) model.Field2Pos = i + 1;
+                    else if (title == names.Field3Name) model.Field3Pos = i + 1;
+                    else if (title == names.Field4Name) model.Field4Pos = i + 1;
+                    else if (title == names.Field5Name) model.Field5Pos = i + 1;
+                    else if (title == names.Field6Name) model.Field6Pos = i + 1;
+                    else if (title == names.Field7Name) model.Field7Pos = i + 1;
+                    else if (title == names.Field8Name) model.Field8Pos = i + 1;
+                    else if (title == names.Field9Name) model.Field9Pos = i + 1;
                 }
             }
             // Captured at click time because the worker reads this flag, not the checkbox.
@@ -161,9 +161,9 @@ namespace talvoZo
                 return;
             }
 
-            BackgroundWorker backgroundWorker1 = CreateBackgroundWorker();
-            backgroundWorker1.DoWork += new System.ComponentModel.DoWorkEventHandler(worker_DoWork);
-            backgroundWorker1.RunWorkerAsync(model);
+            BackgroundWorker worker = CreateBackgroundWorker();
+            worker.DoWork += new System.ComponentModel.DoWorkEventHandler(worker_DoWork);
+            worker.RunWorkerAsync(model);
             
             // The loading overlay is shown after the worker starts, and LoadDone hides it.
             ShowLoading();
@@ -214,11 +214,11 @@ namespace talvoZo
             {
                 return 0;
             }
-            foreach (KeyValuePair<int, string> oo in HYEnum.Industries)
+            foreach (KeyValuePair<int, string> entry in HYEnum.Industries)
             {
-                if (oo.Value.IndexOf(str) >= 0 || str.IndexOf(oo.Value) >= 0)
+                if (entry.Value.IndexOf(str) >= 0 || str.IndexOf(entry.Value) >= 0)
                 {
-                    return oo.Key;
+                    return entry.Key;
                 }
             }
             return 0;
@@ -229,11 +229,11 @@ namespace talvoZo
             {
                 return 0;
             }
-            foreach (KeyValuePair<int, string> oo in HYEnum.Departments)
+            foreach (KeyValuePair<int, string> entry in HYEnum.Departments)
             {
-                if (oo.Value.IndexOf(str) >= 0 || str.IndexOf(oo.Value) >= 0)
+                if (entry.Value.IndexOf(str) >= 0 || str.IndexOf(entry.Value) >= 0)
                 {
-                    return oo.Key;
+                    return entry.Key;
                 }
             }
             return 0;
@@ -249,11 +249,11 @@ namespace talvoZo
             {
                 return HYEnum.PosStatuses.First(p => p.Value == str).Key;
             }
-            foreach (KeyValuePair<int, string> oo in HYEnum.PosStatuses)
+            foreach (KeyValuePair<int, string> entry in HYEnum.PosStatuses)
             {
-                if (oo.Value.IndexOf(str) >= 0 || str.IndexOf(oo.Value) >= 0)
+                if (entry.Value.IndexOf(str) >= 0 || str.IndexOf(entry.Value) >= 0)
                 {
-                    return oo.Key;
+                    return entry.Key;
                 }
             }
             return 0;
@@ -264,11 +264,11 @@ namespace talvoZo
             {
                 return 0;
             }
-            foreach (KeyValuePair<int, string> oo in HYEnum.Provinces)
+            foreach (KeyValuePair<int, string> entry in HYEnum.Provinces)
             {
-                if (oo.Value.IndexOf(province) >= 0 || province.IndexOf(oo.Value) >= 0)
+                if (entry.Value.IndexOf(province) >= 0 || province.IndexOf(entry.Value) >= 0)
                 {
-                    return oo.Key;
+                    return entry.Key;
                 }
             }
             return 0;
@@ -279,13 +279,13 @@ namespace talvoZo
             {
                 return 0;
             }
-            foreach (var oo in HYEnum.Cities)
+            foreach (var provinceCities in HYEnum.Cities)
             {
-                foreach(var o2 in oo.Value)
+                foreach(var entry in provinceCities.Value)
                 {
-                    if (o2.Value.IndexOf(city) >= 0 || city.IndexOf(o2.Value) >= 0)
+                    if (entry.Value.IndexOf(city) >= 0 || city.IndexOf(entry.Value) >= 0)
                     {
-                        return o2.Key;
+                        return entry.Key;
                     }
                 }
             }
@@ -612,11 +612,11 @@ namespace talvoZo
         private void FormImportFields_Shown(object sender, EventArgs e)
         {
             RefreshTopInfo();
-            XPTable.Models.ColumnModel ccm = new XPTable.Models.ColumnModel();
-            XPTable.Models.TableModel dtm = new XPTable.Models.TableModel();
-            dtm.RowHeight = 30;
-            tbl.ColumnModel = ccm;
-            tbl.TableModel = dtm;
+            XPTable.Models.ColumnModel colModel = new XPTable.Models.ColumnModel();
+            XPTable.Models.TableModel tblModel = new XPTable.Models.TableModel();
+            tblModel.RowHeight = 30;
+            tbl.ColumnModel = colModel;
+            tbl.TableModel = tblModel;
             tbl.AlternatingRowColor = Color.FromArgb(240, 240, 240);
             tbl.GridLines = XPTable.Models.GridLines.Both;
             tbl.GridLineStyle = XPTable.Models.GridLineStyle.Solid;
@@ -625,11 +625,11 @@ namespace talvoZo
             tbl.EditingStopped += new XPTable.Events.CellEditEventHandler(tbl_EditingStopped);
 
             XPTable.Models.Column col = new XPTable.Models.TextColumn("序号", 40);
-            ccm.Columns.Add(col);
+            colModel.Columns.Add(col);
             col = new XPTable.Models.TextColumn("文件中的字段", 280);
-            ccm.Columns.Add(col);
+            colModel.Columns.Add(col);
             col = new XPTable.Models.ComboBoxColumn("对应到系统字段", 275);
-            ccm.Columns.Add(col);
+            colModel.Columns.Add(col);
 
             string ext = Path.GetExtension(FileName).ToLower();
             if (ext == ".csv")
@@ -642,26 +642,26 @@ namespace talvoZo
                 // uses to stop.
                 if (row != null && row.Count > 1)
                 {
-                    int itemindex = 1;
+                    int number = 1;
                     // Rows are added in file column order, and btnNext_Click relies on this order
                     // for positions.
                     foreach (var o in row)
                     {
                         XPTable.Models.Row r = new XPTable.Models.Row();
-                        r.Cells.Add(new XPTable.Models.Cell((itemindex++).ToString()));
+                        r.Cells.Add(new XPTable.Models.Cell((number++).ToString()));
                         r.Cells.Add(new XPTable.Models.Cell(o.ToString()));
-                        bool flag = false;
+                        bool matched = false;
                         foreach(string s in allFields)
                         {
                             // A header identical to a field title preselects that field.
                             if(s == o.ToString())
                             {
                                 r.Cells.Add(new XPTable.Models.Cell(s) { Editable = true });
-                                flag = true;
+                                matched = true;
                                 break;
                             }
                         }
-                        if(!flag)
+                        if(!matched)
                         {
                             r.Cells.Add(new XPTable.Models.Cell("") { Editable = true });
                         }
@@ -684,7 +684,7 @@ namespace talvoZo
                 // The date checkbox column exists only for .xls files, and IsExcelFile gates every
                 // access to Cells[3].
                 col = new XPTable.Models.CheckBoxColumn("时间类型？", 80);
-                ccm.Columns.Add(col);
+                colModel.Columns.Add(col);
                 IsExcelFile = true;
                 try
                 {
@@ -701,20 +701,20 @@ namespace talvoZo
                     }
                     else
                     {
-                        int itemindex = 1;
-                        for (int col2 = ws.Cells.FirstColIndex; col2 <= ws.Cells.LastColIndex; col2++)
+                        int number = 1;
+                        for (int sheetCol = ws.Cells.FirstColIndex; sheetCol <= ws.Cells.LastColIndex; sheetCol++)
                         {
                             XPTable.Models.Row r = new XPTable.Models.Row();
-                            r.Cells.Add(new XPTable.Models.Cell((itemindex++).ToString()));
-                            r.Cells.Add(new XPTable.Models.Cell(ws.Cells[firstRow, col2].StringValue));
-                            bool flag = false;
-                            bool flag2 = false;
+                            r.Cells.Add(new XPTable.Models.Cell((number++).ToString()));
+                            r.Cells.Add(new XPTable.Models.Cell(ws.Cells[firstRow, sheetCol].StringValue));
+                            bool matched = false;
+                            bool isNoneDateTitle = false;
                             foreach (string s in allFields)
                             {
-                                if (s == ws.Cells[firstRow, col2].StringValue)
+                                if (s == ws.Cells[firstRow, sheetCol].StringValue)
                                 {
                                     r.Cells.Add(new XPTable.Models.Cell(s) { Editable = true });
-                                    flag = true;
+                                    matched = true;
                                     // A header that matches a non-date title gets a disabled date
                                     // checkbox. Unmatched headers and date-capable titles leave it
                                     // enabled.
@@ -724,17 +724,17 @@ namespace talvoZo
                                     }
                                     else
                                     {
-                                        flag2 = true;
+                                        isNoneDateTitle = true;
                                         break;
                                     }
                                 }
                             }
-                            if (!flag)
+                            if (!matched)
                             {
                                 r.Cells.Add(new XPTable.Models.Cell("") { Editable = true });
                             }
-                            var xx = new XPTable.Models.Cell("", false) { Enabled = !flag2 };
-                            r.Cells.Add(xx);
+                            var dateCell = new XPTable.Models.Cell("", false) { Enabled = !isNoneDateTitle };
+                            r.Cells.Add(dateCell);
                             tbl.TableModel.Rows.Add(r);
                         }
                     }
@@ -762,15 +762,15 @@ namespace talvoZo
             if(IsExcelFile && e.Column == 2)
             {
                 var title = e.Cell.Text;
-                var xx = tbl.TableModel.Rows[e.Row].Cells[3];
+                var dateCell = tbl.TableModel.Rows[e.Row].Cells[3];
                 if (!noneDateTitles.Contains(title))
                 {
-                    xx.Enabled = true;
+                    dateCell.Enabled = true;
                 }
                 else
                 {
-                    xx.Enabled = false;
-                    xx.Checked = false;
+                    dateCell.Enabled = false;
+                    dateCell.Checked = false;
                 }
             }
         }
@@ -779,7 +779,7 @@ namespace talvoZo
         {
             if (e.Editor is XPTable.Editors.ComboBoxCellEditor && e.Column == 2)
             {
-                var aa = allFields.ToList();
+                var choices = allFields.ToList();
                 foreach (XPTable.Models.Row r in tbl.TableModel.Rows)
                 {
                     // Fields chosen on other rows are removed so each field maps at most once. The
@@ -787,14 +787,14 @@ namespace talvoZo
                     // available for every row.
                     if (e.Row != r.Index && r.Cells[2].Text != "" && r.Cells[2].Text != allFields[0])
                     {
-                        aa.Remove(r.Cells[2].Text);
+                        choices.Remove(r.Cells[2].Text);
                     }
                 }
                 var cbx = (XPTable.Editors.ComboBoxCellEditor)e.Editor;
                 cbx.Items.Clear();
                 // The blank item lets a mapping be cleared.
                 cbx.Items.Add("");
-                cbx.Items.AddRange(aa.ToArray());
+                cbx.Items.AddRange(choices.ToArray());
             }
         }
         private string GetCellStringValue(Cell cell, int pos)
