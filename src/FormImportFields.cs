@@ -238,7 +238,7 @@ namespace talvoZo
             }
             return 0;
         }
-        private int GetGetPosStatus(string str)
+        private int GetPosStatus(string str)
         {
             if (string.IsNullOrEmpty(str))
             {
@@ -421,7 +421,7 @@ namespace talvoZo
                         // kept values in update mode.
                         user.Industries = GetIndustry(user.IndustriesEx);
                         user.Department = GetDepartment(user.DepartmentEx);
-                        user.PosStatus = GetGetPosStatus(user.PosStatusEx);
+                        user.PosStatus = GetPosStatus(user.PosStatusEx);
                         user.UserGroup = (model.UserGroup > 0 && row.Count >= model.UserGroup) ? row[model.UserGroup - 1].ToString() : (JustUpdate ? user.UserGroup : string.Empty);
                         user.Memo = (model.MemoPos > 0 && row.Count >= model.MemoPos) ? row[model.MemoPos - 1].ToString() : (JustUpdate ? user.Memo : string.Empty);
                         user.Field0 = (model.Field0Pos > 0 && row.Count >= model.Field0Pos) ? row[model.Field0Pos - 1].ToString() : (JustUpdate ? user.Field0 : string.Empty);
@@ -542,7 +542,7 @@ namespace talvoZo
                         user.IndustriesEx = (model.IndustriesPos > 0) ? ws.Cells[row, model.IndustriesPos - 1 + firstRow].StringValue : (JustUpdate ? user.IndustriesEx : string.Empty);
                         user.Industries = GetIndustry(user.IndustriesEx);
                         user.Department = GetDepartment(user.DepartmentEx);
-                        user.PosStatus = GetGetPosStatus(user.PosStatusEx);
+                        user.PosStatus = GetPosStatus(user.PosStatusEx);
                         // Only user group, memo, custom fields and pay time go through
                         // GetCellStringValue, so only they honour the date checkbox.
                         user.UserGroup = (model.UserGroup > 0) ? GetCellStringValue(ws.Cells[row, model.UserGroup - 1 + firstRow], model.UserGroup) : (JustUpdate ? user.UserGroup : string.Empty);
