@@ -492,7 +492,7 @@ namespace talvoZo
             {
                 Workbook wb = Workbook.Load(FileName);
                 Worksheet ws = wb.Worksheets[0];
-                int firstRow = ws.Cells.FirstColIndex; // despite its name, the first used column: positions count from it
+                int firstCol = ws.Cells.FirstColIndex; // the first used column: positions count from it
                 // The first used row is the header, so data starts one row below it. LastRowIndex
                 // is included, and unlike the CSV path, blank rows do not stop the loop.
                 for (int row = ws.Cells.FirstRowIndex + 1; row <= ws.Cells.LastRowIndex; row++)
@@ -501,7 +501,7 @@ namespace talvoZo
                     worker.ReportProgress(0, string.Format("正在" + action + "第{0}行...", total));
                     try
                     {
-                        var mobile = (model.MobilePos > 0) ? ws.Cells[row, model.MobilePos - 1 + firstRow].StringValue : string.Empty;
+                        var mobile = (model.MobilePos > 0) ? ws.Cells[row, model.MobilePos - 1 + firstCol].StringValue : string.Empty;
                         CLImportUser user;
                         if (JustUpdate)
                         {
@@ -522,46 +522,46 @@ namespace talvoZo
                             user.EventId = GlobalCache.CurrentEvent.EventId;
                         }
                         
-                        user.RealName = (model.RealNamePos > 0) ? ws.Cells[row, model.RealNamePos - 1 + firstRow].StringValue : (JustUpdate ? user.RealName : string.Empty);
-                        user.Sex = (model.SexPos > 0) ? GetSex(ws.Cells[row, model.SexPos - 1 + firstRow].StringValue) : (JustUpdate ? user.Sex : 0);
-                        user.Age = (model.AgePos > 0) ? GetAge(ws.Cells[row, model.AgePos - 1 + firstRow].StringValue) : (JustUpdate ? user.Age : 0);
-                        user.Email = (model.EmailPos > 0) ? ws.Cells[row, model.EmailPos - 1 + firstRow].StringValue : (JustUpdate ? user.Email : string.Empty);
-                        user.Phone = (model.PhonePos > 0) ? ws.Cells[row, model.PhonePos - 1 + firstRow].StringValue : (JustUpdate ? user.Phone : string.Empty);
-                        user.Fax = (model.FaxPos > 0) ? ws.Cells[row, model.FaxPos - 1 + firstRow].StringValue : (JustUpdate ? user.Fax : string.Empty);
-                        user.Mobile = (model.MobilePos > 0) ? ws.Cells[row, model.MobilePos - 1 + firstRow].StringValue : (JustUpdate ? user.Mobile : string.Empty);
-                        user.QQ = (model.QQPos > 0) ? ws.Cells[row, model.QQPos - 1 + firstRow].StringValue : (JustUpdate ? user.QQ : string.Empty);
-                        user.MSN = (model.MSNPos > 0) ? ws.Cells[row, model.MSNPos - 1 + firstRow].StringValue : (JustUpdate ? user.MSN : string.Empty);
+                        user.RealName = (model.RealNamePos > 0) ? ws.Cells[row, model.RealNamePos - 1 + firstCol].StringValue : (JustUpdate ? user.RealName : string.Empty);
+                        user.Sex = (model.SexPos > 0) ? GetSex(ws.Cells[row, model.SexPos - 1 + firstCol].StringValue) : (JustUpdate ? user.Sex : 0);
+                        user.Age = (model.AgePos > 0) ? GetAge(ws.Cells[row, model.AgePos - 1 + firstCol].StringValue) : (JustUpdate ? user.Age : 0);
+                        user.Email = (model.EmailPos > 0) ? ws.Cells[row, model.EmailPos - 1 + firstCol].StringValue : (JustUpdate ? user.Email : string.Empty);
+                        user.Phone = (model.PhonePos > 0) ? ws.Cells[row, model.PhonePos - 1 + firstCol].StringValue : (JustUpdate ? user.Phone : string.Empty);
+                        user.Fax = (model.FaxPos > 0) ? ws.Cells[row, model.FaxPos - 1 + firstCol].StringValue : (JustUpdate ? user.Fax : string.Empty);
+                        user.Mobile = (model.MobilePos > 0) ? ws.Cells[row, model.MobilePos - 1 + firstCol].StringValue : (JustUpdate ? user.Mobile : string.Empty);
+                        user.QQ = (model.QQPos > 0) ? ws.Cells[row, model.QQPos - 1 + firstCol].StringValue : (JustUpdate ? user.QQ : string.Empty);
+                        user.MSN = (model.MSNPos > 0) ? ws.Cells[row, model.MSNPos - 1 + firstCol].StringValue : (JustUpdate ? user.MSN : string.Empty);
 
-                        user.Province = (model.ProvincePos > 0) ? GetProvince(ws.Cells[row, model.ProvincePos - 1 + firstRow].StringValue) : (JustUpdate ? user.Province : 0);
-                        user.City = (model.CityPos > 0) ? GetCity(ws.Cells[row, model.CityPos - 1 + firstRow].StringValue) : (JustUpdate ? user.City : 0);
-                        user.Company = (model.CompanyPos > 0) ? ws.Cells[row, model.CompanyPos - 1 + firstRow].StringValue : (JustUpdate ? user.Company : string.Empty);
-                        user.Address = (model.AddressPos > 0) ? ws.Cells[row, model.AddressPos - 1 + firstRow].StringValue : (JustUpdate ? user.Address : string.Empty);
-                        user.Zipcode = (model.ZipcodePos > 0) ? ws.Cells[row, model.ZipcodePos - 1 + firstRow].StringValue : (JustUpdate ? user.Zipcode : string.Empty);
-                        user.DepartmentEx = (model.DepartmentPos > 0) ? ws.Cells[row, model.DepartmentPos - 1 + firstRow].StringValue : (JustUpdate ? user.DepartmentEx : string.Empty);
-                        user.PosStatusEx = (model.PosStatusPos > 0) ? ws.Cells[row, model.PosStatusPos - 1 + firstRow].StringValue : (JustUpdate ? user.PosStatusEx : string.Empty);
-                        user.IndustriesEx = (model.IndustriesPos > 0) ? ws.Cells[row, model.IndustriesPos - 1 + firstRow].StringValue : (JustUpdate ? user.IndustriesEx : string.Empty);
+                        user.Province = (model.ProvincePos > 0) ? GetProvince(ws.Cells[row, model.ProvincePos - 1 + firstCol].StringValue) : (JustUpdate ? user.Province : 0);
+                        user.City = (model.CityPos > 0) ? GetCity(ws.Cells[row, model.CityPos - 1 + firstCol].StringValue) : (JustUpdate ? user.City : 0);
+                        user.Company = (model.CompanyPos > 0) ? ws.Cells[row, model.CompanyPos - 1 + firstCol].StringValue : (JustUpdate ? user.Company : string.Empty);
+                        user.Address = (model.AddressPos > 0) ? ws.Cells[row, model.AddressPos - 1 + firstCol].StringValue : (JustUpdate ? user.Address : string.Empty);
+                        user.Zipcode = (model.ZipcodePos > 0) ? ws.Cells[row, model.ZipcodePos - 1 + firstCol].StringValue : (JustUpdate ? user.Zipcode : string.Empty);
+                        user.DepartmentEx = (model.DepartmentPos > 0) ? ws.Cells[row, model.DepartmentPos - 1 + firstCol].StringValue : (JustUpdate ? user.DepartmentEx : string.Empty);
+                        user.PosStatusEx = (model.PosStatusPos > 0) ? ws.Cells[row, model.PosStatusPos - 1 + firstCol].StringValue : (JustUpdate ? user.PosStatusEx : string.Empty);
+                        user.IndustriesEx = (model.IndustriesPos > 0) ? ws.Cells[row, model.IndustriesPos - 1 + firstCol].StringValue : (JustUpdate ? user.IndustriesEx : string.Empty);
                         user.Industries = GetIndustry(user.IndustriesEx);
                         user.Department = GetDepartment(user.DepartmentEx);
                         user.PosStatus = GetPosStatus(user.PosStatusEx);
                         // Only user group, memo, custom fields and pay time go through
                         // GetCellStringValue, so only they honour the date checkbox.
-                        user.UserGroup = (model.UserGroup > 0) ? GetCellStringValue(ws.Cells[row, model.UserGroup - 1 + firstRow], model.UserGroup) : (JustUpdate ? user.UserGroup : string.Empty);
-                        user.Memo = (model.MemoPos > 0) ? GetCellStringValue(ws.Cells[row, model.MemoPos - 1 + firstRow], model.MemoPos) : (JustUpdate ? user.Memo : string.Empty);
-                        user.Field0 = (model.Field0Pos > 0) ? GetCellStringValue(ws.Cells[row, model.Field0Pos - 1 + firstRow], model.Field0Pos) : (JustUpdate ? user.Field0 : string.Empty);
-                        user.Field1 = (model.Field1Pos > 0) ? GetCellStringValue(ws.Cells[row, model.Field1Pos - 1 + firstRow], model.Field1Pos) : (JustUpdate ? user.Field1 : string.Empty);
-                        user.Field2 = (model.Field2Pos > 0) ? GetCellStringValue(ws.Cells[row, model.Field2Pos - 1 + firstRow], model.Field2Pos) : (JustUpdate ? user.Field2 : string.Empty);
-                        user.Field3 = (model.Field3Pos > 0) ? GetCellStringValue(ws.Cells[row, model.Field3Pos - 1 + firstRow], model.Field3Pos) : (JustUpdate ? user.Field3 : string.Empty);
-                        user.Field4 = (model.Field4Pos > 0) ? GetCellStringValue(ws.Cells[row, model.Field4Pos - 1 + firstRow], model.Field4Pos) : (JustUpdate ? user.Field4 : string.Empty);
-                        user.Field5 = (model.Field5Pos > 0) ? GetCellStringValue(ws.Cells[row, model.Field5Pos - 1 + firstRow], model.Field5Pos) : (JustUpdate ? user.Field5 : string.Empty);
-                        user.Field6 = (model.Field6Pos > 0) ? GetCellStringValue(ws.Cells[row, model.Field6Pos - 1 + firstRow], model.Field6Pos) : (JustUpdate ? user.Field6 : string.Empty);
-                        user.Field7 = (model.Field7Pos > 0) ? GetCellStringValue(ws.Cells[row, model.Field7Pos - 1 + firstRow], model.Field7Pos) : (JustUpdate ? user.Field7 : string.Empty);
-                        user.Field8 = (model.Field8Pos > 0) ? GetCellStringValue(ws.Cells[row, model.Field8Pos - 1 + firstRow], model.Field8Pos) : (JustUpdate ? user.Field8 : string.Empty);
-                        user.Field9 = (model.Field9Pos > 0) ? GetCellStringValue(ws.Cells[row, model.Field9Pos - 1 + firstRow], model.Field9Pos) : (JustUpdate ? user.Field9 : string.Empty);
+                        user.UserGroup = (model.UserGroup > 0) ? GetCellStringValue(ws.Cells[row, model.UserGroup - 1 + firstCol], model.UserGroup) : (JustUpdate ? user.UserGroup : string.Empty);
+                        user.Memo = (model.MemoPos > 0) ? GetCellStringValue(ws.Cells[row, model.MemoPos - 1 + firstCol], model.MemoPos) : (JustUpdate ? user.Memo : string.Empty);
+                        user.Field0 = (model.Field0Pos > 0) ? GetCellStringValue(ws.Cells[row, model.Field0Pos - 1 + firstCol], model.Field0Pos) : (JustUpdate ? user.Field0 : string.Empty);
+                        user.Field1 = (model.Field1Pos > 0) ? GetCellStringValue(ws.Cells[row, model.Field1Pos - 1 + firstCol], model.Field1Pos) : (JustUpdate ? user.Field1 : string.Empty);
+                        user.Field2 = (model.Field2Pos > 0) ? GetCellStringValue(ws.Cells[row, model.Field2Pos - 1 + firstCol], model.Field2Pos) : (JustUpdate ? user.Field2 : string.Empty);
+                        user.Field3 = (model.Field3Pos > 0) ? GetCellStringValue(ws.Cells[row, model.Field3Pos - 1 + firstCol], model.Field3Pos) : (JustUpdate ? user.Field3 : string.Empty);
+                        user.Field4 = (model.Field4Pos > 0) ? GetCellStringValue(ws.Cells[row, model.Field4Pos - 1 + firstCol], model.Field4Pos) : (JustUpdate ? user.Field4 : string.Empty);
+                        user.Field5 = (model.Field5Pos > 0) ? GetCellStringValue(ws.Cells[row, model.Field5Pos - 1 + firstCol], model.Field5Pos) : (JustUpdate ? user.Field5 : string.Empty);
+                        user.Field6 = (model.Field6Pos > 0) ? GetCellStringValue(ws.Cells[row, model.Field6Pos - 1 + firstCol], model.Field6Pos) : (JustUpdate ? user.Field6 : string.Empty);
+                        user.Field7 = (model.Field7Pos > 0) ? GetCellStringValue(ws.Cells[row, model.Field7Pos - 1 + firstCol], model.Field7Pos) : (JustUpdate ? user.Field7 : string.Empty);
+                        user.Field8 = (model.Field8Pos > 0) ? GetCellStringValue(ws.Cells[row, model.Field8Pos - 1 + firstCol], model.Field8Pos) : (JustUpdate ? user.Field8 : string.Empty);
+                        user.Field9 = (model.Field9Pos > 0) ? GetCellStringValue(ws.Cells[row, model.Field9Pos - 1 + firstCol], model.Field9Pos) : (JustUpdate ? user.Field9 : string.Empty);
 
-                        user.IsPaid = (model.IsPaidPos > 0) ? GetIsPaid(ws.Cells[row, model.IsPaidPos - 1 + firstRow].StringValue) : (JustUpdate ? user.IsPaid : false);
-                        user.PayTime = (model.PayTimePos > 0) ? GetPayTime(GetCellStringValue(ws.Cells[row, model.PayTimePos - 1 + firstRow], model.PayTimePos)) : (JustUpdate ? user.PayTime : DateTime.Now);
-                        user.PayMoney = (model.PayMoneyPos > 0) ? GetPayMoney(ws.Cells[row, model.PayMoneyPos - 1 + firstRow].StringValue) : (JustUpdate ? user.PayMoney : 0);
-                        user.BuyCount = (model.BuyCountPos > 0) ? GetBuyCount(ws.Cells[row, model.BuyCountPos - 1 + firstRow].StringValue) : (JustUpdate ? user.BuyCount : 1);
+                        user.IsPaid = (model.IsPaidPos > 0) ? GetIsPaid(ws.Cells[row, model.IsPaidPos - 1 + firstCol].StringValue) : (JustUpdate ? user.IsPaid : false);
+                        user.PayTime = (model.PayTimePos > 0) ? GetPayTime(GetCellStringValue(ws.Cells[row, model.PayTimePos - 1 + firstCol], model.PayTimePos)) : (JustUpdate ? user.PayTime : DateTime.Now);
+                        user.PayMoney = (model.PayMoneyPos > 0) ? GetPayMoney(ws.Cells[row, model.PayMoneyPos - 1 + firstCol].StringValue) : (JustUpdate ? user.PayMoney : 0);
+                        user.BuyCount = (model.BuyCountPos > 0) ? GetBuyCount(ws.Cells[row, model.BuyCountPos - 1 + firstCol].StringValue) : (JustUpdate ? user.BuyCount : 1);
 
                         user.FromSite = HYEnum.JoinUserFromSite.Import;
 
@@ -594,7 +594,7 @@ namespace talvoZo
                     catch(Exception ex)
                     {
                         LogHelper.SaveException(ex);
-                        errors.Add(string.Format("第{0}行" + action + "失败：{1}", total, ws.Cells[row, firstRow].StringValue));
+                        errors.Add(string.Format("第{0}行" + action + "失败：{1}", total, ws.Cells[row, firstCol].StringValue));
                     }
                 }
             }
