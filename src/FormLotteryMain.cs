@@ -302,8 +302,8 @@ namespace talvoZo
                 // failed tries the loop gives up, clears the name box and records no winner.
                 while (count < 10)
                 {
-                    int ss = random.Next(0, users.Length);
-                    string jid = users[ss];
+                    int index = random.Next(0, users.Length);
+                    string jid = users[index];
                     if (HistoryList.Contains(jid))
                     {
                         count++;
@@ -357,19 +357,19 @@ namespace talvoZo
                 }
                 // The roster is not empty here, because Load disables the button when it has no
                 // users.
-                int ii = random.Next(0, list.Count);
-                CLImportUser user = list[ii];
+                int index = random.Next(0, list.Count);
+                CLImportUser user = list[index];
                 string jid = user.JoinId.ToString();
                 HistoryList.Add(jid);
                 lblShow.Text = string.Format("{0}\t{1}", user.RealName, Common.HideMobile(user.Mobile));
             }
 
-            Cell c1 = new Cell(lblShow.Text);
-            c1.Font = new Font(FontFamily.GenericSansSerif, 14F);
+            Cell cell = new Cell(lblShow.Text);
+            cell.Font = new Font(FontFamily.GenericSansSerif, 14F);
 
             // Row 0 holds the newest winner. History lives only in this form, so it starts empty
             // each time the form opens.
-            tbl.TableModel.Rows.Insert(0, new Row(new Cell[] { c1 }));
+            tbl.TableModel.Rows.Insert(0, new Row(new Cell[] { cell }));
             if (!panelHistory.Visible)
             {
                 panelHistory.Visible = true;
@@ -386,8 +386,8 @@ namespace talvoZo
         {
             while (Running)
             {
-                int ii = random.Next(0, allUsers.Count);
-                CLImportUser user = allUsers[ii];
+                int index = random.Next(0, allUsers.Count);
+                CLImportUser user = allUsers[index];
                 lblShow.Text = string.Format("{0}\t{1}", user.RealName, Common.HideMobile(user.Mobile));
                 // Without this pump the stop click could never be handled, because this loop holds
                 // the UI thread.
