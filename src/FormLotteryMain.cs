@@ -114,10 +114,10 @@ namespace talvoZo
 
             switch (clLotterySetting.LotteryType)
             {
-                case LotteryType.Train:
+                case LotteryType.RANDOM:
                     panelItems.Visible = false;
                     break;
-                case LotteryType.Grab:
+                case LotteryType.GROUP:
                     panelItems.Visible = true;
                     break;
             }
@@ -245,15 +245,15 @@ namespace talvoZo
         }
 
         /// <summary>
-        /// Picks and records one winner. In Train mode the list comes from the setting, in Grab
+        /// Picks and records one winner. In RANDOM mode the list comes from the setting, in GROUP
         /// mode from the selected item. With no item selected it draws from the whole roster.
         /// </summary>
         private void GetNextUser()
         {
             Running = false;
-            LotteryUsersType usertype = LotteryUsersType.AllUsers;
+            LotteryUsersType usertype = LotteryUsersType.ExcludeUsers;
             string[] users = new string[0];
-            if (clLotterySetting.LotteryType == LotteryType.Train)
+            if (clLotterySetting.LotteryType == LotteryType.RANDOM)
             {
                 usertype = clLotterySetting.UsersType;
                 if (!string.IsNullOrEmpty(clLotterySetting.UsersList))
@@ -292,9 +292,9 @@ namespace talvoZo
                 users = ul.ToArray();
             }
 
-            // With SpecifiedUsers the list is the only pool. With any other type the same list is
+            // With Restrict the list is the only pool. With any other type the same list is
             // an exclusion list (see the loop below).
-            if (usertype == LotteryUsersType.SpecifiedUsers && users.Length > 0)
+            if (usertype == LotteryUsersType.Restrict && users.Length > 0)
             {
                 //最多随机10次
                 int count = 0;
