@@ -577,13 +577,13 @@ namespace talvoZo
         }
         private void worker_DoWorkDelete(object sender, DoWorkEventArgs e)
 		{
-            KeyValuePair<string, string> param1 = new KeyValuePair<string, string>("sid", e.Argument.ToString());
+            KeyValuePair<string, string> param = new KeyValuePair<string, string>("sid", e.Argument.ToString());
             Uri uri = OAuthBase.BuildServiceCallUri(
 				OAuthBase.BuildUri("/event/lottery/DeleteLotteryItemHandler.ashx"),
 				HttpMethod.GET,
-				param1
+				param
 				);
-            HttpHelper.GetUrlContent(uri, HttpMethod.GET, param1);		
+            HttpHelper.GetUrlContent(uri, HttpMethod.GET, param);		
 		}
 
         private void btnSave_Click(object sender, EventArgs e)
@@ -706,12 +706,12 @@ namespace talvoZo
                     );
                 string resHtml = HttpHelper.GetUrlContent(uri, HttpMethod.POST, param);
                 
-                JObject jsonTmp = JObject.Parse(resHtml);
+                JObject reply = JObject.Parse(resHtml);
                 // A "failure" response shows the server's data.error message and keeps the form
                 // open. Nothing is saved locally in that case.
                 if (resHtml.Contains("failure"))
                 {
-                    ShowMessageBoxInThread((string)jsonTmp["data"]["error"]);
+                    ShowMessageBoxInThread((string)reply["data"]["error"]);
                     return;
                 }
                 else
