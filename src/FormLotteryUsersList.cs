@@ -62,8 +62,8 @@ namespace talvoZo
             // list.
             if (ClLotterySetting.Id > 0 && !string.IsNullOrEmpty(ClLotterySetting.UsersList))
             {
-                var array = ClLotterySetting.UsersList.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                foreach (var item in array)
+                var joinIds = ClLotterySetting.UsersList.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                foreach (var item in joinIds)
                 {
                     var user = CLImportUser.FindOne(CLImportUser.Column.JoinId == long.Parse(item));
                     if (user != null)
@@ -167,23 +167,23 @@ namespace talvoZo
         {
             tblUsers.TableModel.Rows.Clear();
             this.users = CLImportUser.Find(ck);
-            string[] array = new string[0];
+            string[] joinIds = new string[0];
             //把已添加到列表中的用户排除
             if (!string.IsNullOrEmpty(ClLotterySetting.UsersList))
             {
-                array = ClLotterySetting.UsersList.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                joinIds = ClLotterySetting.UsersList.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             }
             foreach (var user in users)
             {
-                if (!array.Contains(user.JoinId.ToString()))
+                if (!joinIds.Contains(user.JoinId.ToString()))
                     AddNewRowUsers(user);
             }
 
             //排除和包含的列表
             tbl.TableModel.Rows.Clear();
-            if (array.Length > 0)
+            if (joinIds.Length > 0)
             {
-                foreach (var item in array)
+                foreach (var item in joinIds)
                 {
                     // A listed id with no local attendee is skipped. A non-numeric entry makes
                     // long.Parse throw.
@@ -256,8 +256,8 @@ namespace talvoZo
             if (!string.IsNullOrEmpty(txtSearchKey.Text.Trim()))
             {
                 // Matches part of the name, group or company. Mobile numbers are not searched.
-                Condition ckks = CLImportUser.Column.RealName.MiddleLike(txtSearchKey.Text.Trim()) || CLImportUser.Column.UserGroup.MiddleLike(txtSearchKey.Text.Trim()) || CLImportUser.Column.Company.MiddleLike(txtSearchKey.Text.Trim());
-                ck = ck && ckks;
+                Condition keyCondition = CLImportUser.Column.RealName.MiddleLike(txtSearchKey.Text.Trim()) || CLImportUser.Column.UserGroup.MiddleLike(txtSearchKey.Text.Trim()) || CLImportUser.Column.Company.MiddleLike(txtSearchKey.Text.Trim());
+                ck = ck && keyCondition;
             }
             this.ReloadUsers(ck);
         }
