@@ -11,7 +11,7 @@ using static _31AppsLib.Classes.Entity.HYEnum;
 
 namespace talvoZo
 {
-    // Edits one prize item (new: Id 0) and its attendee list; saved on the server (ITEM), then locally.
+    // Edits one prize item (new: Id 0) and its attendee list; saved on the server, then locally.
     public partial class FormLotteryItemEdit : FormBase
     {
         public CLLotteryItem LotteryItem { get; set; }
