@@ -90,17 +90,17 @@ namespace talvoZo
                 MessageBox.Show(this, "请输入奖项名称");
                 return;
             }
-            var it = Apply(CLLotteryItem.New);
+            var edited = Apply(CLLotteryItem.New);
             var param = new[]
             {
                 new KeyValuePair<string, string>("eid", GlobalCache.CurrentEvent.EventId.ToString()),
                 new KeyValuePair<string, string>("sid", LotteryItem.ItemId.ToString()),
-                new KeyValuePair<string, string>("Title", it.Title),
-                new KeyValuePair<string, string>("Prize", it.Prize),
-                new KeyValuePair<string, string>("MaxCount", it.MaxCount.ToString()),
-                new KeyValuePair<string, string>("SortId", it.SortId.ToString()),
-                new KeyValuePair<string, string>("UsersType", ((int)it.UsersType).ToString()),
-                new KeyValuePair<string, string>("UsersList", it.UsersList)
+                new KeyValuePair<string, string>("Title", edited.Title),
+                new KeyValuePair<string, string>("Prize", edited.Prize),
+                new KeyValuePair<string, string>("MaxCount", edited.MaxCount.ToString()),
+                new KeyValuePair<string, string>("SortId", edited.SortId.ToString()),
+                new KeyValuePair<string, string>("UsersType", ((int)edited.UsersType).ToString()),
+                new KeyValuePair<string, string>("UsersList", edited.UsersList)
             };
             BackgroundWorker worker = CreateBackgroundWorker();
             worker.DoWork += worker_DoWork;
