@@ -164,8 +164,7 @@ namespace talvoZo
             {
                 var data = json["data"];
 
-                var msgId = (long) data["MsgId"];
-                cl.MsgId = msgId;
+                cl.MsgId = (long) data["MsgId"];
                 cl.EventId = (long) data["EventId"];
                 cl.SMSContent = (string) data["SMSContent"];
                 cl.MMSTitle = (string) data["MMSTitle"];
@@ -314,8 +313,7 @@ namespace talvoZo
                 {
                     var data = json["data"];
 
-                    var msgId = (long)data["MsgId"];
-                    cl.MsgId = msgId;
+                    cl.MsgId = (long)data["MsgId"];
                     cl.EventId = (long)data["EventId"];
                     cl.SMSContent = (string)data["SMSContent"];
                     cl.MMSTitle = (string)data["MMSTitle"];
