@@ -169,7 +169,7 @@ namespace talvoZo
             this.btnTemplate1.TabIndex = 92;
             this.btnTemplate1.Tag = "0";
             this.btnTemplate1.UseVisualStyleBackColor = true;
-            this.btnTemplate1.Click += new System.EventHandler(this.btnTemplate1_Click);
+            this.btnTemplate1.Click += new System.EventHandler(this.btnTemplate_Click);
             // btnTemplate2
             this.btnTemplate2.FlatAppearance.BorderColor = System.Drawing.Color.Black;
             this.btnTemplate2.FlatAppearance.BorderSize = 0;
@@ -181,7 +181,7 @@ namespace talvoZo
             this.btnTemplate2.TabIndex = 93;
             this.btnTemplate2.Tag = "1";
             this.btnTemplate2.UseVisualStyleBackColor = true;
-            this.btnTemplate2.Click += new System.EventHandler(this.btnTemplate1_Click);
+            this.btnTemplate2.Click += new System.EventHandler(this.btnTemplate_Click);
             // btnTemplate3
             this.btnTemplate3.FlatAppearance.BorderColor = System.Drawing.Color.Black;
             this.btnTemplate3.FlatAppearance.BorderSize = 0;
@@ -193,7 +193,7 @@ namespace talvoZo
             this.btnTemplate3.TabIndex = 94;
             this.btnTemplate3.Tag = "2";
             this.btnTemplate3.UseVisualStyleBackColor = true;
-            this.btnTemplate3.Click += new System.EventHandler(this.btnTemplate1_Click);
+            this.btnTemplate3.Click += new System.EventHandler(this.btnTemplate_Click);
             // btnTemplate4
             this.btnTemplate4.FlatAppearance.BorderColor = System.Drawing.Color.Black;
             this.btnTemplate4.FlatAppearance.BorderSize = 0;
@@ -205,7 +205,7 @@ namespace talvoZo
             this.btnTemplate4.TabIndex = 95;
             this.btnTemplate4.Tag = "3";
             this.btnTemplate4.UseVisualStyleBackColor = true;
-            this.btnTemplate4.Click += new System.EventHandler(this.btnTemplate1_Click);
+            this.btnTemplate4.Click += new System.EventHandler(this.btnTemplate_Click);
             // btnTemplate5
             this.btnTemplate5.FlatAppearance.BorderColor = System.Drawing.Color.Black;
             this.btnTemplate5.FlatAppearance.BorderSize = 0;
@@ -217,7 +217,7 @@ namespace talvoZo
             this.btnTemplate5.TabIndex = 96;
             this.btnTemplate5.Tag = "4";
             this.btnTemplate5.UseVisualStyleBackColor = true;
-            this.btnTemplate5.Click += new System.EventHandler(this.btnTemplate1_Click);
+            this.btnTemplate5.Click += new System.EventHandler(this.btnTemplate_Click);
             // btnTemplate6
             this.btnTemplate6.FlatAppearance.BorderColor = System.Drawing.Color.Black;
             this.btnTemplate6.FlatAppearance.BorderSize = 0;
@@ -229,7 +229,7 @@ namespace talvoZo
             this.btnTemplate6.TabIndex = 97;
             this.btnTemplate6.Tag = "5";
             this.btnTemplate6.UseVisualStyleBackColor = true;
-            this.btnTemplate6.Click += new System.EventHandler(this.btnTemplate1_Click);
+            this.btnTemplate6.Click += new System.EventHandler(this.btnTemplate_Click);
             // label2
             this.label2.AutoSize = true;
             this.label2.Location = new System.Drawing.Point(68, 195);
@@ -597,7 +597,7 @@ namespace talvoZo
         /// <summary>
         /// Matches by Tag string, so the tag passed in must use the same text as the designer Tags.
         /// </summary>
-        private void ReleaseButtonTempalte(string tag)
+        private void ReleaseButtonTemplate(string tag)
         {
             if (this.btnTemplate1.Tag.ToString() == tag)
             {
@@ -629,7 +629,7 @@ namespace talvoZo
         /// All six template buttons share this handler. Their Tags "0" to "5" must stay integer
         /// strings, or int.Parse throws. Clicking the selected button changes nothing.
         /// </summary>
-        private void btnTemplate1_Click(object sender, EventArgs e)
+        private void btnTemplate_Click(object sender, EventArgs e)
         {
             Button btn = (Button)sender;
 
@@ -638,7 +638,7 @@ namespace talvoZo
             {
                 // Only the previous selection's border is cleared. This relies on exactly one
                 // button having a border at any time.
-                ReleaseButtonTempalte(currentTemplateTag.ToString());
+                ReleaseButtonTemplate(currentTemplateTag.ToString());
                 btn.FlatAppearance.BorderSize = 3;
                 currentTemplateTag = tag;
             }
