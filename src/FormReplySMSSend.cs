@@ -275,7 +275,7 @@ namespace talvoZo
             tblUsers.GridLines = GridLines.Rows;
             tblUsers.GridLineStyle = GridLineStyle.Solid;
             tblUsers.GridColor = Color.FromArgb(200, 200, 200);
-            tblUsers.CellCheckChanged += new XPTable.Events.CellCheckBoxEventHandler(tbl_CellCheckChanged);
+            tblUsers.CellCheckChanged += new XPTable.Events.CellCheckBoxEventHandler(tblUsers_CellCheckChanged);
 
             // Column order fixes cell indexes. The checkbox must stay first, because selection
             // code reads Cells[0].
@@ -364,7 +364,7 @@ namespace talvoZo
             }
         }
 
-        private void tbl_CellCheckChanged(object sender, XPTable.Events.CellCheckBoxEventArgs e)
+        private void tblUsers_CellCheckChanged(object sender, XPTable.Events.CellCheckBoxEventArgs e)
         {
             // With zero rows the loop never runs, so select-all ends up checked.
             bool allChecked = true;
@@ -474,9 +474,9 @@ namespace talvoZo
                 // DoWork runs off the UI thread, so the dialog is marshalled back with Invoke.
                 this.Invoke(new MethodInvoker(SendDone));
             }
-            catch (Exception ee)
+            catch (Exception ex)
             {
-                LogHelper.SaveException(ee);
+                LogHelper.SaveException(ex);
                 // Every exception, including one raised by the server call, is shown as a network
                 // error.
                 ShowMessageBoxInThread("网络连接错误，请检查您的网络并重试");
