@@ -113,21 +113,21 @@ namespace talvoZo
 
         private void worker_DoWorkTimerLoad(object sender, DoWorkEventArgs e)
         {
-            MethodInvoker showTips = null;
+            MethodInvoker runSearch = null;
             try
             {
                 
                 smss = CLUserReplySMS.GetRemoteSmss(code);
-                if (showTips == null)
+                if (runSearch == null)
                 {
-                    showTips = delegate
+                    runSearch = delegate
                     {
                         Search();
                     };
                 }
                 // Table rows may only be changed on the UI thread. Invoke blocks this worker until
                 // Search has shown the stored replies with the current filters.
-                this.Invoke(showTips);
+                this.Invoke(runSearch);
             }
             catch (Exception ex)
             {
