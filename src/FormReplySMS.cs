@@ -438,16 +438,14 @@ namespace talvoZo
             if (!string.IsNullOrEmpty(txtSearchKey.Text))
             {
                 // Keyword matches any substring of the message content.
-                Condition cndK = cnd && CK.K["Content"].MiddleLike(txtSearchKey.Text);
-                cnd = cndK;                
+                cnd = cnd && CK.K["Content"].MiddleLike(txtSearchKey.Text);
             }
 
             if (chkSearchTime.Checked)
             {
                 // Both ends of the range are strict, so a message sent exactly at either picker
                 // time is excluded.
-                Condition condT = cnd && CK.K["SendTime"].Gt(dateFromPicker.Value) && CK.K["SendTime"].Lt(dateToPicker.Value);
-                cnd = condT;
+                cnd = cnd && CK.K["SendTime"].Gt(dateFromPicker.Value) && CK.K["SendTime"].Lt(dateToPicker.Value);
             }
             ReloadTable(cnd);
         }
