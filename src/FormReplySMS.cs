@@ -457,8 +457,7 @@ namespace talvoZo
 
         private void txtSearchKey_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // 13 is the Enter key.
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 Search();
             }
