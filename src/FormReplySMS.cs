@@ -113,21 +113,21 @@ namespace talvoZo
 
         private void worker_DoWorkTimerLoad(object sender, DoWorkEventArgs e)
         {
-            MethodInvoker showTips = null;
+            MethodInvoker runSearch = null;
             try
             {
                 
                 smss = CLUserReplySMS.GetRemoteSmss(code);
-                if (showTips == null)
+                if (runSearch == null)
                 {
-                    showTips = delegate
+                    runSearch = delegate
                     {
                         Search();
                     };
                 }
                 // Table rows may only be changed on the UI thread. Invoke blocks this worker until
                 // Search has shown the stored replies with the current filters.
-                this.Invoke(showTips);
+                this.Invoke(runSearch);
             }
             catch (Exception ex)
             {
@@ -438,16 +438,14 @@ namespace talvoZo
             if (!string.IsNullOrEmpty(txtSearchKey.Text))
             {
                 // Keyword matches any substring of the message content.
-                Condition cndK = cnd && CK.K["Content"].MiddleLike(txtSearchKey.Text);
-                cnd = cndK;                
+                cnd = cnd && CK.K["Content"].MiddleLike(txtSearchKey.Text);
             }
 
             if (chkSearchTime.Checked)
             {
                 // Both ends of the range are strict, so a message sent exactly at either picker
                 // time is excluded.
-                Condition condT = cnd && CK.K["SendTime"].Gt(dateFromPicker.Value) && CK.K["SendTime"].Lt(dateToPicker.Value);
-                cnd = condT;
+                cnd = cnd && CK.K["SendTime"].Gt(dateFromPicker.Value) && CK.K["SendTime"].Lt(dateToPicker.Value);
             }
             ReloadTable(cnd);
         }
@@ -459,8 +457,7 @@ namespace talvoZo
 
         private void txtSearchKey_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // 13 is the Enter key.
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 Search();
             }
