@@ -144,7 +144,7 @@ namespace Tests
         }
 
         [Fact]
-        public void L1_SettingsSavedAndReadBack()
+        public void SettingsSavedAndReadBack()
         {
             try
             {
@@ -167,7 +167,7 @@ namespace Tests
         }
 
         [Fact]
-        public void L1_PrizeItemsAddedEditedDeleted()
+        public void PrizeItemsAddedEditedDeleted()
         {
             try
             {
@@ -217,7 +217,7 @@ namespace Tests
         }
 
         [Fact]
-        public void L1_BackgroundAndMusicUploaded()
+        public void BackgroundAndMusicUploaded()
         {
             try
             {
@@ -250,7 +250,7 @@ namespace Tests
         }
 
         [Fact]
-        public void L1_ParticipantsChosen()
+        public void ParticipantsChosen()
         {
             try
             {
@@ -281,7 +281,7 @@ namespace Tests
         }
 
         [Fact]
-        public void L2_TestDrawPicksOnlyAllowedAttendees()
+        public void TestDrawPicksOnlyAllowedAttendees()
         {
             try
             {

@@ -68,7 +68,7 @@ namespace Tests
             "eid", "0", "Title", title, "StartTime", "2030-03-04 09:00", "EndTime", "2030-03-04 17:00", "Address", "");
 
         [Fact]
-        public void M1_Start_AppliesUpdateShowsSplashThenLoginPanel()
+        public void Start_AppliesUpdateShowsSplashThenLoginPanel()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory, probe = Path.Combine(dir, "update-probe", "probe.txt");
             string src = Path.Combine(Session.NewLocalStore(), "update");
@@ -95,7 +95,7 @@ namespace Tests
         }
 
         [Fact]
-        public void M2_RegisterRefusesEmptyOrMismatchedThenLogsIn()
+        public void RegisterRefusesEmptyOrMismatchedThenLogsIn()
         {
             try
             {
@@ -131,7 +131,7 @@ namespace Tests
         }
 
         [Fact]
-        public void M3_AdminLogin_EmptyWrongRemoteAndOffline()
+        public void AdminLogin_EmptyWrongRemoteAndOffline()
         {
             try
             {
@@ -168,7 +168,7 @@ namespace Tests
         }
 
         [Fact]
-        public void M4_StationLogin_BadPasswordThenSpotAndEvent()
+        public void StationLogin_BadPasswordThenSpotAndEvent()
         {
             try
             {
@@ -199,7 +199,7 @@ namespace Tests
         }
 
         [Fact]
-        public void M5_RefreshThenPickEvent_SyncsAttendees()
+        public void RefreshThenPickEvent_SyncsAttendees()
         {
             try
             {
@@ -230,7 +230,7 @@ namespace Tests
         }
 
         [Fact]
-        public void M6_CreateEvent_OnServerLocalAndSelectable()
+        public void CreateEvent_OnServerLocalAndSelectable()
         {
             try
             {
@@ -266,7 +266,7 @@ namespace Tests
         }
 
         [Fact]
-        public void M7_HelpManualAndLogout()
+        public void HelpManualAndLogout()
         {
             try
             {

@@ -107,7 +107,7 @@ namespace Tests
         }
 
         [Fact]
-        public void R1_NumberRefusedUnpaid_ThenRepliesListedAndSearched()
+        public void NumberRefusedUnpaid_ThenRepliesListedAndSearched()
         {
             try
             {
@@ -157,7 +157,7 @@ namespace Tests
         }
 
         [Fact]
-        public void R1_ReplyWallToggleDeleteExport_AfterHeaderSort()
+        public void ReplyWallToggleDeleteExport_AfterHeaderSort()
         {
             try
             {
@@ -218,7 +218,7 @@ namespace Tests
         }
 
         [Fact]
-        public void R1_SendToChosenAttendees_RefusedWithoutBalance()
+        public void SendToChosenAttendees_RefusedWithoutBalance()
         {
             try
             {
@@ -265,7 +265,7 @@ namespace Tests
         static string[] Texts(FormReplySMSWall w) => Ui.Run(() => F<Panel>(w, "panelContent").Controls.OfType<Label>().Select(l => l.Text).ToArray());
 
         [Fact]
-        public void R2_WallShowsRepliesPutUp_VoteShowsTallies()
+        public void WallShowsRepliesPutUp_VoteShowsTallies()
         {
             try
             {

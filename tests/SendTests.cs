@@ -87,7 +87,7 @@ namespace Tests
         }
 
         [Fact]
-        public void U8_SendCodes_FreeForTestEvent_PaidEventRefusedUnpaidThenSent()
+        public void SendCodes_FreeForTestEvent_PaidEventRefusedUnpaidThenSent()
         {
             try
             {
@@ -128,7 +128,7 @@ namespace Tests
         }
 
         [Fact]
-        public void U9_Content_SavedResetPreviewTopUp()
+        public void Content_SavedResetPreviewTopUp()
         {
             try
             {
@@ -176,7 +176,7 @@ namespace Tests
         }
 
         [Fact]
-        public void U10_Sms_RefusedUnpaidThenSent_HistoryListed()
+        public void Sms_RefusedUnpaidThenSent_HistoryListed()
         {
             try
             {

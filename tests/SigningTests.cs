@@ -110,7 +110,7 @@ namespace Tests
         }
 
         [Fact]
-        public void G1_AdminSignsInByCode_WithInputErrors()
+        public void AdminSignsInByCode_WithInputErrors()
         {
             Setup(new[] { "张三", "李四" });
             try
@@ -142,7 +142,7 @@ namespace Tests
         }
 
         [Fact]
-        public void G1_StationSignsIn_PairsBadge_OtherStationOnlyScans()
+        public void StationSignsIn_PairsBadge_OtherStationOnlyScans()
         {
             var spots = Setup(new[] { "张三", "李四" }, "签到处:1", "展台:0");
             Api("/event/signIn/SaveEventUseUserTrackingHandler.ashx", "eid", Eid, "track", "True");
@@ -177,7 +177,7 @@ namespace Tests
         }
 
         [Fact]
-        public void G1_ScannerPipeSignsIn_ClosedFormsTakeNoCodes_ReaderIdlesUntilTheBridgeIsBack()
+        public void ScannerPipeSignsIn_ClosedFormsTakeNoCodes_ReaderIdlesUntilTheBridgeIsBack()
         {
             Setup(new[] { "张三", "李四", "王五", "赵六" });
             var exe = Path.Combine(TestServer.Root, "stubs/M30Scanner/bin/Debug/net48/M30Scanner.exe");
@@ -225,7 +225,7 @@ namespace Tests
         }
 
         [Fact]
-        public void G1_SigningInputAddsOnSiteAttendee()
+        public void SigningInputAddsOnSiteAttendee()
         {
             var spots = Setup(new[] { "张三" }, "签到处:1");
             try
@@ -251,7 +251,7 @@ namespace Tests
         }
 
         [Fact]
-        public void G1_CountingRoundsListUncounted()
+        public void CountingRoundsListUncounted()
         {
             var spots = Setup(new[] { "张三", "李四" }, "点名:2");
             try
@@ -320,7 +320,7 @@ namespace Tests
         }
 
         [Fact]
-        public void C1_ChartsAndSpotTableWithTypeFilter()
+        public void ChartsAndSpotTableWithTypeFilter()
         {
             ScanSetup();
             try
@@ -340,7 +340,7 @@ namespace Tests
         }
 
         [Fact]
-        public void C2_SpotDetailsNoticeAndUserHistory()
+        public void SpotDetailsNoticeAndUserHistory()
         {
             ScanSetup();
             // Another event's attendee of the same name, stored first: the search must skip it.
@@ -382,7 +382,7 @@ namespace Tests
         }
 
         [Fact]
-        public void C3_ExportAndPrintStatistics()
+        public void ExportAndPrintStatistics()
         {
             var spots = ScanSetup();
             try

@@ -151,7 +151,7 @@ namespace Tests
         }
 
         [Fact]
-        public void S1_spots_files_and_tracking_flag_are_loaded_and_the_flag_saved()
+        public void spots_files_and_tracking_flag_are_loaded_and_the_flag_saved()
         {
             try
             {
@@ -184,7 +184,7 @@ namespace Tests
         }
 
         [Fact]
-        public void S2_spots_are_added_edited_and_deleted_and_a_saved_spot_logs_in()
+        public void spots_are_added_edited_and_deleted_and_a_saved_spot_logs_in()
         {
             try
             {
@@ -259,7 +259,7 @@ namespace Tests
         }
 
         [Fact]
-        public void S3_spots_are_exported_and_printed_and_codes_and_badges_print()
+        public void spots_are_exported_and_printed_and_codes_and_badges_print()
         {
             try
             {

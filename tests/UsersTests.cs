@@ -118,7 +118,7 @@ namespace Tests
         }
 
         [Fact]
-        public void U1_ListSyncedFromServerAndCounted()
+        public void ListSyncedFromServerAndCounted()
         {
             try
             {
@@ -136,7 +136,7 @@ namespace Tests
         }
 
         [Fact]
-        public void U2_SearchAndFilter()
+        public void SearchAndFilter()
         {
             try
             {
@@ -168,7 +168,7 @@ namespace Tests
         }
 
         [Fact]
-        public void U3_DisplayColumnsKept()
+        public void DisplayColumnsKept()
         {
             try
             {
@@ -194,7 +194,7 @@ namespace Tests
         }
 
         [Fact]
-        public void U4_ImportGbkCsvWithCustomNamesAndTestEventLimit()
+        public void ImportGbkCsvWithCustomNamesAndTestEventLimit()
         {
             try
             {
@@ -238,7 +238,7 @@ namespace Tests
         }
 
         [Fact]
-        public void U4_ImportXlsThenUpdateMode()
+        public void ImportXlsThenUpdateMode()
         {
             try
             {
@@ -272,7 +272,7 @@ namespace Tests
         }
 
         [Fact]
-        public void U5_EditAttendee()
+        public void EditAttendee()
         {
             try
             {
@@ -321,7 +321,7 @@ namespace Tests
         }
 
         [Fact]
-        public void U6_DeleteSingleAndBatch()
+        public void DeleteSingleAndBatch()
         {
             try
             {
@@ -349,7 +349,7 @@ namespace Tests
         }
 
         [Fact]
-        public void U7_ExportAndPrint()
+        public void ExportAndPrint()
         {
             try
             {
