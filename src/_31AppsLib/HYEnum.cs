@@ -22,17 +22,13 @@ namespace _31AppsLib.Classes.Entity
         public enum LotteryType
         {
             RANDOM = 0,
-            GROUP = 1,
-            Train = RANDOM,
-            Grab = GROUP
+            GROUP = 1
         }
 
         public enum LotteryUsersType
         {
             ExcludeUsers = 0,
-            Restrict = 1,
-            AllUsers = ExcludeUsers,
-            SpecifiedUsers = Restrict
+            Restrict = 1
         }
 
         public enum JoinUserFromSite
