@@ -44,7 +44,7 @@ namespace talvoZo
             //如果有新版本，将自动下载到update_file.zip，下次启动的时候自动更新
             try
             {
-                string result = HttpHelper.GetUrlContent(new Uri("https://www.update-vendor.example/Json/GetClientLastVersionHandler.ashx"), HttpMethod.Get);
+                string result = HttpHelper.GetUrlContent(new Uri("https://www.update-vendor.example/Json/GetClientLastVersionHandler.ashx"), HttpMethod.GET);
                 JObject joRet = JObject.Parse(result);
 
                 string curVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
@@ -349,7 +349,7 @@ namespace talvoZo
 
         private CLEvent GetSignInEvent(CLSpot spot)
         {
-            string json = HttpHelper.GetUrlContent(OAuthBase.BuildUri("/event/public/GetSingleEventHandler.ashx?source=10002&eid=" + spot.EventId), HttpMethod.Get);
+            string json = HttpHelper.GetUrlContent(OAuthBase.BuildUri("/event/public/GetSingleEventHandler.ashx?source=10002&eid=" + spot.EventId), HttpMethod.GET);
             JObject jo = JObject.Parse(json);
             if ((bool)jo["success"])
             {
@@ -378,7 +378,7 @@ namespace talvoZo
                     new KeyValuePair<string,string>("password",password)
                     };
 
-                string json = HttpHelper.GetUrlContent(OAuthBase.BuildUri("/user/spot/ScanSpotIdLoginHandler.ashx?source=10002"), HttpMethod.Post, pars);
+                string json = HttpHelper.GetUrlContent(OAuthBase.BuildUri("/user/spot/ScanSpotIdLoginHandler.ashx?source=10002"), HttpMethod.POST, pars);
                 JObject jo = JObject.Parse(json);
                 if ((bool)jo["success"])//Success
                 {

@@ -12,9 +12,7 @@ namespace _31AppsLib.Classes._OAuth
     public enum HttpMethod
     {
         GET,
-        POST,
-        Get = GET,
-        Post = POST
+        POST
     }
 
     public static class OAuthBase
