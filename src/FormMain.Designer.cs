@@ -299,7 +299,7 @@ namespace talvoZo
             this.txtUserName.Name = "txtUserName";
             this.txtUserName.Size = new System.Drawing.Size(126, 19);
             this.txtUserName.TabIndex = 0;
-            this.txtUserName.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.General_KeyDown);
+            this.txtUserName.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.General_KeyPress);
             // 
             // btnRegister
             // 

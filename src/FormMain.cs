@@ -539,7 +539,7 @@ namespace talvoZo
             RefreshShowLabels(false);
         }
 
-        private void General_KeyDown(object sender, System.Windows.Forms.KeyPressEventArgs e)
+        private void General_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
             if (e.KeyChar == '\r')
             {

@@ -549,7 +549,7 @@ namespace talvoZo
         /// Enter (char 13) moves focus as Tab would. Handled keeps the key from reaching the text
         /// box.
         /// </summary>
-        private void General_KeyDown(object sender, KeyPressEventArgs e)
+        private void General_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == (char)Keys.Enter)
             {
@@ -881,7 +881,7 @@ namespace talvoZo
             this.txtTitle.Name = "txtTitle";
             this.txtTitle.Size = new Size(538, 25);
             this.txtTitle.TabIndex = 0;
-            this.txtTitle.KeyPress += new KeyPressEventHandler(this.General_KeyDown);
+            this.txtTitle.KeyPress += new KeyPressEventHandler(this.General_KeyPress);
             // 
             // txtId
             // 
@@ -913,7 +913,7 @@ namespace talvoZo
             this.txtPassword.TipFont = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
             this.txtPassword.TipText = "密码不能使用中文，6-10个字符";
             this.txtPassword.UseSystemPasswordChar = true;
-            this.txtPassword.KeyPress += new KeyPressEventHandler(this.General_KeyDown);
+            this.txtPassword.KeyPress += new KeyPressEventHandler(this.General_KeyPress);
             // 
             // lblPassword
             // 
@@ -931,7 +931,7 @@ namespace talvoZo
             this.txtNames.Name = "txtNames";
             this.txtNames.Size = new Size(224, 25);
             this.txtNames.TabIndex = 1;
-            this.txtNames.KeyPress += new KeyPressEventHandler(this.General_KeyDown);
+            this.txtNames.KeyPress += new KeyPressEventHandler(this.General_KeyPress);
             // 
             // lblNames
             // 
