@@ -137,7 +137,7 @@ namespace Tests
             {
                 var main = Start();
                 var email = Session.LoginNewAdmin("pw4");
-                NewEvent("M3 event");
+                NewEvent("Remote event");
                 Session.NewLocalStore();
                 Login(main, email, "");
                 Assert.Equal("请输入用户名和密码", Ui.AnswerMessageBox());
@@ -149,7 +149,7 @@ namespace Tests
                 Login(main, email, "pw4");
                 Ui.WaitUntil(() => Field<Panel>(main, "panelEvents").Visible, what: "remote login");
                 Ui.WaitIdle();
-                Assert.Contains(CLEvent.Find(CK.K["UserId"] == GlobalCache.CurrentUser.UserId), e => e.Title == "M3 event");
+                Assert.Contains(CLEvent.Find(CK.K["UserId"] == GlobalCache.CurrentUser.UserId), e => e.Title == "Remote event");
 
                 // offline: the saved hashed password answers within the click, no worker, no server
                 Ui.Run(() => { GlobalCache.Logout(); main.SetLogout(); });

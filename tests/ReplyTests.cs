@@ -20,7 +20,7 @@ namespace Tests
 {
     public class ReplyTests
     {
-        const string M1 = "13800000001", M2 = "13900000002", M3 = "13700000003";
+        const string Mobile1 = "13800000001", Mobile2 = "13900000002", Mobile3 = "13700000003";
         string email, code;
 
         static T F<T>(object o, string name) => Priv.Field<T>(o, name);
@@ -39,7 +39,7 @@ namespace Tests
             email = Session.LoginNewAdmin();
             long eid = (long)Signed("/event/SaveEventHandler.ashx", HttpMethod.POST, "eid", "0", "Title", "回复测试会",
                 "StartTime", "2030-01-01 09:00", "EndTime", "2030-01-01 17:00", "Address", "上海")["data"]["EventId"];
-            foreach (var a in new[] { "张三", M1, "李四", M2, "王五", M3 }.Select((x, i) => new { x, i }).GroupBy(y => y.i / 2))
+            foreach (var a in new[] { "张三", Mobile1, "李四", Mobile2, "王五", Mobile3 }.Select((x, i) => new { x, i }).GroupBy(y => y.i / 2))
             {
                 var u = new JObject { ["RealName"] = a.First().x, ["Mobile"] = a.Last().x, ["EventId"] = eid, ["JoinId"] = 0 };
                 Signed("/event/AddEventUserJoinsHandler.ashx", HttpMethod.POST, "eid", eid.ToString(), "JoinUser", u.ToString());
@@ -97,10 +97,10 @@ namespace Tests
             Ui.WaitIdle();
             code = CLReplySMSCodeLogic.Instance.GetRemoteSMSCode().ReplyCode;
             Assert.Equal("您的特服号码是：10690310" + code, Ui.Run(() => F<Label>(f, "lblTips").Text));
-            Receive(M1, "A 很好");
+            Receive(Mobile1, "A 很好");
             Thread.Sleep(1100);
-            Receive(M2, "B 一般");
-            Receive(M3, "a 还行");
+            Receive(Mobile2, "B 一般");
+            Receive(Mobile3, "a 还行");
             Click(f, "btnReload");
             Ui.WaitIdle();
             return f;
@@ -123,7 +123,7 @@ namespace Tests
                 TopUp(300);
                 f = OpenReplies(true);
                 var tbl = F<Table>(f, "tbl");
-                Assert.Equal(new[] { M1, M2, M3 }, Column(tbl, 1));
+                Assert.Equal(new[] { Mobile1, Mobile2, Mobile3 }, Column(tbl, 1));
                 Assert.Equal(new[] { "张三", "李四", "王五" }, Column(tbl, 2));
 
                 // a search that matches nothing leaves no rows
@@ -134,13 +134,13 @@ namespace Tests
                 Ui.Run(() => Call(f, "linkLabelSearch_LinkClicked", null, null));
                 Assert.Equal(new[] { "A 很好", "a 还行" }, Column(tbl, 3));
                 // the minute's refresh brings new replies and keeps the search
-                Receive(M2, "A 新来的");
+                Receive(Mobile2, "A 新来的");
                 Ui.Run(() => Call(f, "timer_Tick", null, null));
                 Ui.WaitUntil(() => tbl.TableModel.Rows.Count == 3);
                 Assert.Equal(new[] { "A 很好", "a 还行", "A 新来的" }, Column(tbl, 3));
 
                 // from the first reply's time (strictly after) to two hours later
-                var first = CLUserReplySMS.FindOne(CK.K["Mobile"] == M1);
+                var first = CLUserReplySMS.FindOne(CK.K["Mobile"] == Mobile1);
                 Ui.Run(() =>
                 {
                     F<TextBox>(f, "txtSearchKey").Text = "";
@@ -148,7 +148,7 @@ namespace Tests
                     F<DateTimePicker>(f, "dateFromPicker").Value = first.SendTime;
                     Call(f, "linkLabelSearch_LinkClicked", null, null);
                 });
-                Assert.Equal(new[] { M2, M3, M2 }, Column(tbl, 1));
+                Assert.Equal(new[] { Mobile2, Mobile3, Mobile2 }, Column(tbl, 1));
             }
             finally
             {
@@ -165,50 +165,50 @@ namespace Tests
                 var f = OpenReplies(true);
                 var tbl = F<Table>(f, "tbl");
                 ClickCell(tbl, 0, 1, header: true);
-                Ui.WaitUntil(() => tbl.TableModel.Rows[0].Cells[1].Text == M3);
+                Ui.WaitUntil(() => tbl.TableModel.Rows[0].Cells[1].Text == Mobile3);
 
                 ClickCell(tbl, 0, 6);
                 Ui.WaitUntil(() => tbl.TableModel.Rows[0].Cells[6].Text == "取消大屏");
                 Ui.WaitIdle();
-                Assert.True((bool)Server(M3)["UpWall"]);
-                Assert.False((bool)Server(M1)["UpWall"]);
+                Assert.True((bool)Server(Mobile3)["UpWall"]);
+                Assert.False((bool)Server(Mobile1)["UpWall"]);
                 ClickCell(tbl, 0, 6);
                 Ui.WaitUntil(() => tbl.TableModel.Rows[0].Cells[6].Text == "上大屏");
                 Ui.WaitIdle();
-                Assert.False((bool)Server(M3)["UpWall"]);
+                Assert.False((bool)Server(Mobile3)["UpWall"]);
 
                 ClickCell(tbl, 1, 5);
                 Ui.WaitUntil(() => F<Panel>(f, "panelReply").Visible);
-                Assert.Equal("回复给：" + M1, Ui.Run(() => F<Label>(f, "lblReplyTitle").Text));
+                Assert.Equal("回复给：" + Mobile1, Ui.Run(() => F<Label>(f, "lblReplyTitle").Text));
                 Ui.Run(() => F<TextBox>(f, "txtReplyBox").Text = "谢谢参与");
                 // the minute's refresh rebuilds the rows in ReplyId order while the reply is typed
                 Ui.Run(() => Call(f, "timer_Tick", null, null));
-                Ui.WaitUntil(() => tbl.TableModel.Rows[0].Cells[1].Text == M1);
+                Ui.WaitUntil(() => tbl.TableModel.Rows[0].Cells[1].Text == Mobile1);
                 // with no balance the reply is refused: its reason is shown and nothing is kept
                 TopUp(0);
                 Click(f, "btnSendReply");
                 Assert.Equal("余额不足，请先充值", Ui.AnswerMessageBox());
                 Ui.WaitIdle();
                 Assert.Equal(new[] { "", "", "" }, Column(tbl, 4));
-                Assert.Equal("", (string)Server(M1)["ReplyContent"]);
+                Assert.Equal("", (string)Server(Mobile1)["ReplyContent"]);
                 TopUp(300);
                 Click(f, "btnSendReply");
                 Ui.WaitUntil(() => !F<Panel>(f, "panelReply").Visible);
                 Ui.WaitIdle();
                 Assert.Equal(new[] { "谢谢参与", "", "" }, Column(tbl, 4));
-                Assert.Equal("谢谢参与", (string)Server(M1)["ReplyContent"]);
+                Assert.Equal("谢谢参与", (string)Server(Mobile1)["ReplyContent"]);
 
                 ClickCell(tbl, 1, 7);
                 Ui.WaitUntil(() => tbl.TableModel.Rows.Count == 2);
                 Ui.WaitIdle();
-                Assert.Null(Server(M2));
-                Assert.Equal(new[] { M1, M3 }, Column(tbl, 1));
+                Assert.Null(Server(Mobile2));
+                Assert.Equal(new[] { Mobile1, Mobile3 }, Column(tbl, 1));
 
                 var file = Path.Combine(Path.GetTempPath(), "reply-" + Guid.NewGuid().ToString("N") + ".xls");
                 Ui.Run(() => Call(f, "ExportToFile", file));
                 var sheet = ExcelLibrary.SpreadSheet.Workbook.Load(file).Worksheets[0];
                 var rows = Enumerable.Range(1, 2).Select(r => sheet.Cells[r, 1].StringValue + "|" + sheet.Cells[r, 2].StringValue + "|" + sheet.Cells[r, 4].StringValue);
-                Assert.Equal(new[] { M1 + "|张三|谢谢参与", M3 + "|王五|" }, rows);
+                Assert.Equal(new[] { Mobile1 + "|张三|谢谢参与", Mobile3 + "|王五|" }, rows);
                 Assert.Equal("", sheet.Cells[3, 1].StringValue);
             }
             finally
@@ -271,15 +271,15 @@ namespace Tests
             {
                 Setup(300);
                 code = CLReplySMSCodeLogic.Instance.CreateRemoteSMSCode().ReplyCode;
-                Receive(M1, "Q几点开始");
-                Receive(M2, "q 有午餐吗");
-                Receive(M3, "Q 不上墙");
-                Receive(M1, "A");
-                Receive(M2, "a");
-                Receive(M3, "B");
-                foreach (var m in new[] { M1, M2 }) Signed("/event/msg/UpWallReplySMSHandler.ashx", HttpMethod.GET, "sid", (string)Server(m)["ReplyId"]);
-                Signed("/event/msg/SendReplySMSReplyHandler.ashx", HttpMethod.GET, "sid", (string)Server(M1)["ReplyId"], "content", "九点");
-                var sign = CLImportUser.FindOne(CK.K["Mobile"] == M2).SignInCode;
+                Receive(Mobile1, "Q几点开始");
+                Receive(Mobile2, "q 有午餐吗");
+                Receive(Mobile3, "Q 不上墙");
+                Receive(Mobile1, "A");
+                Receive(Mobile2, "a");
+                Receive(Mobile3, "B");
+                foreach (var m in new[] { Mobile1, Mobile2 }) Signed("/event/msg/UpWallReplySMSHandler.ashx", HttpMethod.GET, "sid", (string)Server(m)["ReplyId"]);
+                Signed("/event/msg/SendReplySMSReplyHandler.ashx", HttpMethod.GET, "sid", (string)Server(Mobile1)["ReplyId"], "content", "九点");
+                var sign = CLImportUser.FindOne(CK.K["Mobile"] == Mobile2).SignInCode;
 
                 var setup = Open(() => new FormReplySMSWallSetup { IsVote = false });
                 Assert.Equal("请发送短信到10690310" + code + "参与问答", Ui.Run(() => F<TextBox>(setup, "txtTips").Text));
@@ -295,8 +295,8 @@ namespace Tests
                     F<CheckBox>(s, "chkShowName").Checked = F<CheckBox>(s, "chkShowMobile").Checked = F<CheckBox>(s, "chkShowReply").Checked = true;
                 }, 2);
                 Assert.Equal(new[] { "李四 139****0002：有午餐吗", "张三 138****0001：几点开始\r\n    回复：九点" }, Texts(wall));
-                Receive(M3, "Q 后来的");
-                Signed("/event/msg/UpWallReplySMSHandler.ashx", HttpMethod.GET, "sid", (string)Server(M3, "Q 后来的")["ReplyId"]);
+                Receive(Mobile3, "Q 后来的");
+                Signed("/event/msg/UpWallReplySMSHandler.ashx", HttpMethod.GET, "sid", (string)Server(Mobile3, "Q 后来的")["ReplyId"]);
                 Ui.Run(() => Call(wall, "timerPoll_Tick", null, null));
                 Ui.WaitUntil(() => Texts(wall).Length == 3);
                 Assert.Equal("王五 137****0003：后来的", Texts(wall)[0]);
