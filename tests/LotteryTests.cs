@@ -243,6 +243,7 @@ namespace Tests
                 string big = Path.Combine(Media, "big.png");
                 f = OpenSetup();
                 Pick(f, "btnOpenImage", big);
+                Ui.WaitUntil(() => F<TextBox>(f, "txtImage").Text == big);
                 SaveSetup(f);
                 Assert.Equal(big, (string)Setting()["BGImage"]);
             }
